@@ -1,0 +1,41 @@
+#pragma warning disable 1591
+namespace GameLogic {
+	
+	/// <summary>
+	///  Functionally defines all fields explicitly declared within supporting XML files,  Resources et cetera
+	/// </summary>
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
+	public class Resource {
+		
+		static Resource() {
+			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+		}
+		
+		public Resource() {
+		}
+		
+		public class Attribute {
+			
+			static Attribute() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Attribute() {
+			}
+		}
+		
+		public class String {
+			
+			// aapt resource value: 0x7f020000
+			public static int library_name = 2130837504;
+			
+			static String() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private String() {
+			}
+		}
+	}
+}
+#pragma warning restore 1591

@@ -1,0 +1,69 @@
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+
+using GameLogic;
+
+namespace SheepsheadTHEGame
+{
+	[Activity(Label = "Sheepshead, THE Game - Blitz/Crack", ConfigurationChanges = ConfigChanges.KeyboardHidden | ConfigChanges.Orientation, ScreenOrientation = ScreenOrientation.Nosensor)]
+	public partial class DeclareBlitzCrackActivity : Activity
+	{
+        /// <summary>
+        /// Picks the layout for this device class: 0 is portrait; 1 and 2 are landscape. This must
+        /// precede AttachEventHandlers and LoadImages, which look up views in this layout.
+        /// </summary>
+        private void DetermineScreen(int pDeviceSize)
+        {
+            if (pDeviceSize == 0)
+            {
+				SetContentView(Resource.Layout.BlitzCracks);
+                RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
+            }
+
+            if (pDeviceSize == 1)
+            {
+				SetContentView(Resource.Layout.BlitzCracksTablet);
+                RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
+            }
+
+            if (pDeviceSize == 2)
+            {
+				SetContentView(Resource.Layout.BlitzCracksLarge);
+                RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
+            }
+        }
+
+        /// <summary>
+        /// The only control is a close button. This screen displays the hand and returns no choice.
+        /// </summary>
+        private void AttachEventHandlers()
+        {
+            FindViewById<Button>(Resource.Id.CloseBlitz).Click += new System.EventHandler(CloseActivity);
+        }
+
+        /// <summary>
+        /// The six card indexes are 1-based and must be nonzero. The discards are optional.
+        /// </summary>
+        private void LoadImages(int pCard1Image, int pCard2Image, int pCard3Image, int pCard4Image, int pCard5Image, int pCard6Image, int pDiscard1Image, int pDiscard2Image)
+        {
+            FindViewById<ImageView>(Resource.Id.Blitz1).SetImageDrawable(CardImages.Images[pCard1Image - 1]);
+            FindViewById<ImageView>(Resource.Id.Blitz2).SetImageDrawable(CardImages.Images[pCard2Image - 1]);
+            FindViewById<ImageView>(Resource.Id.Blitz3).SetImageDrawable(CardImages.Images[pCard3Image - 1]);
+            FindViewById<ImageView>(Resource.Id.Blitz4).SetImageDrawable(CardImages.Images[pCard4Image - 1]);
+            FindViewById<ImageView>(Resource.Id.Blitz5).SetImageDrawable(CardImages.Images[pCard5Image - 1]);
+            FindViewById<ImageView>(Resource.Id.Blitz6).SetImageDrawable(CardImages.Images[pCard6Image - 1]);
+            // Both discards are shown only when Discard1 is nonzero. Discard2 is then taken to be
+            // supplied as well.
+            if (pDiscard1Image != 0)
+            {
+                FindViewById<ImageView>(Resource.Id.Blitz7).SetImageDrawable(CardImages.Images[pDiscard1Image - 1]);
+                FindViewById<ImageView>(Resource.Id.Blitz8).SetImageDrawable(CardImages.Images[pDiscard2Image - 1]);
+            }
+        }
+	}
+}
