@@ -36,7 +36,7 @@ namespace GameLogic
             // The picker number is 1-based, so it is shifted to index PlayerList; a picker of 0
             // would fail here.
             Player thisPlayer = Players.PlayerList[Player.Hand.Picker - 1];
-            if (GameProperties.AllowPickerAloneFlag == true && thisPlayer.Type == (int)SHEnums.PlayType.Alone)
+            if (GameProperties.AllowPickerAloneFlag == true && thisPlayer.Type == (int)SHEnums.PlayerType.PickerAndPartner)
                 {
                 return false;
                 }

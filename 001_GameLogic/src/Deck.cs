@@ -515,9 +515,9 @@ namespace GameLogic
                     Cards.Add(new Card(16, "10 of Hearts", "10H", (int)SHEnums.CardType.Hearts, 5, 0, 10, 16));
                     Cards.Add(new Card(17, "King of Hearts", "KH", (int)SHEnums.CardType.Hearts, 4, 0, 4, 17));
 
-                    Cards.Add(new Card(21, "Ace of Clubs", "AC", (int)SHEnums.CardType.Clubs, 6, 0, 11, 21));
-                    Cards.Add(new Card(22, "10 of Clubs", "10C", (int)SHEnums.CardType.Clubs, 5, 0, 10, 22));
-                    Cards.Add(new Card(23, "King of Clubs", "KC", (int)SHEnums.CardType.Clubs, 4, 0, 4, 23));
+                    Cards.Add(new Card(21, "Ace of Clubs", "AC", (int)SHEnums.CardType.Suit, 6, 0, 11, 21));
+                    Cards.Add(new Card(22, "10 of Clubs", "10C", (int)SHEnums.CardType.Suit, 5, 0, 10, 22));
+                    Cards.Add(new Card(23, "King of Clubs", "KC", (int)SHEnums.CardType.Suit, 4, 0, 4, 23));
 
                     Cards.Add(new Card(27, "Ace of Spades", "AS", (int)SHEnums.CardType.Spades, 6, 0, 11, 27));
                     Cards.Add(new Card(28, "10 of Spades", "10S", (int)SHEnums.CardType.Spades, 5, 0, 10, 28));
@@ -531,9 +531,9 @@ namespace GameLogic
                     Cards.Add(new Card(19, "8 of Hearts", "8H", (int)SHEnums.CardType.Hearts, 2, 0, 0, 19));
                     Cards.Add(new Card(20, "7 of Hearts", "7H", (int)SHEnums.CardType.Hearts, 1, 0, 0, 20));
 
-                    Cards.Add(new Card(24, "9 of Clubs", "9C", (int)SHEnums.CardType.Clubs, 3, 0, 0, 24));
-                    Cards.Add(new Card(25, "8 of Clubs", "8C", (int)SHEnums.CardType.Clubs, 2, 0, 0, 25));
-                    Cards.Add(new Card(26, "7 of Clubs", "7C", (int)SHEnums.CardType.Clubs, 1, 0, 0, 26));
+                    Cards.Add(new Card(24, "9 of Clubs", "9C", (int)SHEnums.CardType.Suit, 3, 0, 0, 24));
+                    Cards.Add(new Card(25, "8 of Clubs", "8C", (int)SHEnums.CardType.Suit, 2, 0, 0, 25));
+                    Cards.Add(new Card(26, "7 of Clubs", "7C", (int)SHEnums.CardType.Suit, 1, 0, 0, 26));
 
                     Cards.Add(new Card(30, "9 of Spades", "9S", (int)SHEnums.CardType.Spades, 3, 0, 0, 30));
                     Cards.Add(new Card(31, "8 of Spades", "8S", (int)SHEnums.CardType.Spades, 2, 0, 0, 31));
@@ -569,13 +569,13 @@ namespace GameLogic
                     Cards.Add(new Card(20, "7 of Hearts", "7H", (int)SHEnums.CardType.Hearts, 1, 0, 0, 20));
 
 
-                    Cards.Add(new Card(21, "Ace of Diamonds", "AD", (int)SHEnums.CardType.Clubs, 6, 4, 11, 9));
-                    Cards.Add(new Card(22, "10 of Diamonds", "10D", (int)SHEnums.CardType.Clubs, 5, 4, 10, 10));
-                    Cards.Add(new Card(23, "King of Diamonds", "KD", (int)SHEnums.CardType.Clubs, 4, 2, 4, 11));
+                    Cards.Add(new Card(21, "Ace of Diamonds", "AD", (int)SHEnums.CardType.Suit, 6, 4, 11, 9));
+                    Cards.Add(new Card(22, "10 of Diamonds", "10D", (int)SHEnums.CardType.Suit, 5, 4, 10, 10));
+                    Cards.Add(new Card(23, "King of Diamonds", "KD", (int)SHEnums.CardType.Suit, 4, 2, 4, 11));
 
-                    Cards.Add(new Card(24, "9 of Diamonds", "9D", (int)SHEnums.CardType.Clubs, 3, 2, 0, 12));
-                    Cards.Add(new Card(25, "8 of Diamonds", "8D", (int)SHEnums.CardType.Clubs, 2, 2, 0, 13));
-                    Cards.Add(new Card(26, "7 of Diamonds", "7D", (int)SHEnums.CardType.Clubs, 1, 2, 0, 14));
+                    Cards.Add(new Card(24, "9 of Diamonds", "9D", (int)SHEnums.CardType.Suit, 3, 2, 0, 12));
+                    Cards.Add(new Card(25, "8 of Diamonds", "8D", (int)SHEnums.CardType.Suit, 2, 2, 0, 13));
+                    Cards.Add(new Card(26, "7 of Diamonds", "7D", (int)SHEnums.CardType.Suit, 1, 2, 0, 14));
 
                     Cards.Add(new Card(27, "Ace of Spades", "AS", (int)SHEnums.CardType.Spades, 6, 0, 11, 27));
                     Cards.Add(new Card(28, "10 of Spades", "10S", (int)SHEnums.CardType.Spades, 5, 0, 10, 28));

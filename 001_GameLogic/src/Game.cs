@@ -679,7 +679,7 @@ namespace GameLogic
 
             // A Clear message carries the delay and totals in the same queue as card messages,
             // which is handed to PlayingCards later.
-            PlayMessage playMessage = new PlayMessage(MessageType.Clear, null, string.Empty, null, 
+            PlayMessage playMessage = new PlayMessage((int)SHEnums.PlayMessageType.Button, null, string.Empty, null, 
                 localSpeed, pButtonIndicator, null, localTotalPickingPoints, 
                 localTotalOpponentPoints, localRemainingTrumpCards);
             mPlayMessages.Add(playMessage);
@@ -1278,7 +1278,7 @@ namespace GameLogic
                 localPlayerIndex = 0;
             }
 
-            PlayMessage playMessage = new PlayMessage(MessageType.Card, e.Card, string.Empty, 
+            PlayMessage playMessage = new PlayMessage((int)SHEnums.PlayMessageType.Card, e.Card, string.Empty, 
                 null, localPlayerIndex, 0, null, 0, 0, 0);
             mPlayMessages.Add(playMessage);
         }
@@ -1307,7 +1307,7 @@ namespace GameLogic
         {
             // Text play messages carry no delay of their own.
             Message message = new Message(e.Message, e.ColorIndicator, e.SoundType);
-            PlayMessage playMessage = new PlayMessage(MessageType.Play, null, string.Empty, message, 0, 0, null, 0, 0, 0);
+            PlayMessage playMessage = new PlayMessage((int)SHEnums.PlayMessageType.Message, null, string.Empty, message, 0, 0, null, 0, 0, 0);
             mPlayMessages.Add(playMessage);
         }
 
@@ -1319,7 +1319,7 @@ namespace GameLogic
         /// <remarks></remarks>
         private void SetPartner(object sender, PlayerEventArgs e)
         {
-            PlayMessage playMessage = new PlayMessage(MessageType.SetPartner, null, "Partner", 
+            PlayMessage playMessage = new PlayMessage((int)SHEnums.PlayMessageType.Text, null, "Partner", 
                 null, 0, 0, e.Player, 0, 0, 0);
             mPlayMessages.Add(playMessage);
         }
@@ -1343,7 +1343,7 @@ namespace GameLogic
                 return;
             }
             string probabilityString = string.Empty;
-            if (e.PlayerProbabilityType == PlayerProbabilityType.Picker)
+            if (e.PlayerProbabilityType == SHEnums.PlayerProbabilityType.Partner)
             {
                 probabilityString = "(P)";
             }
@@ -1351,7 +1351,7 @@ namespace GameLogic
             {
                 probabilityString = "(O)";
             }
-            PlayMessage playMessage = new PlayMessage(MessageType.SetPartner, null, probabilityString, 
+            PlayMessage playMessage = new PlayMessage((int)SHEnums.PlayMessageType.Text, null, probabilityString, 
                 null, 0, 0, e.Player, 0, 0, 0);
             mPlayMessages.Add(playMessage);
         }

@@ -138,7 +138,7 @@ namespace GameLogic
             {
                 for (int i = 0; i < 5; i++)
                 {
-                    if (Players.PlayerList[i].Type == (int)SHEnums.PlayerType.Picker || Players.PlayerList[i].Type == (int)SHEnums.PlayerType.PickerAlone)
+                    if (Players.PlayerList[i].Type == (int)SHEnums.PlayerType.Picker || Players.PlayerList[i].Type == (int)SHEnums.PlayerType.PickerAndPartner)
                         return Players.PlayerList[i].Position;
                 }
                 return 0;
@@ -171,7 +171,7 @@ namespace GameLogic
             {
                 APlayer = Players.GetPlayerByPosition(i);
 
-                if (APlayer.State == (int)SHEnums.PlayerState.CompletedAction)
+                if (APlayer.State == (int)SHEnums.PlayerState.Human)
                     return i;
 
                 if (APlayer.DeterminePicker(this))
@@ -199,7 +199,7 @@ namespace GameLogic
             {
                 APlayer = Players.GetPlayerByPosition(i);
                 
-                if (APlayer.State == (int)SHEnums.PlayerState.CompletedAction)
+                if (APlayer.State == (int)SHEnums.PlayerState.Human)
                     return i;
 
                 APlayer.DetermineCrack(this);
@@ -224,7 +224,7 @@ namespace GameLogic
             {
                 APlayer = Players.GetPlayerByPosition(i);
 
-                if (APlayer.State == (int)SHEnums.PlayerState.Waiting 
+                if (APlayer.State == (int)SHEnums.PlayerState.Computer 
                     && APlayer.InternalPartner)
                 {
                     APlayer.DetermineCrack(this);
@@ -249,7 +249,7 @@ namespace GameLogic
             {
                 APlayer = Players.GetPlayerByPosition(i);
 
-                if (APlayer.State == (int)SHEnums.PlayerState.Waiting
+                if (APlayer.State == (int)SHEnums.PlayerState.Computer
                     && APlayer.Type == (int)SHEnums.PlayerType.Opponent
                     && !APlayer.InternalPartner)
                 {
@@ -276,7 +276,7 @@ namespace GameLogic
             {
                 APlayer = Players.GetPlayerByPosition(i);
 
-                if (APlayer.State == (int)SHEnums.PlayerState.CompletedAction)
+                if (APlayer.State == (int)SHEnums.PlayerState.Human)
                 {
                     if (APlayer.Type == (int)SHEnums.PlayerType.Partner
                         || APlayer.Type == (int)SHEnums.PlayerType.Opponent)
@@ -303,11 +303,11 @@ namespace GameLogic
             {
                 APlayer = Players.PlayerList[i];
 
-                if (APlayer.State == (int)SHEnums.PlayerState.CompletedAction)
+                if (APlayer.State == (int)SHEnums.PlayerState.Human)
                 {
                     if ((APlayer.Type == (int)SHEnums.PlayerType.Partner
                         || APlayer.Type == (int)SHEnums.PlayerType.Picker
-                        || APlayer.Type == (int)SHEnums.PlayerType.PickerAlone
+                        || APlayer.Type == (int)SHEnums.PlayerType.PickerAndPartner
                         || APlayer.Type == (int)SHEnums.PlayerType.Opponent && APlayer.InternalPartner))
                     {
                         if (APlayer.DetermineHumanBlitzCrack(Game.CanCrackBack))
@@ -335,7 +335,7 @@ namespace GameLogic
                 for (int i = 0; i < 5; i++)
                 {
                     if (Players.PlayerList[i].Type != (int)SHEnums.PlayerType.Picker
-                        && Players.PlayerList[i].Type != (int)SHEnums.PlayerType.PickerAlone)
+                        && Players.PlayerList[i].Type != (int)SHEnums.PlayerType.PickerAndPartner)
                     {
                         Players.PlayerList[i].PartnerProbability = 0;
                     }
@@ -349,13 +349,13 @@ namespace GameLogic
 
             // A CompletedAction leader is not played for, except for the forced single card on
             // trick 6. The caller waits for that player's lead.
-            if (APlayer.State == (int)SHEnums.PlayerState.CompletedAction)
+            if (APlayer.State == (int)SHEnums.PlayerState.Human)
             {
                 if (TrickNumber == 1)
                 {
                     if (SendingMessage != null)
                         SendingMessage(this, new SendMessageEventArgs(APlayer.Name + " leads",
-                            (int)SHEnums.PlayerType.Picker, (int)SHEnums.ControlType.SingleText));
+                            (int)SHEnums.PlayerType.Picker, (int)SHEnums.MessageSoundType.None));
                 }
 
                 if (GameProperties.PlaySixthTrickCard && TrickNumber == 6)
@@ -386,7 +386,7 @@ namespace GameLogic
             {
                 APlayer = Players.GetPlayerByPosition(i);
 
-                if (APlayer.State == (int)SHEnums.PlayerState.CompletedAction)
+                if (APlayer.State == (int)SHEnums.PlayerState.Human)
                 {
                     // With PlaySingleSuitCard on, a player holding exactly one card of the led
                     // type has it played for them. Each auto-play uses continue so the next seat
@@ -423,9 +423,9 @@ namespace GameLogic
                         // that partner is in CompletedAction state, a lead of the called type that
                         // is not trump forces the called card. This applies to whichever player
                         // holds it.
-                        if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledSelection
+                        if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce
                             && Picker != InternalPartner
-                            && Players.PlayerList[InternalPartner - 1].State == (int)SHEnums.PlayerState.CompletedAction
+                            && Players.PlayerList[InternalPartner - 1].State == (int)SHEnums.PlayerState.Human
                             && ACardLead.Type == Game.Hand.CalledAceType
                             && ACardLead.Type != (int)SHEnums.CardType.Trump)
                         {
@@ -468,7 +468,7 @@ namespace GameLogic
             // reordering seats, and the state machine is told to score the hand.
             if (TrickNumber == 6)
             {
-                if (HandType == (int)SHEnums.HandType.Normal)
+                if (HandType == (int)SHEnums.HandType.Standard)
                     ScoreHand();
                 else
                     ScoreLeasterHand();
@@ -477,9 +477,9 @@ namespace GameLogic
                 SetTrickPlayerOrder(iNextPosition);
 
             if (TrickNumber == 6)
-                return (int)SHEnums.PlayStateMachine.ScoreHand;
+                return (int)SHEnums.ButtonIndicator.HandComplete;
 
-            return (int)SHEnums.PlayStateMachine.ScoreTrick;
+            return (int)SHEnums.ButtonIndicator.TrickComplete;
         }
 
         /// <summary>
@@ -573,31 +573,31 @@ namespace GameLogic
             if (SendingPlayMessage != null)
                 SendingPlayMessage(this, new SendMessageEventArgs("Score for hand " 
                     + GameProperties.HandNumber.ToString(), (int)SHEnums.PlayerType.Opponent,
-                    (int)SHEnums.ControlType.Score));
+                    (int)SHEnums.MessageSoundType.Results));
 
             iPickingTeamPoints += CardUtility.GetBuryPointValue(Deck.Cards);
             PickingTeamPointsWon = iPickingTeamPoints;
 
             if(SendingPlayMessage != null)
                 SendingPlayMessage(this, new SendMessageEventArgs(Players.PlayerList[Picker - 1].Name + " wins "
-                    + iPickingTeamPoints.ToString() + " points", (int)SHEnums.PlayerType.PickerAlone,
-                    (int)SHEnums.ControlType.Score));
+                    + iPickingTeamPoints.ToString() + " points", (int)SHEnums.PlayerType.PickerAndPartner,
+                    (int)SHEnums.MessageSoundType.Results));
 
 
             if (Picker == Partner)
             {
                 if (SendingPlayMessage != null)
                 {
-                    Players.PlayerList[Picker - 1].Type = (int)SHEnums.PlayerType.PickerAlone;
+                    Players.PlayerList[Picker - 1].Type = (int)SHEnums.PlayerType.PickerAndPartner;
                     SendingPlayMessage(this, new SendMessageEventArgs(Players.PlayerList[Picker - 1].Name + " went alone",
-                        (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
                 }
             }
             else
             {
                 if (SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs(Players.PlayerList[Partner - 1].Name + " was partner",
-                        (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
             }
 
 
@@ -607,38 +607,38 @@ namespace GameLogic
             // gives 3. Anything else gives 2. Each base is then doubled by ComputePointsWon.
             if (iTotalTricksWon == 0)
             {
-                if (GameProperties.ScoringMethod == (int)SHEnums.HandScoringMethod.Traditional)
+                if (GameProperties.ScoringMethod == (int)SHEnums.ScoringMethod.DoubleOnTheBump)
                     iPointValue = ComputePointsWon(-6);
                 else
                     iPointValue = ComputePointsWon(-3);
 
                 if (SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs("Lost with no tricks, " + iPointValue + " points",
-                        (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
 
             }
             else if (iPickingTeamPoints < 31)
             {
-                if (GameProperties.ScoringMethod == (int)SHEnums.HandScoringMethod.Traditional)
+                if (GameProperties.ScoringMethod == (int)SHEnums.ScoringMethod.DoubleOnTheBump)
                     iPointValue = ComputePointsWon(-4);
                 else
                     iPointValue = ComputePointsWon(-2);
 
                 if(SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs("Lost with no schneider, " + iPointValue + " points",
-                        (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
 
             }
             else if (iPickingTeamPoints < 61)
             {
-                if (GameProperties.ScoringMethod == (int)SHEnums.HandScoringMethod.Traditional)
+                if (GameProperties.ScoringMethod == (int)SHEnums.ScoringMethod.DoubleOnTheBump)
                     iPointValue = ComputePointsWon(-2);
                 else
                     iPointValue = ComputePointsWon(-1);
 
                 if (SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs("Lost with schneider, " + iPointValue + " points",
-                        (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
 
             }
             else if (iPickingTeamPoints < 91)
@@ -650,13 +650,13 @@ namespace GameLogic
                 {
                     if (SendingPlayMessage != null)
                         SendingPlayMessage(this, new SendMessageEventArgs("Win with schneider, " + iPointValue + " point",
-                            (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                            (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
                 }
                 else
                 {
                     if (SendingPlayMessage != null)
                         SendingPlayMessage(this, new SendMessageEventArgs("Win with schneider, " + iPointValue + " points",
-                            (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                            (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
                 }
 
             }
@@ -666,7 +666,7 @@ namespace GameLogic
 
                 if(SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs("Win with no tricks, " + iPointValue + " points",
-                        (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
             }
             else
             {
@@ -674,7 +674,7 @@ namespace GameLogic
 
                 if(SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs("Win with no schneider, " + iPointValue + " points",
-                        (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
             }
 
 
@@ -778,12 +778,12 @@ namespace GameLogic
             if (SendingPlayMessage != null)
                 SendingPlayMessage(this, new SendMessageEventArgs("Score for hand " 
                     + GameProperties.HandNumber.ToString(), (int)SHEnums.PlayerType.Opponent,
-                    (int)SHEnums.ControlType.Score));
+                    (int)SHEnums.MessageSoundType.Results));
 
             foreach (Player player in oLeasterList)
             {
                 SendingPlayMessage(this, new SendMessageEventArgs(player.Name + " wins " + player.TrickPoints.ToString()
-                    + " points", (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.SingleText));
+                    + " points", (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.None));
             }
 
             if (SendingPlayMessage != null)
@@ -792,17 +792,17 @@ namespace GameLogic
                 {
                     SendingPlayMessage(this, new SendMessageEventArgs("There was a tie for the winner of the hand at "
                         + oLeasterWinner.TrickPoints.ToString()
-                        + " points", (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                        + " points", (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
                     SendingPlayMessage(this, new SendMessageEventArgs("Two tie, all tie.  There is no winner", 
-                        (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
                 }
                 else
                 {
                     SendingPlayMessage(this, new SendMessageEventArgs(oLeasterWinner.Name + " wins the leaster with "
-                        + oLeasterWinner.TrickPoints.ToString() + " points", (int)SHEnums.PlayerType.PickerAlone,
-                        (int)SHEnums.ControlType.Score));
+                        + oLeasterWinner.TrickPoints.ToString() + " points", (int)SHEnums.PlayerType.PickerAndPartner,
+                        (int)SHEnums.MessageSoundType.Results));
                     SendingPlayMessage(this, new SendMessageEventArgs(oLeasterWinner.Name + " wins 1 point", 
-                        (int)SHEnums.PlayerType.PickerAlone, (int)SHEnums.ControlType.Score));
+                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
                 }
             }
 
@@ -881,12 +881,12 @@ namespace GameLogic
 
                 sMessage = Players.PlayerList[oTrumpCard.PlayerNumber - 1].Name + " wins trick " + TrickNumber.ToString();
 
-                if (GameProperties.ModeOfPlay == (int)SHEnums.GameMode.Computer)
+                if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Computer)
                     sMessage = sMessage + ", for " + iPoints.ToString() + " points";
 
                 if (SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs(sMessage,
-                        Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.ControlType.SingleText));
+                        Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.MessageSoundType.None));
 
                 Players.PlayerList[oTrumpCard.PlayerNumber - 1].TrickPoints = Players.PlayerList[oTrumpCard.PlayerNumber - 1].TrickPoints + iPoints;
 
@@ -898,11 +898,11 @@ namespace GameLogic
                     {
                         sMessage = Players.PlayerList[oTrumpCard.PlayerNumber - 1].Name + " wins the blind ";
 
-                        if (GameProperties.ModeOfPlay == (int)SHEnums.GameMode.Computer)
+                        if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Computer)
                             sMessage = sMessage + ", for " + CardUtility.GetBlindPointValue(Deck.Cards).ToString() + " points";
 
                         SendingPlayMessage(this, new SendMessageEventArgs(sMessage,
-                            Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.ControlType.SingleText));
+                            Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.MessageSoundType.None));
                     }
                 }
 
@@ -911,7 +911,7 @@ namespace GameLogic
 
                 //raise partner probability when only 2 trump cards are played
                 //and the highest player is not the picker
-                if (HandType == (int)SHEnums.HandType.Normal && 
+                if (HandType == (int)SHEnums.HandType.Standard && 
                     CardUtility.GetTypeCount(SHEnums.CardType.Trump, Deck.GetTrickCards(TrickNumber)) == 2 
                     && Partner == 0
                     && Players.PlayerList[Picker - 1].Type == (int)SHEnums.PlayerType.Picker)
@@ -937,12 +937,12 @@ namespace GameLogic
 
                 sMessage = Players.PlayerList[oTrumpCard.PlayerNumber - 1].Name + " wins trick " + TrickNumber.ToString();
 
-                if (GameProperties.ModeOfPlay == (int)SHEnums.GameMode.Computer)
+                if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Computer)
                     sMessage = sMessage + ", for " + iPoints.ToString() + " points";
 
                 if (SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs(sMessage,
-                        Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.ControlType.SingleText));
+                        Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.MessageSoundType.None));
 
                 Players.PlayerList[oTrumpCard.PlayerNumber - 1].TrickPoints = Players.PlayerList[oTrumpCard.PlayerNumber - 1].TrickPoints + iPoints;
 
@@ -952,11 +952,11 @@ namespace GameLogic
 
                     sMessage = Players.PlayerList[oTrumpCard.PlayerNumber - 1].Name + " wins the blind ";
 
-                    if (GameProperties.ModeOfPlay == (int)SHEnums.GameMode.Computer)
+                    if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Computer)
                         sMessage = sMessage + ", for " + CardUtility.GetBlindPointValue(Deck.Cards).ToString() + " points";
 
                     SendingPlayMessage(this, new SendMessageEventArgs(sMessage,
-                        Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.ControlType.SingleText));
+                        Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.MessageSoundType.None));
                 }
 
                 Players.PlayerList[oTrumpCard.PlayerNumber - 1].TrickWon = Players.PlayerList[oTrumpCard.PlayerNumber - 1].TrickWon + 1;
@@ -983,12 +983,12 @@ namespace GameLogic
 
             sMessage = Players.PlayerList[oTrumpCard.PlayerNumber - 1].Name + " wins trick " + TrickNumber.ToString();
 
-            if (GameProperties.ModeOfPlay == (int)SHEnums.GameMode.Computer)
+            if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Computer)
                 sMessage = sMessage + ", for " + iPoints.ToString() + " points";
 
             if (SendingPlayMessage != null)
                 SendingPlayMessage(this, new SendMessageEventArgs(sMessage,
-                    Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.ControlType.SingleText));
+                    Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.MessageSoundType.None));
 
             Players.PlayerList[oTrumpCard.PlayerNumber - 1].TrickPoints = Players.PlayerList[oTrumpCard.PlayerNumber - 1].TrickPoints + iPoints;
 
@@ -998,11 +998,11 @@ namespace GameLogic
 
                 sMessage = Players.PlayerList[oTrumpCard.PlayerNumber - 1].Name + " wins the blind ";
 
-                if (GameProperties.ModeOfPlay == (int)SHEnums.GameMode.Computer)
+                if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Computer)
                     sMessage = sMessage + ", for " + CardUtility.GetBlindPointValue(Deck.Cards).ToString() + " points";
 
                 SendingPlayMessage(this, new SendMessageEventArgs(sMessage,
-                    Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.ControlType.SingleText));
+                    Players.PlayerList[oTrumpCard.PlayerNumber - 1].Type, (int)SHEnums.MessageSoundType.None));
             }
 
             Players.PlayerList[oTrumpCard.PlayerNumber - 1].TrickWon = Players.PlayerList[oTrumpCard.PlayerNumber - 1].TrickWon + 1;
@@ -1016,7 +1016,7 @@ namespace GameLogic
             foreach (Card oCard in Deck.GetTrickCards(TrickNumber))
             {
                 oCard.Owner = pPlayerNumber;
-                oCard.Status = (int)SHEnums.CardStatus.Played;
+                oCard.Status = (int)SHEnums.CardStatus.OutOfPlay;
             }
 		}
 
@@ -1057,7 +1057,7 @@ namespace GameLogic
             for (int i = 0; i < 5; i++)
             {
                 if (Players.PlayerList[i].Type == (int)SHEnums.PlayerType.Picker
-                    || Players.PlayerList[i].Type == (int)SHEnums.PlayerType.PickerAlone
+                    || Players.PlayerList[i].Type == (int)SHEnums.PlayerType.PickerAndPartner
                     || Players.PlayerList[i].Type == (int)SHEnums.PlayerType.Partner
                     || Players.PlayerList[i].PartnerProbability == 2)
                 {
@@ -1068,7 +1068,7 @@ namespace GameLogic
             }
             
             PickingTeamPointsWon = PickTeamPointsWon;
-            PickTeamPointsWon += CardUtility.GetPointValue(Deck.GetTrickCards((int)SHEnums.Trick.Play));
+            PickTeamPointsWon += CardUtility.GetPointValue(Deck.GetTrickCards((int)SHEnums.TrickNumber.Seven));
             RemainingTrumpCards = CardUtility.GetTypeCount(SHEnums.CardType.Trump, Deck.PickerActiveCards);
 
             OpponentTeamPointsWon = OpponentPointsWon;
@@ -1189,8 +1189,8 @@ namespace GameLogic
                                 {
                                     if (NonPickerTrumpLeadCount == 1)
                                     {
-                                        if (HandType == (int)SHEnums.HandType.Normal
-                                            && Players.PlayerList[Picker - 1].Type == (int)SHEnums.PlayerType.PickerAlone)
+                                        if (HandType == (int)SHEnums.HandType.Standard
+                                            && Players.PlayerList[Picker - 1].Type == (int)SHEnums.PlayerType.PickerAndPartner)
                                         {
                                             Players.PlayerList[pRow.PlayerNumber - 1].SetPlayerProbability(SHEnums.PartnerProbability.Low, true);
 
@@ -1220,9 +1220,9 @@ namespace GameLogic
                                 // Only the picker's first trump lead of the hand can set this. It
                                 // applies to the queen of clubs, or the queen of spades when the
                                 // picker holds the black queens blitz.
-                                if (TrumpLeadCount == 1 && (pRow.CardKey == (int)SHEnums.Card.QueenClubs
+                                if (TrumpLeadCount == 1 && (pRow.CardKey == (int)SHEnums.Card.QC
                                     || (Players.PlayerList[pRow.PlayerNumber - 1].BlitzBlackQueens
-                                    && pRow.CardKey == (int)SHEnums.Card.QueenSpades)))
+                                    && pRow.CardKey == (int)SHEnums.Card.QS)))
                                 {
                                     PickerLedHighTrumpFirst = true;
                                 }
@@ -1367,7 +1367,7 @@ namespace GameLogic
             if (TrumpLed && TrumpLeadCount == 2
                 && PickerLedTrump && PickerLedHighTrumpFirst
                 && pRow.Type == (int)SHEnums.CardType.Trump
-                && pRow.CardKey == (int)SHEnums.Card.QueenClubs)
+                && pRow.CardKey == (int)SHEnums.Card.QC)
             {
                 Players.PlayerList[pRow.PlayerNumber - 1].SetPlayerProbabilityModeOfPlay(SHEnums.PartnerProbability.High, true);
             }
@@ -1387,7 +1387,7 @@ namespace GameLogic
 
                     if (oCard.Owner == Picker
                         && oLeadCard.PlayedPosition < oCard.PlayedPosition
-                        && oLeadCard.CardKey == (int)SHEnums.Card.QueenClubs)
+                        && oLeadCard.CardKey == (int)SHEnums.Card.QC)
                     {
                         //Check that it was not overtrumped
                         if (oCard.CardKey < pRow.CardKey && pRow.CardKey < 15)
@@ -1399,9 +1399,9 @@ namespace GameLogic
                 }
             }
 
-            if (pRow.CardKey == (int)SHEnums.Card.AceDiamonds
-                || pRow.CardKey == (int)SHEnums.Card.TenDiamonds
-                || pRow.CardKey == (int)SHEnums.Card.KingDiamonds)
+            if (pRow.CardKey == (int)SHEnums.Card.AT
+                || pRow.CardKey == (int)SHEnums.Card.TT
+                || pRow.CardKey == (int)SHEnums.Card.KT)
             {
                 if (TrumpLed)
                 {
@@ -1414,7 +1414,7 @@ namespace GameLogic
             // pattern used for leads above.
             if (TrumpLed
                 && pRow.Type != (int)SHEnums.CardType.Trump
-                && GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledSelection)
+                && GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
             {
                 Players.PlayerList[pRow.PlayerNumber - 1].SetPlayerProbabilityModeOfPlay(SHEnums.PartnerProbability.Low, true);
 
@@ -1425,10 +1425,10 @@ namespace GameLogic
             }
             else
             {
-                if (GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledSelection)
+                if (GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                 {
-                    if (!BlitzRedJacks && GameProperties.AllowRJBlitzFlag && pRow.CardKey == (int)SHEnums.Card.JackHearts
-                        && ExternalPartnerCardKey == (int)SHEnums.Card.JackDiamonds
+                    if (!BlitzRedJacks && GameProperties.AllowRJBlitzFlag && pRow.CardKey == (int)SHEnums.Card.JH
+                        && ExternalPartnerCardKey == (int)SHEnums.Card.JD
                         && Players.PlayerList[pRow.PlayerNumber - 1].OriginalPosition > Players.PlayerList[Picker - 1].OriginalPosition)
                     {
                         Players.PlayerList[pRow.PlayerNumber - 1].SetPlayerProbabilityModeOfPlay(SHEnums.PartnerProbability.Low, true);
@@ -1462,14 +1462,14 @@ namespace GameLogic
             if (TrumpLed)
                 return;
 
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledSelection
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce
                 && Picker != InternalPartner)
             {
                 return;
             }
 
-            if (HandType == (int)SHEnums.HandType.Normal
-                && Players.PlayerList[Picker - 1].Type == (int)SHEnums.PlayerType.PickerAlone)
+            if (HandType == (int)SHEnums.HandType.Standard
+                && Players.PlayerList[Picker - 1].Type == (int)SHEnums.PlayerType.PickerAndPartner)
             {
                 return;
             }
@@ -1537,7 +1537,7 @@ namespace GameLogic
 			for (int i = 0; i < 5; i++)
             {              
                 if (Players.PlayerList[i].PlayerNumber != pPlayerNumber && Players.PlayerList[i].PlayerNumber != Partner)
-                    Players.PlayerList[i].PartnerProbability = (int)SHEnums.PartnerProbability.AllOther;
+                    Players.PlayerList[i].PartnerProbability = (int)SHEnums.PartnerProbability.Low;
             }
         }
 
@@ -1567,7 +1567,7 @@ namespace GameLogic
             if (Partner != 0)
                 return (Players.PlayerList[pPlayerNumber - 1].Position - Players.PlayerList[Partner - 1].Position);
 
-            if (Players.PlayerList[Picker - 1].Type == (int)SHEnums.PlayerType.PickerAlone
+            if (Players.PlayerList[Picker - 1].Type == (int)SHEnums.PlayerType.PickerAndPartner
                 && GameProperties.AllowPickerAloneFlag)
                     return 1;
 
@@ -1599,7 +1599,7 @@ namespace GameLogic
         {
             Card oCard = null;
             if (pPlayer.Type == (int)SHEnums.PlayerType.Picker
-                || pPlayer.Type == (int)SHEnums.PlayerType.PickerAlone)
+                || pPlayer.Type == (int)SHEnums.PlayerType.PickerAndPartner)
             {
                 oCard = Deck.PickerActiveCards[pRank - 1];
             }
@@ -1676,7 +1676,7 @@ namespace GameLogic
         /// </summary>
         public bool IsOpponent(Player pPlayer)
         {
-            if (pPlayer.Type == (int)SHEnums.PlayerType.Picker || pPlayer.Type == (int)SHEnums.PlayerType.PickerAlone)
+            if (pPlayer.Type == (int)SHEnums.PlayerType.Picker || pPlayer.Type == (int)SHEnums.PlayerType.PickerAndPartner)
                 return false;
 
             if (pPlayer.Type == (int)SHEnums.PlayerType.Partner)
@@ -1783,7 +1783,7 @@ namespace GameLogic
                 Card oCard = null;
 
                 if (pPlayer.Type == (int)SHEnums.PlayerType.Picker
-                    || pPlayer.Type == (int)SHEnums.PlayerType.PickerAlone)
+                    || pPlayer.Type == (int)SHEnums.PlayerType.PickerAndPartner)
                 {
                     oCard = CardUtility.GetCard(GetCardByRankPicker(i).CardKey, pPlayer.Cards);
                 }
@@ -1890,7 +1890,7 @@ namespace GameLogic
         /// </summary>
         void SetExternalPartner(object sender, CardEventArgs e)
         {
-            if (e.Card.CardKey == (int)SHEnums.Card.KingSpades)
+            if (e.Card.CardKey == (int)SHEnums.Card.KS)
             {
                 InternalPartner = Picker;
                 ExternalPartnerCardKey = 0;
@@ -1900,7 +1900,7 @@ namespace GameLogic
                 InternalPartner = e.Card.PlayerNumber;
                 ExternalPartnerCardKey = e.Card.CardKey;
 
-                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledSelection
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce
                     && Picker != InternalPartner)
                 {
                     CalledAce = e.Card;
@@ -1946,7 +1946,7 @@ namespace GameLogic
         /// </summary>
         void CardPlayed(object sender, CardEventArgs e)
         {
-            if (Players.PlayerList[e.Card.PlayerNumber - 1].State == (int)SHEnums.PlayerState.CompletedAction && e.Card.PlayedPosition == 0)
+            if (Players.PlayerList[e.Card.PlayerNumber - 1].State == (int)SHEnums.PlayerState.Human && e.Card.PlayedPosition == 0)
                 return;
 
             if (DeclaringCardPlayed != null)

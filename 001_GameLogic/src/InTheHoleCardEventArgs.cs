@@ -1,4 +1,3 @@
-using GameUtilities;
 
 namespace GameLogic
 {

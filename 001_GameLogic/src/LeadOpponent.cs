@@ -1,4 +1,3 @@
-using GameUtilities;
 
 namespace GameLogic
 {
@@ -42,7 +41,7 @@ namespace GameLogic
             // Under partner method 3 with a called ace type set, the called suit is led first
             // while fewer than 14 trump have been played. This takes priority over every per-trick
             // rule.
-            if (GameProperties.PartnerMethod == 3 && Player.Hand.Picker != Player.Hand.InternalPartner && Player.Hand.Picker != Player.Hand.InternalPartner && (SHEnums.CardType)Player.Hand.CalledAceType != SHEnums.CardType.None &&
+            if (GameProperties.PartnerMethod == 3 && Player.Hand.Picker != Player.Hand.InternalPartner && Player.Hand.Picker != Player.Hand.InternalPartner && (SHEnums.CardType)Player.Hand.CalledAceType != SHEnums.CardType.Trump &&
                 CardUtility.GetPlayedCount(SHEnums.CardType.Trump, Deck.Cards) < 14)
             {
                 bCard = CardUtility.GetCalledAceSuitCard(Player.Hand.CalledAceType, Player.Cards);
@@ -127,7 +126,7 @@ namespace GameLogic
             // QS is led alone only with exactly one trump, a computer picker in position 1 to 3,
             // no partner, no blitz, a partner method other than 3, and a subscribed CardPlayed. It
             // also sets QueenSpadesOnlyLed as a side effect.
-            if (pCard != null && Player.TrumpCount == 1 && Player.Hand.PickerPosition < 4 && Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.Computer && Player.Hand.Partner == 0 & Player.Hand.BlitzCount == 0 && GameProperties.PartnerMethod != 3 && CardPlayed != null)
+            if (pCard != null && Player.TrumpCount == 1 && Player.Hand.PickerPosition < 4 && Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer && Player.Hand.Partner == 0 & Player.Hand.BlitzCount == 0 && GameProperties.PartnerMethod != 3 && CardPlayed != null)
             {
                 Player.Hand.QueenSpadesOnlyLed = true;
                 return pCard;

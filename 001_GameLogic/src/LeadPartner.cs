@@ -105,9 +105,9 @@ namespace GameLogic
             // short suit instead of trump. Under the jack-of-diamonds-with-ace method, the
             // called-ace variant is used while the called ace is still out and the picker is not
             // the internal partner.
-            if (Player.TrumpCount != 5 && Player.Hand.PickerFirstPlay == (int)SHEnums.PlayType.Follow)
+            if (Player.TrumpCount != 5 && Player.Hand.PickerFirstPlay == (int)SHEnums.PickerFirstPlay.NoPlay)
             {
-                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JDCardWithAce &&
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner)
                 {
                     return LeadShortSuitCA();
@@ -126,7 +126,7 @@ namespace GameLogic
             {
                 Card HighTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
                 Card LowestTrump = CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
-                if (HighTrump.CardKey == (int)SHEnums.Card.ADJ && LowestTrump.CardKey == (int)SHEnums.Card.ADT)
+                if (HighTrump.CardKey == (int)SHEnums.Card.JD && LowestTrump.CardKey == (int)SHEnums.Card.TT)
                 {
                     return HighTrump;
                 }
@@ -154,7 +154,7 @@ namespace GameLogic
             }
             else
             {
-                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JDCardWithAce &&
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner)
                 {
                     return LeadShortSuitCA();
@@ -167,9 +167,9 @@ namespace GameLogic
         {
             // This is the same gate as trick 2, with four trumps taking the place of five. The
             // expected count drops by one each trick: 5, 4, 3, 2.
-            if (Player.TrumpCount != 4 && Player.Hand.PickerFirstPlay == (int)SHEnums.PlayType.Follow)
+            if (Player.TrumpCount != 4 && Player.Hand.PickerFirstPlay == (int)SHEnums.PickerFirstPlay.NoPlay)
             {
-                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JDCardWithAce &&
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner)
                 {
                     return LeadShortSuitCA();
@@ -185,7 +185,7 @@ namespace GameLogic
             {
                 Card HighTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
                 Card LowestTrump = CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
-                if (HighTrump.CardKey == (int)SHEnums.Card.ADJ && LowestTrump.CardKey == (int)SHEnums.Card.ADT)
+                if (HighTrump.CardKey == (int)SHEnums.Card.JD && LowestTrump.CardKey == (int)SHEnums.Card.TT)
                 {
                     return HighTrump;
                 }
@@ -218,7 +218,7 @@ namespace GameLogic
             }
             else
             {
-                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JDCardWithAce &&
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner)
                 {
                     return LeadShortSuitCA();
@@ -231,8 +231,8 @@ namespace GameLogic
         {
             // Unlike tricks 2, 3 and 5, this gate never applies under the
             // jack-of-diamonds-with-ace method. That case is handled further down instead.
-            if (Player.TrumpCount != 3 && Player.Hand.PickerFirstPlay == (int)SHEnums.PlayType.Follow &&
-                GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.JDCardWithAce)
+            if (Player.TrumpCount != 3 && Player.Hand.PickerFirstPlay == (int)SHEnums.PickerFirstPlay.NoPlay &&
+                GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
             {
                 return LeadShortSuit();
             }
@@ -263,7 +263,7 @@ namespace GameLogic
             // Under the called-ace method, when the picker is not the internal partner and 3 or 4
             // trumps remain, the player keeps leading trump if it holds any. With no trump it
             // falls through to the suit rules below.
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JDCardWithAce &&
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                 Player.Hand.Picker != Player.Hand.InternalPartner)
             {
                 if (Player.Hand.RemainingTrumpCards == 3 || Player.Hand.RemainingTrumpCards == 4)
@@ -284,7 +284,7 @@ namespace GameLogic
             }
             // When the count equals 3 and the called-ace method is not in use, an ace in hand is
             // led before any short suit.
-            if (Trumps2AndAboveInDeck == 3 && GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.JDCardWithAce)
+            if (Trumps2AndAboveInDeck == 3 && GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
             {
                 Card Ace = CardUtility.GetAce(Player.Cards);
                 if (Ace != null)
@@ -293,7 +293,7 @@ namespace GameLogic
                 }
                 return LeadShortSuit();
             }
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JDCardWithAce &&
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner)
             {
                 return LeadShortSuitCA();
@@ -303,9 +303,9 @@ namespace GameLogic
 
         private Card LeadTrick5()
         {
-            if (Player.TrumpCount != 2 && Player.Hand.PickerFirstPlay == (int)SHEnums.PlayType.Follow)
+            if (Player.TrumpCount != 2 && Player.Hand.PickerFirstPlay == (int)SHEnums.PickerFirstPlay.NoPlay)
             {
-                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JDCardWithAce &&
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner)
                 {
                     return LeadShortSuitCA();
@@ -375,7 +375,7 @@ namespace GameLogic
             // ace is unplayed. Both outcomes of the inner check still end up returning Suit.
             if (CardUtility.IsHighestCard(Suit))
             {
-                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JDCardWithAce &&
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner)
                 {
                     return LeadShortSuitCA();
@@ -583,7 +583,7 @@ namespace GameLogic
                     return Suit3;
                 }
             }
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JDCardWithAce &&
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                 Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner)
             {
                 return LeadShortSuitCA();

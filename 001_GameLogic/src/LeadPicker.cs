@@ -36,11 +36,11 @@ namespace GameLogic
             // All five ranks are refreshed before any trick rule runs, because every LeadTrick
             // method reads them and a stale value from an earlier trick would steer the lead
             // wrongly.
-            HighCard1 = this.Player.Hand.GetCardByRank((int)SHEnums.RankCardType.First, this.Player); 
-            HighCard2 = this.Player.Hand.GetCardByRank((int)SHEnums.RankCardType.Second, this.Player);
-            HighCard3 = this.Player.Hand.GetCardByRank((int)SHEnums.RankCardType.Third, this.Player);
-            HighCard4 = this.Player.Hand.GetCardByRank((int)SHEnums.RankCardType.Fourth, this.Player);
-            HighCard5 = this.Player.Hand.GetCardByRank((int)SHEnums.RankCardType.Fifth, this.Player);
+            HighCard1 = this.Player.Hand.GetCardByRank((int)(int)SHEnums.CardRank.First, this.Player); 
+            HighCard2 = this.Player.Hand.GetCardByRank((int)(int)SHEnums.CardRank.Second, this.Player);
+            HighCard3 = this.Player.Hand.GetCardByRank((int)(int)SHEnums.CardRank.Third, this.Player);
+            HighCard4 = this.Player.Hand.GetCardByRank((int)(int)SHEnums.CardRank.Fourth, this.Player);
+            HighCard5 = this.Player.Hand.GetCardByRank((int)(int)SHEnums.CardRank.Fifth, this.Player);
              
             // Exactly one branch matches for trick numbers 1 to 6; any other number leaves card
             // null and PlayCard still raises the event with a null card.
@@ -69,7 +69,7 @@ namespace GameLogic
             // called-ace variant, which avoids the called suit.
             if (this.Player.OriginalTrumpCount < 4)
             {
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce &&
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {
                     return LeadShortSuitCA(SHEnums.TypeOfCardToPlay.Trump);
@@ -107,7 +107,7 @@ namespace GameLogic
 
             if (this.Player.OriginalTrumpCount < 4)
             {
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce && this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {
                     return LeadShortSuitCA(SHEnums.TypeOfCardToPlay.Trump);
                 }
@@ -132,7 +132,7 @@ namespace GameLogic
             if (this.Player.TrumpCount == 3)
             {
                 // in 5p mode we want partner and above to lead with highcard1
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce && 
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && 
                     this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {
                     // In called-ace mode with three trumps, the top card is led only when it is
@@ -159,10 +159,10 @@ namespace GameLogic
                 Card card = CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
                 // Avoid leading a trump ten as the low card; try a low-bias lead, and if that is
                 // also a ten, lead high instead.
-                if (card.CardKey == (int)SHEnums.Card.TD || card.CardKey == (int)SHEnums.Card.TH)
+                if (card.CardKey == (int)SHEnums.Card.TT || card.CardKey == (int)SHEnums.Card.TH)
                 {
                     card = this.Player.PlayLowBias(SHEnums.PlayType.Lead);
-                    if (card.CardKey == (int)SHEnums.Card.TD || card.CardKey == (int)SHEnums.Card.TH)
+                    if (card.CardKey == (int)SHEnums.Card.TT || card.CardKey == (int)SHEnums.Card.TH)
                     {
                         return this.Player.PlayHighBias(SHEnums.PlayType.Lead);
                     }
@@ -173,8 +173,8 @@ namespace GameLogic
                     // Outside called-ace mode, an external partner whose lowest trump is the
                     // partner card leads the next higher trump so the partner card is not revealed
                     // by the lead.
-                    if (this.GameProperties.PartnerMethod != BaseEnums.PartnerMethodType.CalledAce &&
-                        this.Player.Type == BaseEnums.PlayerType.ExternalPartner && card.CardKey == this.Player.Hand.ExternalPartnerCardKey)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce &&
+                        this.Player.Type == (int)SHEnums.PlayerType.Partner && card.CardKey == this.Player.Hand.ExternalPartnerCardKey)
                     {                        
                         return CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, card.CardKey); 
                     }
@@ -186,8 +186,8 @@ namespace GameLogic
             {
                 // Parity of the hand number picks the card for every player except a non-external
                 // player in called-ace mode, who always leads the top card.
-                if (this.GameProperties.PartnerMethod != BaseEnums.PartnerMethodType.CalledAce ||
-                    (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce && this.Player.Type == BaseEnums.PlayerType.ExternalPartner))
+                if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce ||
+                    (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && this.Player.Type == (int)SHEnums.PlayerType.Partner))
                 {
                     if (rem == 0)
                         return HighCard1;
@@ -213,7 +213,7 @@ namespace GameLogic
 
             if (this.Player.OriginalTrumpCount < 4)
             {
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce && 
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && 
                     this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {
                     // Counts how often suit type 0 has been led; fewer than two leads let a player
@@ -237,8 +237,8 @@ namespace GameLogic
             // short suit once suit 0 has been led twice and the external partner card is inactive.
             if (this.Player.TrumpCount < 4 && this.Player.KeptAceUp == false && CardUtility.TimesSuitLead(0, Deck.Cards) == 2 &&
                 this.Player.Hand.InternalPartner != this.Player.PlayerNumber && 
-                CardUtility.GetCard(this.Player.Hand.ExternalPartnerCardKey, Deck.Cards).Status == (int)SHEnums.CardStatus.Inactive &&
-                this.GameProperties.PartnerMethod != BaseEnums.PartnerMethodType.CalledAce)
+                CardUtility.GetCard(this.Player.Hand.ExternalPartnerCardKey, Deck.Cards).Status == (int)SHEnums.CardStatus.OutOfPlay &&
+                this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
             {
                 return LeadShortSuit();
             }
@@ -263,7 +263,7 @@ namespace GameLogic
                 Card highestTrumpCard =  CardUtility.GetHighestCard(SHEnums.CardType.Trump, Deck.ActiveCards);
                 if (Math.Abs(this.Player.Hand.CompareRankOfCards(myHighestCard, highestTrumpCard, SHEnums.RankCardType.NotYetPlayed)) > 2)
                 {
-                    if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce && 
+                    if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && 
                         this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                     {
                         return this.Player.LeadLowSuitCA(SHEnums.PlayType.Lead); 
@@ -283,7 +283,7 @@ namespace GameLogic
                 {
                     return highestMyCard;
                 }
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce && 
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && 
                     this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {
                     return this.Player.LeadLowSuitCA(SHEnums.PlayType.Lead); 
@@ -294,7 +294,7 @@ namespace GameLogic
 
             if (this.Player.TrumpCount == 2)
             {
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce && 
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && 
                     this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {                    
                     if (HighCard1 == CardUtility.GetHighestCard(SHEnums.CardType.Trump, Deck.PickerActiveCards))
@@ -303,10 +303,10 @@ namespace GameLogic
                     } 
                     
                     Card card = CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
-                    if (card.CardKey == (int)SHEnums.Card.TD || card.CardKey == (int)SHEnums.Card.TH)
+                    if (card.CardKey == (int)SHEnums.Card.TT || card.CardKey == (int)SHEnums.Card.TH)
                     {
                         card = this.Player.PlayLowBias(SHEnums.PlayType.Lead);
-                        if (card.CardKey == (int)SHEnums.Card.TD || card.CardKey == (int)SHEnums.Card.TH)
+                        if (card.CardKey == (int)SHEnums.Card.TT || card.CardKey == (int)SHEnums.Card.TH)
                         {
                             return this.Player.PlayHighBias(SHEnums.PlayType.Lead);
                         }
@@ -329,10 +329,10 @@ namespace GameLogic
                     return LeadShortSuit();
                 }
                 Card card1 = CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
-                if (card1.CardKey == (int)SHEnums.Card.TD || card1.CardKey == (int)SHEnums.Card.TH)
+                if (card1.CardKey == (int)SHEnums.Card.TT || card1.CardKey == (int)SHEnums.Card.TH)
                 {
                     card1 = this.Player.PlayLowBias(SHEnums.PlayType.Lead);
-                    if (card1.CardKey == (int)SHEnums.Card.TD || card1.CardKey == (int)SHEnums.Card.TH)
+                    if (card1.CardKey == (int)SHEnums.Card.TT || card1.CardKey == (int)SHEnums.Card.TH)
                     {
                         return this.Player.PlayHighBias(SHEnums.PlayType.Lead);
                     }
@@ -343,8 +343,8 @@ namespace GameLogic
             
             if (HighCard1 != null && HighCard2 != null)
             {
-                if (this.GameProperties.PartnerMethod != BaseEnums.PartnerMethodType.CalledAce || 
-                    (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce && this.Player.Type == BaseEnums.PlayerType.ExternalPartner))
+                if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce || 
+                    (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && this.Player.Type == (int)SHEnums.PlayerType.Partner))
                 {
                     if (rem == 0)
                         return HighCard1;
@@ -362,7 +362,7 @@ namespace GameLogic
             if (HighCard2 != null && HighCard3 != null)
             {
                 // A ten in second rank is not led; a lead with no ace or ten is played instead.
-                if (HighCard2.CardKey == (int)SHEnums.Card.TD || HighCard2.CardKey == (int)SHEnums.Card.TH)
+                if (HighCard2.CardKey == (int)SHEnums.Card.TT || HighCard2.CardKey == (int)SHEnums.Card.TH)
                 {
                     return this.Player.PlayNoAceTen();
                 }
@@ -370,7 +370,7 @@ namespace GameLogic
             }
             if (this.Player.TrumpCount == 4 && HighCard3 != null && HighCard4 != null)
             {
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce && !this.Player.Hand.CalledAceBeenPlayed &&
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && !this.Player.Hand.CalledAceBeenPlayed &&
                     this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {
                     // The results of these two calls are discarded; the method always continues to
@@ -391,7 +391,7 @@ namespace GameLogic
             {
                 // In called-ace mode a player holding only trumps skips this block and falls
                 // through to the trump rules below.
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce)
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce)
                 {
                     if (this.Player.Cards.Count != this.Player.TrumpCount)
                     {
@@ -411,9 +411,9 @@ namespace GameLogic
                 }
             }
 
-            if (this.GameProperties.PartnerMethod != BaseEnums.PartnerMethodType.CalledAce && this.Player.TrumpCount < 3 && this.Player.KeptAceUp == false && 
+            if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce && this.Player.TrumpCount < 3 && this.Player.KeptAceUp == false && 
                 CardUtility.TimesSuitLead(0, Deck.Cards) == 2 && this.Player.Hand.InternalPartner != this.Player.PlayerNumber && 
-                CardUtility.GetCard(this.Player.Hand.ExternalPartnerCardKey, Deck.Cards).Status == (int)SHEnums.CardStatus.Inactive)
+                CardUtility.GetCard(this.Player.Hand.ExternalPartnerCardKey, Deck.Cards).Status == (int)SHEnums.CardStatus.OutOfPlay)
             {
                 return LeadShortSuit();
             } 
@@ -427,7 +427,7 @@ namespace GameLogic
                 {
                     // With a ten in third rank the pair is not split; a lead without an ace or ten
                     // is played.
-                    if (HighCard3.CardKey == (int)SHEnums.Card.TD || HighCard3.CardKey == (int)SHEnums.Card.TH)
+                    if (HighCard3.CardKey == (int)SHEnums.Card.TT || HighCard3.CardKey == (int)SHEnums.Card.TH)
                     {
                         return this.Player.PlayNoAceTen();
                     }
@@ -444,17 +444,17 @@ namespace GameLogic
                 {
                     // Unlike trick 3 with three trumps, here the ten in third rank leads to
                     // HighCard2, otherwise HighCard3 is led.
-                    if (HighCard3.CardKey == (int)SHEnums.Card.TD || HighCard3.CardKey == (int)SHEnums.Card.TH)
+                    if (HighCard3.CardKey == (int)SHEnums.Card.TT || HighCard3.CardKey == (int)SHEnums.Card.TH)
                     {
                         return HighCard2;
                     }
                     return HighCard3;
                 }
                 
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce
                     && this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {                   
-                    if (this.Player.Type == BaseEnums.PlayerType.ExternalPartner)
+                    if (this.Player.Type == (int)SHEnums.PlayerType.Partner)
                     {
                         return this.Player.PlayNoAceTen();
                     }
@@ -475,7 +475,7 @@ namespace GameLogic
             {
                 // In called-ace mode with fewer than three trumps left in the hand, a single trump
                 // is led only if it is the picker's highest active trump.
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce && this.Player.Hand.TrumpCount < 3)
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && this.Player.Hand.TrumpCount < 3)
                 {
                     if (CardUtility.GetHighestCard(SHEnums.CardType.Trump, this.Player.Cards) == 
                         CardUtility.GetHighestCard(SHEnums.CardType.Trump, Deck.PickerActiveCards))
@@ -518,7 +518,7 @@ namespace GameLogic
             }
 
             // above is finesse, now play low suits lead
-            if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce && this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
+            if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
             {
                 return LeadShortSuitCA(SHEnums.TypeOfCardToPlay.Suit);
             }
@@ -547,7 +547,7 @@ namespace GameLogic
             // called ace is still unplayed.
             if (this.Player.TrumpCount == 0)
             {
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce
                     && !this.Player.Hand.CalledAceBeenPlayed && this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {
                     return CardUtility.GetHighestCard((SHEnums.CardType)this.Player.Hand.CalledAceType, this.Player.Cards);
@@ -571,7 +571,7 @@ namespace GameLogic
                 {
                     // With one trump left and the external partner card unplayed, a sure winner is
                     // cashed before it can be trumped.
-                    if (this.GameProperties.PartnerMethod != BaseEnums.PartnerMethodType.CalledAce &&
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce &&
                         this.Player.Hand.RemainingTrumpCards == 1 &&
                         !CardUtility.HasCardBeenPlayed(this.Player.Hand.ExternalPartnerCardKey, Deck.Cards))
                     {
@@ -587,7 +587,7 @@ namespace GameLogic
 
             if (this.Player.TrumpCount == 1)
             {
-                if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce &&
+                if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {
                     Card myTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, this.Player.Cards);
@@ -599,7 +599,7 @@ namespace GameLogic
                     {
                         return myTrump;
                     }
-                    if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CalledAce &&
+                    if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                         this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                     {
                         return LeadShortSuitCA(SHEnums.TypeOfCardToPlay.Suit);
@@ -618,7 +618,7 @@ namespace GameLogic
                     // GetCardNotEqualThisCard gives the other card in hand, which with one trump
                     // is a non-trump.
                     Card nextCard = CardUtility.GetCardNotEqualThisCard(card.CardKey, this.Player.Cards);
-                    if (card == HighCard1 && this.Player.Hand.Partner == BaseEnums.PlayerType.Opponent)
+                    if (card == HighCard1 && this.Player.Hand.Partner == (int)SHEnums.PlayerType.Opponent)
                     {
                         if (CardUtility.IsHighestCard(nextCard))
                         {
@@ -651,10 +651,10 @@ namespace GameLogic
                 Card card = CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
                 // Between a ten and another trump: with the ten of diamonds highest, lead the low
                 // card; otherwise lead the high card to protect the ten.
-                if (card.CardKey == (int)SHEnums.Card.TD || card.CardKey == (int)SHEnums.Card.TH)
+                if (card.CardKey == (int)SHEnums.Card.TT || card.CardKey == (int)SHEnums.Card.TH)
                 {
                     Card card1 = CardUtility.GetHighestCard(SHEnums.CardType.Trump, this.Player.Cards);
-                    if (card1.CardKey == (int)SHEnums.Card.TD)
+                    if (card1.CardKey == (int)SHEnums.Card.TT)
                     {
                         return card;
                     }
@@ -759,8 +759,8 @@ namespace GameLogic
 
                     // On the first two tricks, a lead without ace or ten is played instead of the
                     // lowest trump.
-                    if (this.Player.Hand.TrickNumber == (int)SHEnums.Tricks.FirstTrick ||
-                        this.Player.Hand.TrickNumber == (int)SHEnums.Tricks.SecondTrick)
+                    if (this.Player.Hand.TrickNumber == (int)SHEnums.TrickNumber.One ||
+                        this.Player.Hand.TrickNumber == (int)SHEnums.TrickNumber.Two)
                     {
                         return this.Player.PlayNoAceTen();
                     }
@@ -847,14 +847,14 @@ namespace GameLogic
             Card lowestCard = null;
 
             lowestCard = CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
-            if (lowestCard.CardKey == (int)SHEnums.Card.TD || lowestCard.CardKey == (int)SHEnums.Card.TH)
+            if (lowestCard.CardKey == (int)SHEnums.Card.TT || lowestCard.CardKey == (int)SHEnums.Card.TH)
             {
                 // we don't want to play low trumps if we only have Q and 10 of trump left, play q first
-                lowestCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, (int)SHEnums.Card.TD);
+                lowestCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, (int)SHEnums.Card.TT);
                 
                 if (lowestCard == null)
                 {
-                    return CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, (int)SHEnums.Card.AD);
+                    return CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, (int)SHEnums.Card.AT);
                 }
                 return lowestCard;
             }

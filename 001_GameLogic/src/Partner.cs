@@ -43,8 +43,8 @@ namespace GameLogic
             }                    
             // In five-card-trump call-up mode set to JC, JC is called even though the picker holds
             // it.
-            if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.CallUpFiveCardTrump &&
-                    this.GameProperties.CallUpPartner == (int)SHEnums.FiveCardTrumpPartner.JC)
+            if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsCallUp &&
+                    this.GameProperties.CallUpPartner == (int)SHEnums.CallUpPartner.JackOfClubs)
                 return CardUtility.GetCard(SHEnums.Card.JC, Deck.Cards);
                 
             if (CardUtility.GetCard(SHEnums.Card.QD, this.Player.Cards) == null)
@@ -96,8 +96,8 @@ namespace GameLogic
             }
 
             // Holding all four jacks in five-card-trump mode set to JC, JC is called.
-            if (this.GameProperties.PartnerMethod == BaseEnums.PartnerMethodType.FiveCardTrump 
-                && this.GameProperties.CallUpPartner == (int)SHEnums.FiveCardTrumpPartner.JC)
+            if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsComputed 
+                && this.GameProperties.CallUpPartner == (int)SHEnums.CallUpPartner.JackOfClubs)
                 return CardUtility.GetCard(SHEnums.Card.JC, Deck.Cards);
 
             if (CardUtility.GetCard(SHEnums.Card.QD, this.Player.Cards) == null)

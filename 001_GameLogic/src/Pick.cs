@@ -1,6 +1,4 @@
 using System;
-using SHEnums;
-using NetworkManager;
 
 namespace GameLogic
 {
@@ -102,14 +100,14 @@ namespace GameLogic
             
             
             //Get the cards that the player can have
-            Card QC = CardUtility.GetCard(Card.QC, Player.Cards);
-            Card QS = CardUtility.GetCard(Card.QS, Player.Cards);
-            Card QH = CardUtility.GetCard(Card.QH, Player.Cards);
-            Card QD = CardUtility.GetCard(Card.QD, Player.Cards);
-            Card JC = CardUtility.GetCard(Card.JC, Player.Cards);
-            Card JS = CardUtility.GetCard(Card.JS, Player.Cards);
-            Card JH = CardUtility.GetCard(Card.JH, Player.Cards);
-            Card JD = CardUtility.GetCard(Card.JD, Player.Cards);
+            Card QC = CardUtility.GetCard(SHEnums.Card.QC, Player.Cards);
+            Card QS = CardUtility.GetCard(SHEnums.Card.QS, Player.Cards);
+            Card QH = CardUtility.GetCard(SHEnums.Card.QH, Player.Cards);
+            Card QD = CardUtility.GetCard(SHEnums.Card.QD, Player.Cards);
+            Card JC = CardUtility.GetCard(SHEnums.Card.JC, Player.Cards);
+            Card JS = CardUtility.GetCard(SHEnums.Card.JS, Player.Cards);
+            Card JH = CardUtility.GetCard(SHEnums.Card.JH, Player.Cards);
+            Card JD = CardUtility.GetCard(SHEnums.Card.JD, Player.Cards);
 
             #region New rules
             // The counter count is taken once and reused by every rule below.
@@ -438,14 +436,14 @@ namespace GameLogic
         public bool DeterminePickerJDCallUp()
         {
             //Get the cards that the player can have
-            Card QC = CardUtility.GetCard(Card.QC, Player.Cards);
-            Card QS = CardUtility.GetCard(Card.QS, Player.Cards);
-            Card QH = CardUtility.GetCard(Card.QH, Player.Cards);
-            Card QD = CardUtility.GetCard(Card.QD, Player.Cards);
-            Card JC = CardUtility.GetCard(Card.JC, Player.Cards);
-            Card JS = CardUtility.GetCard(Card.JS, Player.Cards);
-            Card JH = CardUtility.GetCard(Card.JH, Player.Cards);
-            Card JD = CardUtility.GetCard(Card.JD, Player.Cards);
+            Card QC = CardUtility.GetCard(SHEnums.Card.QC, Player.Cards);
+            Card QS = CardUtility.GetCard(SHEnums.Card.QS, Player.Cards);
+            Card QH = CardUtility.GetCard(SHEnums.Card.QH, Player.Cards);
+            Card QD = CardUtility.GetCard(SHEnums.Card.QD, Player.Cards);
+            Card JC = CardUtility.GetCard(SHEnums.Card.JC, Player.Cards);
+            Card JS = CardUtility.GetCard(SHEnums.Card.JS, Player.Cards);
+            Card JH = CardUtility.GetCard(SHEnums.Card.JH, Player.Cards);
+            Card JD = CardUtility.GetCard(SHEnums.Card.JD, Player.Cards);
 
             #region New rules
             int CounterCount = CardUtility.HowManyCounters(Player.Cards);
@@ -668,7 +666,7 @@ namespace GameLogic
         {
             // Without the jack of diamonds the call up rules decide. A pick still goes through
             // PlayerPicked, which reads the partner setting.
-            if (CardUtility.GetCard(Card.JD, Player.Cards) == null)
+            if (CardUtility.GetCard(SHEnums.Card.JD, Player.Cards) == null)
                 return DeterminePickerJDCallUp();
 
             // Holding the jack of diamonds, a player picks only with a trump power of 30 or more.
@@ -699,13 +697,13 @@ namespace GameLogic
             if (Player.GameProperties.AllowRJBlitzFlag || Player.GameProperties.AllowRQBlitzFlag ||
                 Player.GameProperties.AllowBJBlitzFlag || Player.GameProperties.AllowBQBlitzFlag)
             {
-                if (Player.State != State.Blitz)
+                if (Player.State != (int)SHEnums.PlayerState.Blitz)
                     DetermineBlitz();
             }
 
             #region Call Up
             //Call up
-            if (Player.GameProperties.PartnerMethod == 2 && Player.State != State.Blitz)
+            if (Player.GameProperties.PartnerMethod == 2 && Player.State != (int)SHEnums.PlayerState.Blitz)
             {
                 Partner mPartner = new Partner(Player);
                 Card mCard = mPartner.ChoosePartnerCallUp();
@@ -714,7 +712,7 @@ namespace GameLogic
                 // instead.
                 if (mCard == null)
                 {
-                    DeclarePartner(CardUtility.GetCard(Card.JD, Deck.Cards));
+                    DeclarePartner(CardUtility.GetCard(SHEnums.Card.JD, Deck.Cards));
                 }
                 else
                     DeclarePartner(mCard);
@@ -724,7 +722,7 @@ namespace GameLogic
 
             #region No Call
             //No Call
-            if (Player.GameProperties.PartnerMethod == 1 && Player.State != State.Blitz)
+            if (Player.GameProperties.PartnerMethod == 1 && Player.State != (int)SHEnums.PlayerState.Blitz)
             {
                 Partner mPartner = new Partner(Player);
                 Card mCard = mPartner.ChoosePartnerNoCall();
@@ -732,7 +730,7 @@ namespace GameLogic
                 // A player number of 6 marks that the computer chooses. The jack of diamonds is
                 // then named.
                 if (mCard.PlayerNumber == 6) //Computer picks a partner
-                    DeclarePartner(CardUtility.GetCard(Card.JD, Deck.Cards));
+                    DeclarePartner(CardUtility.GetCard(SHEnums.Card.JD, Deck.Cards));
 
                 else
                     DeclarePartner(mCard);
@@ -753,16 +751,16 @@ namespace GameLogic
             #region Any communication with the client needs to be guarded by checking whether the state is set to Blitz.
             // Blitzing is considered only when the key of the highest trump is 4 or below.
             // Otherwise nothing is raised.
-            if ((int)CardUtility.GetHighestCard(CardType.Trump, Player.Cards).CardKey > 4)
+            if ((int)CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards).CardKey > 4)
                 return;
 
             #region Black Queens
             // Black queens need only three trump. The other kinds need four.
             if (CardUtility.HasBlackQueens(Player.Cards) && Player.GameProperties.AllowBQBlitzFlag &&
-                Player.TrumpCount > 2 && Player.State != State.Blitz && DeclaringBlitz != null)
+                Player.TrumpCount > 2 && Player.State != (int)SHEnums.PlayerState.Blitz && DeclaringBlitz != null)
             {
                 // The handler receives the player, so it can act on that player's state.
-                DeclaringBlitz(this, new BlitzEventArgs(BlitzType.BlackQueens, Player));
+                DeclaringBlitz(this, new BlitzEventArgs(SHEnums.BlitzType.BlackQueens, Player));
             }
 
             #endregion
@@ -770,9 +768,9 @@ namespace GameLogic
             #region Red Queen
             // This is reached only if no earlier handler has set the player to Blitz.
             if (CardUtility.HasRedQueens(Player.Cards) && Player.GameProperties.AllowRQBlitzFlag && 
-                Player.TrumpCount > 3 && Player.State != State.Blitz && DeclaringBlitz != null)
+                Player.TrumpCount > 3 && Player.State != (int)SHEnums.PlayerState.Blitz && DeclaringBlitz != null)
             {
-                DeclaringBlitz(this, new BlitzEventArgs(BlitzType.RedQueens, Player));
+                DeclaringBlitz(this, new BlitzEventArgs(SHEnums.BlitzType.RedQueens, Player));
             }
 
             #endregion
@@ -781,9 +779,9 @@ namespace GameLogic
             // Black jacks are checked before the early return below, so they can still be offered
             // when red jacks cannot.
             if (CardUtility.HasBlackJacks(Player.Cards) && Player.GameProperties.AllowBJBlitzFlag && 
-                Player.TrumpCount > 3 && Player.State != State.Blitz && DeclaringBlitz != null)
+                Player.TrumpCount > 3 && Player.State != (int)SHEnums.PlayerState.Blitz && DeclaringBlitz != null)
             {
-                DeclaringBlitz(this, new BlitzEventArgs(BlitzType.BlackJacks, Player));
+                DeclaringBlitz(this, new BlitzEventArgs(SHEnums.BlitzType.BlackJacks, Player));
             }
 
             #endregion
@@ -796,9 +794,9 @@ namespace GameLogic
             //Jack diamonds are kind of hard to blitz with no partners.
             if (Player.GameProperties.PartnerMethod != 1 &&
                 CardUtility.HasRedJacks(Player.Cards) && Player.GameProperties.AllowRJBlitzFlag && 
-                Player.TrumpCount > 3 && Player.State != State.Blitz && DeclaringBlitz != null)
+                Player.TrumpCount > 3 && Player.State != (int)SHEnums.PlayerState.Blitz && DeclaringBlitz != null)
             {
-                DeclaringBlitz(this, new BlitzEventArgs(BlitzType.RedJacks, Player));
+                DeclaringBlitz(this, new BlitzEventArgs(SHEnums.BlitzType.RedJacks, Player));
             }
 
             #endregion

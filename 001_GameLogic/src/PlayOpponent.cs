@@ -1,5 +1,4 @@
 using System;
-using GameLib;
 
 namespace GameLogic
 {
@@ -159,7 +158,7 @@ namespace GameLogic
             // Fifth trick, JackOfDiamonds partner method, picker not playing with an internal
             // partner, called ace still out, and two trumps left. Of the two trumps, the code
             // returns whichever carries more points.
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce
                     && Player.Hand.TrickNumber == 5 && Player.Hand.Picker != Player.Hand.InternalPartner
                         && !Player.Hand.CalledAceBeenPlayed && Player.TrumpCount == 2)
             {
@@ -211,9 +210,9 @@ namespace GameLogic
                     // player is judged the most likely partner, and the trick is with a
                     // non-opponent. A player holding a card of the called-ace suit then overtakes
                     // with the cheapest trump that beats the trick.
-                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                             Player.Hand.Picker != Player.Hand.InternalPartner &&
-                                !Player.Hand.CalledAceBeenPlayed && Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.Computor &&
+                                !Player.Hand.CalledAceBeenPlayed && Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer &&
                                     Player.Hand.HighestPartnerProbability && Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]) == false)
                     {
                         Card tCard = CardUtility.GetCalledAceSuitCard(Player.Hand.CalledAceType, Player.Cards);
@@ -514,7 +513,7 @@ namespace GameLogic
 
                         // A human picker: the player plays points rather than spending trump to
                         // overtake.
-                        if (Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.HumanPlayer)
+                        if (Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Human)
                         {
                             return Player.PlayAceTen();
                         }
@@ -565,15 +564,15 @@ namespace GameLogic
                 if (partnerPosition > 0 || Player.Position == 5)
                 {
                     // The called-ace suit was led and this player is void in it.
-                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                             pCardLeadRow.Type == Player.Hand.CalledAceType && Player.Hand.Picker != Player.Hand.InternalPartner)
                     {
                         // The first two conditions repeat the outer test. The remaining ones
                         // require an unseen called ace, a computer picker, and a card of the
                         // called-ace suit in hand.
-                        if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+                        if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                                     Player.Hand.Picker != Player.Hand.InternalPartner && !Player.Hand.CalledAceBeenPlayed &&
-                                        Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.Computor &&
+                                        Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer &&
                                             CardUtility.GetCalledAceSuitCard(Player.Hand.CalledAceType, Player.Cards) != null)
                         {
                             Card playCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
@@ -650,8 +649,8 @@ namespace GameLogic
                     }
 
                     //------------------------
-                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
-                            Player.Hand.Picker != Player.Hand.InternalPartner && Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.Computor &&
+                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
+                            Player.Hand.Picker != Player.Hand.InternalPartner && Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer &&
                                 Player.Hand.CalledAceLeadCount == 0 && Player.Hand.TrickNumber == 5 && Player.Hand.TrumpCount == 2 &&
                                     Player.TrumpCount == 1 && HighCard1 != HandHighCard1)
                     {
@@ -661,9 +660,9 @@ namespace GameLogic
 
 
                     //----------------------------------------------------------
-                    if (GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+                    if (GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce &&
                             CardUtility.TimesSuitLead(pCardLeadRow.Type, Deck.Cards) > 0 &&
-                                Player.Position < (int)SHEnums.PositionType.Dealer && Player.Hand.TrickNumber < 5 &&
+                                Player.Position < (int)SHEnums.Position.Dealer && Player.Hand.TrickNumber < 5 &&
                                     Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]) == false)
                     {
                         if (trickOwner.Type == (int)SHEnums.CardType.Trump)
@@ -755,7 +754,7 @@ namespace GameLogic
                                 int tGuarded = Player.HighTrumpGuarded(pCardLeadRow);
 
                                 // The leader still holds the trick, unruffed.
-                                if (trickOwner.PlayedPosition == (int)SHEnums.PositionType.Leader)
+                                if (trickOwner.PlayedPosition == (int)SHEnums.Position.First)
                                 {
                                     // This recomputes the same relative picker position as line
                                     // 443. The result cannot differ, because nothing in between
@@ -792,7 +791,7 @@ namespace GameLogic
                     // Fifth trick under JackOfDiamonds: the player has no called-suit card, the
                     // partner is unknown, and the player holds the best card out. That card is
                     // played.
-                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                             HighCard1 == HandHighCard1 && Player.Hand.TrickNumber == 5 && Player.Hand.Picker != Player.Hand.InternalPartner &&
                                 CardUtility.GetTypeCount((SHEnums.CardType)Player.Hand.CalledAceType, Player.Cards) == 0 &&
                                     Player.Hand.Partner == 0)
@@ -848,7 +847,7 @@ namespace GameLogic
 
                     // JD
                     if (trickOwner.Type == (int)SHEnums.CardType.Trump && Player.Hand.TrumpLeadCount == 1 &&
-                            GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+                            GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                                 Player.Hand.Picker != Player.Hand.InternalPartner)
                     {
                         // make
@@ -878,11 +877,11 @@ namespace GameLogic
                             // This mode filter recurs throughout: TraditionalPartner always
                             // qualifies, while Regular and InternalPartner qualify only when
                             // Picker is not player 3.
-                            if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                                ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner ||
-                                GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular) && Player.Hand.Picker != 3))
+                            if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                                ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional ||
+                                GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur) && Player.Hand.Picker != 3))
                             {
-                                if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                                if (Player.Position == (int)SHEnums.Position.Dealer)
                                 {
                                     Card playCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                                     // The second test is redundant: GetNextHighestCard already
@@ -995,7 +994,7 @@ namespace GameLogic
 
             // First lead of the called-ace suit under JackOfDiamonds: points go high unless this
             // player is dealer and nobody ruffed.
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     pCardLeadRow.Type == Player.Hand.CalledAceType && Player.Hand.Picker != Player.Hand.InternalPartner &&
                         Player.Hand.CalledAceLeadCount == 1)
             {
@@ -1004,7 +1003,7 @@ namespace GameLogic
                     return CardUtility.GetHighestCard(pSuit, Player.Cards);
                 }
 
-                if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                if (Player.Position == (int)SHEnums.Position.Dealer)
                 {
                     return CardUtility.GetLowestCard(pSuit, Player.Cards);
                 }
@@ -1014,7 +1013,7 @@ namespace GameLogic
 
             // Fifth trick with a human picker on a non-trump lead: the player plays high in the
             // suit.
-            if (Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.HumanPlayer &&
+            if (Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Human &&
                     Player.Hand.TrickNumber == 5 && pCardLeadRow.Type != (int)SHEnums.CardType.Trump)
             {
                 return CardUtility.GetHighestCard(pSuit, Player.Cards);
@@ -1069,7 +1068,7 @@ namespace GameLogic
 
             // Fourth seat with the partner winning: the player overtakes only when able to beat
             // the partner's card.
-            if (Player.Position == (int)SHEnums.PositionType.Fourth && trickOwner.PlayerNumber == Player.Hand.Partner)
+            if (Player.Position == (int)SHEnums.Position.Fourth && trickOwner.PlayerNumber == Player.Hand.Partner)
             {
                 Card highCard = CardUtility.GetHighestCard(pSuit, Player.Cards);
                 if (highCard.CardKey < trickOwner.CardKey)
@@ -1096,13 +1095,13 @@ namespace GameLogic
 
             // First lead of the called-ace suit under JackOfDiamonds. Seats are considered from
             // the dealer backwards, and each seat decides whether the called ace will stand.
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     pCardLeadRow.Type == Player.Hand.CalledAceType && Player.Hand.Picker != Player.Hand.InternalPartner &&
                         Player.Hand.CalledAceLeadCount == 1)
             {
                 if (trickOwner.Type == (int)SHEnums.CardType.Trump)
                 {
-                    if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                    if (Player.Position == (int)SHEnums.Position.Dealer)
                     {
                         if (Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]))
                         {
@@ -1115,12 +1114,12 @@ namespace GameLogic
                     return Player.PlayHighSuit();
                 }
 
-                if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                if (Player.Position == (int)SHEnums.Position.Dealer)
                 {
                     return Player.PlayLowSuit();
                 }
 
-                if (Player.Position == (int)SHEnums.PositionType.Fourth)
+                if (Player.Position == (int)SHEnums.Position.Fourth)
                 {
                     // Card references are compared, so this checks whether the trick owner is the
                     // exact called-ace card object.
@@ -1129,7 +1128,7 @@ namespace GameLogic
                         return Player.PlayLowSuit();
                     }
 
-                    if (Players.PlayerList[Player.Hand.Picker - 1].Position == (int)SHEnums.PositionType.Dealer)
+                    if (Players.PlayerList[Player.Hand.Picker - 1].Position == (int)SHEnums.Position.Dealer)
                     {
                         return Player.PlayLowSuit();
                     }
@@ -1150,7 +1149,7 @@ namespace GameLogic
                 return Player.PlayHighSuit();
             }
 
-            if (Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.HumanPlayer &&
+            if (Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Human &&
                     Player.Hand.TrickNumber == 5 && pCardLeadRow.Type != (int)SHEnums.CardType.Trump)
             {
                 return Player.PlayHighSuit();
@@ -1166,7 +1165,7 @@ namespace GameLogic
                     {
                         if (Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]) == false)
                         {
-                            if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                            if (Player.Position == (int)SHEnums.Position.Dealer)
                             {
                                 return Player.PlayLowSuit();
                             }
@@ -1179,9 +1178,9 @@ namespace GameLogic
 
                             if (HandHighCard1 != null)
                             {
-                                if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3))
+                                if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
                                 {
                                     if (!Player.CheckEqualHandHighCard(trickOwner) && Player.Hand.OpponentsHaveTrump(Player) &&
                                             pCardLeadRow.Type != (int)SHEnums.CardType.Trump &&
@@ -1217,7 +1216,7 @@ namespace GameLogic
 
                     // On the first trick, a winner who ruffed in after the lead gets a low
                     // discard.
-                    if (Player.Hand.TrickNumber == 1 && trickOwner.PlayedPosition != (int)SHEnums.PositionType.Leader)
+                    if (Player.Hand.TrickNumber == 1 && trickOwner.PlayedPosition != (int)SHEnums.Position.First)
                     {
                         return Player.PlayLowSuit();
                     }
@@ -1258,9 +1257,9 @@ namespace GameLogic
                         return Player.PlayHighSuit();
                     }
 
-                    if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                       ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                            GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3))
+                    if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                       ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                            GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
                     {
                         if (CardUtility.TimesSuitLead(pCardLeadRow.Type, Deck.Cards) > 1 && pCardLeadRow.Type != (int)SHEnums.CardType.Trump &&
                                 HandHighCard1 != null && Player.CheckEqualHandHighCard(trickOwner) && Player.Hand.OpponentsHaveTrump(Player))
@@ -1372,7 +1371,7 @@ namespace GameLogic
 
             // Fifth trick under JackOfDiamonds holding the best trump: the player wins with it if
             // it beats the owner, else gives the lowest trump.
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     HighCard1 == HandHighCard1 && Player.Hand.TrickNumber == 5 && Player.Hand.Picker != Player.Hand.InternalPartner &&
                         CardUtility.GetTypeCount((SHEnums.CardType)Player.Hand.CalledAceType, Player.Cards) == 0 &&
                             Player.Hand.Partner == 0)
@@ -1441,7 +1440,7 @@ namespace GameLogic
                         }
                     }
 
-                    if (Player.Position == (int)SHEnums.PositionType.Fourth && partnerPosition == 0 &&
+                    if (Player.Position == (int)SHEnums.Position.Fourth && partnerPosition == 0 &&
                             trickOwner.Order < 7)
                     {
                         Card highestTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
@@ -1479,9 +1478,9 @@ namespace GameLogic
                 {
                     // This mode filter is written differently from the others: Regular always
                     // qualifies here, and only InternalPartner checks Picker.
-                    if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                            (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner && Player.Hand.Picker != 3))
+                    if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                            (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional && Player.Hand.Picker != 3))
                     {
                         if (Players.PlayerList[Player.Hand.Partner - 1].HasTrump == false)
                         {
@@ -1496,7 +1495,7 @@ namespace GameLogic
                 }
 
                 //----------------
-                if (Player.Hand.TrumpLed == true && Player.Hand.TrumpLeadCount == 1 && trickOwner.PlayedPosition == (int)SHEnums.PositionType.Leader)
+                if (Player.Hand.TrumpLed == true && Player.Hand.TrumpLeadCount == 1 && trickOwner.PlayedPosition == (int)SHEnums.Position.First)
                 {
                     // Leader holds the first trump lead with keys 3, 4 or 5: the player overtakes
                     // when able.
@@ -1555,7 +1554,7 @@ namespace GameLogic
                     }
                 }
 
-                if (Player.Position == (int)SHEnums.PositionType.Fourth)
+                if (Player.Position == (int)SHEnums.Position.Fourth)
                 {
                     if (partnerPosition < 0 || pickerPosition < 1)
                     {
@@ -1571,7 +1570,7 @@ namespace GameLogic
                 {
                     if (partnerPosition < 0 || pickerPosition < 1)
                     {
-                        if (Player.Hand.OpponentsHaveTrump(Player) == true && Players.PlayerList[Player.Hand.Partner - 1].Position == (int)SHEnums.PositionType.Dealer)
+                        if (Player.Hand.OpponentsHaveTrump(Player) == true && Players.PlayerList[Player.Hand.Partner - 1].Position == (int)SHEnums.Position.Dealer)
                         {
                             Card playCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                             if (playCard != null && playCard != HandHighCard1)
@@ -1584,9 +1583,9 @@ namespace GameLogic
 
                 // Opponents already have 30 or more points (> 29): the player spends high trump to
                 // win instead of conceding more.
-                if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3)) &&
+                if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)) &&
                             (tHighTrumpGuarded == 0 && Player.Hand.OpponentPointsWon > 29))
                 {
                     if (HighCard1 == HandHighCard1)
@@ -1616,18 +1615,18 @@ namespace GameLogic
                     }
                 }
 
-                if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3)) &&
+                if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)) &&
                             (HandHighCard1 == HighCard1 &&  CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) > 13))
                 {
                     return HighCard1;
                 }
 
                 // Opponents under 30 with the guard at 0: the player conserves with a low trump.
-                if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner)
+                if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional)
                             && Player.Hand.Picker != 3)) && (tHighTrumpGuarded == 0 && Player.Hand.OpponentPointsWon < 30))
                 {
                     return PlayLowTrumpCard(pCardLeadRow);
@@ -1670,14 +1669,14 @@ namespace GameLogic
 
             // Fifth trick under JackOfDiamonds: the partner is unknown and the player is void in
             // the called suit.
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds && Player.Hand.TrickNumber == 5 &&
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Player.Hand.TrickNumber == 5 &&
                     Player.Hand.Picker != Player.Hand.InternalPartner && pCardLeadRow.Type != Player.Hand.CalledAceType && 
                         CardUtility.GetTypeCount((SHEnums.CardType)Player.Hand.CalledAceType, Player.Cards) == 0 && 
                             Player.Hand.Partner == 0)
             {
                 if (Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]) == true)
                 {
-                    if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                    if (Player.Position == (int)SHEnums.Position.Dealer)
                     {
                         return Player.PlayHighSuit();
                     }
@@ -1698,7 +1697,7 @@ namespace GameLogic
                 }
                 else
                 {
-                    if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                    if (Player.Position == (int)SHEnums.Position.Dealer)
                     {
                         Card highLowTrump = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                         if (highLowTrump != null)
@@ -1721,9 +1720,9 @@ namespace GameLogic
 
             // An unseen called ace, a computer picker, and a called-suit card held: the player
             // ruffs with the top trump when it wins.
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     Player.Hand.Picker != Player.Hand.InternalPartner && pCardLeadRow.Type != Player.Hand.CalledAceType && 
-                        !Player.Hand.CalledAceBeenPlayed && Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.Computor)
+                        !Player.Hand.CalledAceBeenPlayed && Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer)
             {
                 if (CardUtility.GetCalledAceSuitCard(Player.Hand.CalledAceType, Player.Cards) != null)
                 {
@@ -1735,7 +1734,7 @@ namespace GameLogic
                 }
             }
 
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                      pCardLeadRow.Type == Player.Hand.CalledAceType && Player.Hand.Picker != Player.Hand.InternalPartner)
             {
                 if (trickOwner.Type != (int)SHEnums.CardType.Trump)
@@ -1803,9 +1802,9 @@ namespace GameLogic
                         // we are playing each other, so, do not upped on others trump in.
                         if (Player.Hand.PartnerHasTrump(Player) == true)
                         {
-                            if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                                ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3))
+                            if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                                ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
                             {
                                 if (CardUtility.TimesSuitLead(pCardLeadRow.Type, Deck.Cards) == 0)
                                 {
@@ -1862,9 +1861,9 @@ namespace GameLogic
                 }
                 else
                 {
-                    if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                        ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                            GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3))
+                    if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                        ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                            GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
                     {
                         // 60 is the winning threshold: if opponents' points plus this trick plus
                         // HighCard1 would pass 59, HighCard1 is played. Example: 40 won + 12 on
@@ -1918,7 +1917,7 @@ namespace GameLogic
                             return CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
                         }
 
-                        if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                        if (Player.Position == (int)SHEnums.Position.Dealer)
                         {
                             Card nextHighest = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                             if (nextHighest != null)
@@ -1929,7 +1928,7 @@ namespace GameLogic
 
                         if (opponentNextHighest.CardKey > trickOwner.CardKey)
                         {
-                            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds && Player.Hand.Picker != Player.Hand.InternalPartner)
+                            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Player.Hand.Picker != Player.Hand.InternalPartner)
                             {
                                 Player.PlayLowSuitCA(SHEnums.PlayType.Play, trickOwner.CardKey);
                             }
@@ -2000,7 +1999,7 @@ namespace GameLogic
                             return highestTrump;
                         }
 
-                        if (Player.Hand.TrickNumber == 5 && pickerPosition < 0 && Player.Position == (int)SHEnums.PositionType.Fourth)
+                        if (Player.Hand.TrickNumber == 5 && pickerPosition < 0 && Player.Position == (int)SHEnums.Position.Fourth)
                         {
                             return CardUtility.GetCardNotEqualThisCard(CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards).CardKey, Player.Cards);
                         }
@@ -2010,7 +2009,7 @@ namespace GameLogic
                             return CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
                         }
 
-                        if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds && Player.Hand.Picker != Player.Hand.InternalPartner)
+                        if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Player.Hand.Picker != Player.Hand.InternalPartner)
                         {
                             return Player.PlayHighSuitCA(SHEnums.PlayType.Play);
                         }
@@ -2023,16 +2022,16 @@ namespace GameLogic
             {
                 if (trickOwner.Type != (int)SHEnums.CardType.Trump)
                 {
-                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                             pCardLeadRow.Type == Player.Hand.CalledAceType && Player.Hand.Picker != Player.Hand.InternalPartner &&
                                 Player.Hand.CalledAceLeadCount == 1)
                     {
                         return Player.PlayAceTen();
                     }
 
-                    if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3))
+                    if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
                     {
                         if (HighCard1 != null)
                         {
@@ -2064,9 +2063,9 @@ namespace GameLogic
                         }
                     }
 
-                    if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                       ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3))
+                    if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                       ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
                     {
                         if (Player.Hand.TrickNumber == 5 && tHighTrumpGuarded == 0)
                         {
@@ -2177,7 +2176,7 @@ namespace GameLogic
                         {
                             // At the dealer seat, the cheapest winning trump is enough to stop the
                             // 60.
-                            if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                            if (Player.Position == (int)SHEnums.Position.Dealer)
                             {
                                 return CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                             }
@@ -2199,7 +2198,7 @@ namespace GameLogic
 
                     if (tHighTrumpGuarded > 0)
                     {
-                        if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                        if (Player.Position == (int)SHEnums.Position.Dealer)
                         {
                             Card dealerCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                             if (dealerCard != null)
@@ -2346,7 +2345,7 @@ namespace GameLogic
             }
 
             //----------------
-            if(GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+            if(GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                 Player.Hand.TrickNumber == 5 && Player.Hand.Picker != Player.Hand.InternalPartner &&
                     CardUtility.GetTypeCount((SHEnums.CardType)Player.Hand.CalledAceType, Player.Cards) == 0 &&
                         Player.Hand.Partner == 0)
@@ -2383,12 +2382,12 @@ namespace GameLogic
                 }
             }
 
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds && Player.Hand.TrumpLeadCount == 1 &&
-                    Player.Hand.Picker != Player.Hand.InternalPartner && Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.Computor)
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Player.Hand.TrumpLeadCount == 1 &&
+                    Player.Hand.Picker != Player.Hand.InternalPartner && Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer)
             {
                 if (Player.Hand.Partner == 0 || Player.Hand.HighestPartnerProbability == false)
                 {
-                    if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                    if (Player.Position == (int)SHEnums.Position.Dealer)
                     {
                         if (Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]) == true)
                         {
@@ -2445,9 +2444,9 @@ namespace GameLogic
                 }
             }
 
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds 
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce 
                 && Player.Hand.Picker != Player.Hand.InternalPartner && 
-                    Player.Hand.CalledAceBeenPlayed == false && Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.Computor)
+                    Player.Hand.CalledAceBeenPlayed == false && Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer)
             {
                 if (picker > 0 && partner > 0 && Player.Hand.HighestPartnerProbability == true &&
                         Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]) == false)
@@ -2512,11 +2511,11 @@ namespace GameLogic
                 }
             }
 
-            if(Player.Hand.TrumpLeadCount == 1 && Player.Position == (int)SHEnums.PositionType.Fourth)
+            if(Player.Hand.TrumpLeadCount == 1 && Player.Position == (int)SHEnums.Position.Fourth)
             {
                 if (picker < 1)
                 {
-                    if (trickOwner.PlayedPosition == (int)SHEnums.PositionType.Leader || trickOwner.CardKey > 3)
+                    if (trickOwner.PlayedPosition == (int)SHEnums.Position.First || trickOwner.CardKey > 3)
                     {
                         // Fourth seat with no picker after: the top trump goes if the trick holds
                         // over 12 points, or over 19 with the picker after.
@@ -2544,7 +2543,7 @@ namespace GameLogic
                     // the picker.
                     if (CardPlayed.PointValue == 10 || CardPlayed.PointValue == 11)
                     {
-                        if (Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.Computor)
+                        if (Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer)
                         {
                             if (Player.Hand.Partner != 0 || Player.Hand.HighestPartnerProbability == true)
                             {
@@ -2567,7 +2566,7 @@ namespace GameLogic
                             // 18 points as the threshold: trick points plus the top trump's value
                             // over 18 at the dealer seat means overtaking.
                             if (CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) + highestTrump.PointValue > 18 &&
-                                    Player.Position == (int)SHEnums.PositionType.Dealer)
+                                    Player.Position == (int)SHEnums.Position.Dealer)
                             {
                                 return CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                             }
@@ -2591,7 +2590,7 @@ namespace GameLogic
                                 if (CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) + highestTrump.PointValue > 18)
                                 {
                                     if (Players.PlayerList[trickOwner.PlayerNumber - 1].PartnerProbability != 0
-                                            && Player.Position == (int)SHEnums.PositionType.Dealer)
+                                            && Player.Position == (int)SHEnums.Position.Dealer)
                                     {
                                         return CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                                     }
@@ -2604,9 +2603,9 @@ namespace GameLogic
                 }
             }
 
-            if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3)) &&
+            if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)) &&
                         Player.Hand.TrickNumber != 5 && Player.Hand.TrumpLeadCount == 2)
             {
                 if ((HandHighCard2 != null && trickOwner == HandHighCard2) ||
@@ -2624,7 +2623,7 @@ namespace GameLogic
                     {
                         if (!Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]))
                         {
-                            if (Player.Position >= (int)SHEnums.PositionType.Fourth)
+                            if (Player.Position >= (int)SHEnums.Position.Fourth)
                             {
                                 if (Player.Hand.OpponentsHaveTrump(Player))
                                 {
@@ -2640,7 +2639,7 @@ namespace GameLogic
                                     }
                                 }
 
-                                if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                                if (Player.Position == (int)SHEnums.Position.Dealer)
                                 {
                                     return CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                                 }
@@ -2678,7 +2677,7 @@ namespace GameLogic
                         {
                             if (!Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]))
                             {
-                                if (Player.Position >= (int)SHEnums.PositionType.Fourth)
+                                if (Player.Position >= (int)SHEnums.Position.Fourth)
                                 {
                                     if (Player.Hand.OpponentsHaveTrump(Player))
                                     {
@@ -2724,11 +2723,11 @@ namespace GameLogic
                 }
             }
 
-            if (Player.Position == (int)SHEnums.PositionType.Fourth)
+            if (Player.Position == (int)SHEnums.Position.Fourth)
             {
                 if (picker < 1 && Player.Hand.TrumpLeadCount == 1)
                 {
-                    if (trickOwner.CardKey != 2 || trickOwner.PlayedPosition == (int)SHEnums.PositionType.Leader)
+                    if (trickOwner.CardKey != 2 || trickOwner.PlayedPosition == (int)SHEnums.Position.First)
                     {
                         if (picker < 1 && pCardLeadRow.Type == (int)SHEnums.CardType.Trump)
                         {
@@ -2797,9 +2796,9 @@ namespace GameLogic
             }
 
             //----------------
-            if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3))
+            if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
             {
                 // Same 59-point test as in TrumpInBefore, including the top trump's value.
                 if (Player.Hand.OpponentPointsWon + CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) + highestTrump.PointValue > 59)
@@ -2824,7 +2823,7 @@ namespace GameLogic
                 if (CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) + highestTrump.PointValue > 18 &&
                         !Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]))
                 {
-                    if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                    if (Player.Position == (int)SHEnums.Position.Dealer)
                     {
                         return CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                     }
@@ -2839,9 +2838,9 @@ namespace GameLogic
             }
 
             //----------------
-            if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3)) && 
+            if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)) && 
                         (CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) + highestTrump.PointValue > 18))
             {
                 if(partner > 0 && picker > 0)
@@ -2909,10 +2908,10 @@ namespace GameLogic
                 return null;
             }
 
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds && Player.Hand.TrickNumber == 5
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Player.Hand.TrickNumber == 5
                         && Player.Hand.Picker != Player.Hand.InternalPartner && 
                             pCardLeadRow.Type != Player.Hand.CalledAceType && CardUtility.GetTypeCount((SHEnums.CardType)Player.Hand.CalledAceType, Player.Cards) == 0 &&
-                                Player.Hand.Partner == 0 && Players.PlayerList[Player.Hand.Picker-1].Type == (int)SHEnums.PlayerType.Computor)
+                                Player.Hand.Partner == 0 && Players.PlayerList[Player.Hand.Picker-1].State == (int)SHEnums.PlayerState.Computer)
             {
                 if (Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]) == true)
                 {
@@ -2939,7 +2938,7 @@ namespace GameLogic
                 }
             }
 
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds && 
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && 
                     pCardLeadRow.Type == Player.Hand.CalledAceType && Player.Hand.Picker != Player.Hand.InternalPartner)
             {
                 if (trickOwner.Type != (int)SHEnums.CardType.Trump)
@@ -2960,13 +2959,13 @@ namespace GameLogic
 
             //------------------------
             // TRUMP IN with trump...
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamonds &&
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     Player.Hand.Picker != Player.Hand.InternalPartner && pCardLeadRow.Type != Player.Hand.CalledAceType && 
-                        !Player.Hand.CalledAceBeenPlayed && Players.PlayerList[Player.Hand.Picker - 1].Type == (int)SHEnums.PlayerType.Computor)
+                        !Player.Hand.CalledAceBeenPlayed && Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer)
             {
                 if (CardUtility.GetCalledAceSuitCard(Player.Hand.CalledAceType, Player.Cards) != null)
                 {
-                    if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                    if (Player.Position == (int)SHEnums.Position.Dealer)
                     {
                         if (trickOwner.PlayerNumber == Player.Hand.Picker)
                         {
@@ -3021,9 +3020,9 @@ namespace GameLogic
             //----------------
             int tPossiblePoints = Player.Hand.OpponentPointsWon + CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) + highestTrump.PointValue;
 
-            if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) 
+            if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) 
                             && Player.Hand.Picker != 3)) && (tPossiblePoints > 59))
             {
                 if (Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]))
@@ -3034,7 +3033,7 @@ namespace GameLogic
                     }
                     else
                     {
-                        if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                        if (Player.Position == (int)SHEnums.Position.Dealer)
                         {
                             return Player.PlayHighSuit();
                         }
@@ -3061,16 +3060,16 @@ namespace GameLogic
             //---------------- 
             if (Player.Hand.TrickNumber == 5)
             {
-                if (Player.Position == (int)SHEnums.PositionType.Dealer)
+                if (Player.Position == (int)SHEnums.Position.Dealer)
                 {
                     if (Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]) == true)
                     {
                         return CardUtility.GetCardNotEqualThisCard(HighCard1.CardKey, Player.Cards);
                     }
 
-                    if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                       ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                       GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3)))
+                    if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                       ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                       GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)))
                     {
                         // One trump left active: HighCard1 goes once opponents pass 29.
                         if (CardUtility.GetTypeCount(SHEnums.CardType.Trump, Deck.ActiveCards) == 1)
@@ -3179,11 +3178,11 @@ namespace GameLogic
             }
 
             //----------------
-            if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3))
+            if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
             {
-                if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner)
+                if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner)
                 {
                     // try 59 first.
                     if (Player.Hand.TrickNumber == 5 && Player.Hand.OpponentPointsWon < 30 && tPossiblePoints > 29)
@@ -3218,9 +3217,9 @@ namespace GameLogic
             }
 
             //----------------
-            if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.TraditionalPartner ||
-                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.Regular ||
-                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlayType.InternalPartner) && Player.Hand.Picker != 3)) && 
+            if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+                   ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
+                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)) && 
                         (Player.Hand.TrickNumber < 5 && 
                             (CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) + highestTrump.PointValue > 18)))
             {
@@ -3259,7 +3258,7 @@ namespace GameLogic
                 }
             }
 
-            if (Player.Position == (int)SHEnums.PositionType.Dealer)
+            if (Player.Position == (int)SHEnums.Position.Dealer)
             {
                 // Dealer on tricks 1 to 3 overtakes a friendly winner cheaply.
                 if (Player.Hand.TrickNumber == 1 || Player.Hand.TrickNumber == 2 || Player.Hand.TrickNumber == 3)
@@ -3280,11 +3279,11 @@ namespace GameLogic
             // go instead of trump.
             if(pCardLeadRow.PlayerNumber == Player.Hand.Picker && pCardLeadRow != HandHighCard1)
             {
-                if (Player.Position != (int)SHEnums.PositionType.Dealer)
+                if (Player.Position != (int)SHEnums.Position.Dealer)
                 {
                     if (Player.TrumpCount == 2)
                     {
-                        if (Player.Hand.GetRelativePositionPartner(Player.PlayerNumber) < 0 && Player.Position != (int)SHEnums.PositionType.Fourth)
+                        if (Player.Hand.GetRelativePositionPartner(Player.PlayerNumber) < 0 && Player.Position != (int)SHEnums.Position.Fourth)
                         {
                             return Player.PlayAceTen();
                         }
@@ -3298,7 +3297,7 @@ namespace GameLogic
                     //----------------
                     if (pCardLeadRow != HandHighCard2)
                     {
-                        if (Player.Hand.GetRelativePositionPartner(Player.PlayerNumber) < 0 && Player.Position != (int)SHEnums.PositionType.Fourth)
+                        if (Player.Hand.GetRelativePositionPartner(Player.PlayerNumber) < 0 && Player.Position != (int)SHEnums.Position.Fourth)
                         {
                             return Player.PlayAceTen();
                         }

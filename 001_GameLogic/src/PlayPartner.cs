@@ -45,21 +45,21 @@ namespace GameLogic
       // These ranks are computed with the player passed in, so they may differ from the
       // HandHighCard ranks below; both sets are refreshed on every call, so later helpers always
       // see the current hand.
-      HighCard1 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.OneHighest, this.Player);
-      HighCard2 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.TwoHighest, this.Player);
-      HighCard3 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.ThreeHighest, this.Player);
-      HighCard4 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.FourHighest, this.Player);
-      HighCard5 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.FiveHighest, this.Player);
-      HighCard6 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.SixHighest, this.Player);
+      HighCard1 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.First, this.Player);
+      HighCard2 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Second, this.Player);
+      HighCard3 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Third, this.Player);
+      HighCard4 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Fourth, this.Player);
+      HighCard5 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Fifth, this.Player);
+      HighCard6 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Sixth, this.Player);
 
       // Filled again before every decision; the rules below compare cards to these by reference,
       // so they must come from the same card objects that Player.Cards holds.
-      HandHighCard1 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.OneHighest);
-      HandHighCard2 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.TwoHighest);
-      HandHighCard3 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.ThreeHighest);
-      HandHighCard4 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.FourHighest);
-      HandHighCard5 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.FiveHighest);
-      HandHighCard6 = this.Player.Hand.GetCardByRank(SHEnums.RankOfCard.SixHighest);
+      HandHighCard1 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.First);
+      HandHighCard2 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Second);
+      HandHighCard3 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Third);
+      HandHighCard4 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Fourth);
+      HandHighCard5 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Fifth);
+      HandHighCard6 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Sixth);
 
       // Tricks one to five all go through the same rule set; a trick number outside 1 to 6 leaves
       // oCard null and the event is raised with a null card.
@@ -104,19 +104,19 @@ namespace GameLogic
       // matters only because each branch also needs a card of that type in hand.
       Card oCardLeadRow = CardUtility.GetCardLead(this.Player.Hand.TrickNumber, Deck.Cards);
 
-      if (oCardLeadRow.Type == SHEnums.CardType.Hearts && this.Player.HeartCount > 0)
+      if (oCardLeadRow.Type == (int)SHEnums.CardType.Hearts && this.Player.HeartCount > 0)
       {
         return PlayHearts();
       }
-      else if (oCardLeadRow.Type == SHEnums.CardType.Spades && this.Player.SpadeCount > 0)
+      else if (oCardLeadRow.Type == (int)SHEnums.CardType.Spades && this.Player.SpadeCount > 0)
       {
         return PlaySpades();
       }
-      else if (oCardLeadRow.Type == SHEnums.CardType.Suit && this.Player.SuitCount > 0)
+      else if (oCardLeadRow.Type == (int)SHEnums.CardType.Suit && this.Player.SuitCount > 0)
       {
         return PlaySuit();
       }
-      else if (oCardLeadRow.Type == SHEnums.CardType.Trump && this.Player.TrumpCount > 0)
+      else if (oCardLeadRow.Type == (int)SHEnums.CardType.Trump && this.Player.TrumpCount > 0)
       {
         return PlayTrump(oCardLeadRow);
       }
@@ -165,7 +165,7 @@ namespace GameLogic
           {
             // If the picker does not hold the called ace, there is no picker-held partner card to
             // give, so a low trump is sent instead.
-            if (this.GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce && this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
+            if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
             {
               return PlayLowTrumpCard();
             }
@@ -303,7 +303,7 @@ namespace GameLogic
         {
           // With a called ace there is no partner trump to reveal, so the smallest winning trump
           // is used.
-          if (this.GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce)
+          if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce)
           {
             return oNextHighestCard;
           }
@@ -357,17 +357,17 @@ namespace GameLogic
             return PlayHighSuit();
           }
 
-          if (oTrickTopCard.Type == SHEnums.CardType.Trump)
+          if (oTrickTopCard.Type == (int)SHEnums.CardType.Trump)
           {
             // In Normal or Expert mode this cooperative line runs only when the picker is North;
             // Standard mode always uses it.
-            if (this.GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Standard ||
+            if (this.GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
 
-              ((this.GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Normal || this.GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Expert) && this.Player.Hand.Picker == SHEnums.PlayerNumber.North))
+              ((this.GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur || this.GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && this.Player.Hand.Picker == (int)SHEnums.HandOwner.Player3))
             {
 
               //In position three or four, if no Trump was lead yet and I have 2 Jacks, then play the highest Trump
-              if (this.GameProperties.PartnerMethod != SHEnums.PartnerMethod.CalledAce && this.Player.Hand.TrumpLeadCount == 0)
+              if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce && this.Player.Hand.TrumpLeadCount == 0)
               {
                 // Two jacks with at most one other trump and no queens: the hand can afford to
                 // spend its top trump before trump has been led.
@@ -408,7 +408,7 @@ namespace GameLogic
                 return PlayLowTrumpCard();
               }
 
-              if (oLowCard.Type == SHEnums.CardType.Trump)
+              if (oLowCard.Type == (int)SHEnums.CardType.Trump)
               {
                 Card oHighestCard = CardUtility.GetHighestCard(SHEnums.CardType.Trump, this.Player.Cards);
 
@@ -499,7 +499,7 @@ namespace GameLogic
         {
           //Picker isnt trickTopCardOwner
 
-          if (oTrickTopCard.Type != SHEnums.CardType.Trump)
+          if (oTrickTopCard.Type != (int)SHEnums.CardType.Trump)
           {
             if (this.Player.Position == 5)
             {
@@ -517,7 +517,7 @@ namespace GameLogic
           }
           else
           {
-            if (oTrickTopCard.Type == SHEnums.CardType.Trump)
+            if (oTrickTopCard.Type == (int)SHEnums.CardType.Trump)
             {
               // The smallest trump that beats the current winning trump, or null.
               Card oNextHighestCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, oTrickTopCard.CardKey);
@@ -653,11 +653,11 @@ namespace GameLogic
 
       //Picker isnt following next
 
-      if (oTrickTopCard.Type != SHEnums.CardType.Trump)
+      if (oTrickTopCard.Type != (int)SHEnums.CardType.Trump)
       {
         // Without a called ace, the external partner card is played early to trump in and show the
         // partnership.
-        if (this.GameProperties.PartnerMethod != SHEnums.PartnerMethod.CalledAce)
+        if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
         {
           Card oExternalPartnerCard = CardUtility.GetCard(this.Player.Hand.ExternalPartnerCardKey, this.Player.Cards);
 
@@ -667,8 +667,8 @@ namespace GameLogic
           }
         }
 
-        if (this.GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Standard ||
-          ((this.GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Normal || this.GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Expert) && this.Player.Hand.Picker == SHEnums.PlayerNumber.North))
+        if (this.GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
+          ((this.GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur || this.GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && this.Player.Hand.Picker == (int)SHEnums.HandOwner.Player3))
         {
 
           if (CardUtility.TimesSuitLead(pCardLeadRow.Type, Deck.Cards) > 0)
@@ -693,7 +693,7 @@ namespace GameLogic
         // Otherwise the cheapest trump is used to trump in.
         return CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
       }
-      else if (oTrickTopCard.Type == SHEnums.CardType.Trump)
+      else if (oTrickTopCard.Type == (int)SHEnums.CardType.Trump)
       {
         Card oNextHighestCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, oTrickTopCard.CardKey);
 
@@ -748,9 +748,9 @@ namespace GameLogic
 
       // The holder of the called ace must play it when its suit is led, unless the picker also
       // holds it.
-      if (this.GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce)
+      if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce)
       {
-        if (this.Player.Hand.CalledAceType == SHEnums.CardType.Hearts)
+        if (this.Player.Hand.CalledAceType == (int)SHEnums.CardType.Hearts)
         {
           if (this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
           {
@@ -767,12 +767,12 @@ namespace GameLogic
       //Returns the relative position from the Picker to the current Player,  means > -1 Player follows after Picker
       int iRelativePositionPicker = this.Player.Hand.GetRelativePositionPicker(this.Player.PlayerNumber);
 
-      Card oTrickTopCard = this.Player.Hand.GetTrickOwner(this.Player.Hand.TrickNumber, SHEnums.CardType.Hearts);
+      Card oTrickTopCard = this.Player.Hand.GetTrickOwner(this.Player.Hand.TrickNumber, (int)SHEnums.CardType.Hearts);
 
       if (iRelativePositionPicker > 0)
       {
         //Player is following AFTER the Picker was leading, Player is behind picker
-        if (oTrickTopCard.Type == SHEnums.CardType.Trump)
+        if (oTrickTopCard.Type == (int)SHEnums.CardType.Trump)
         {
           if (oTrickTopCard.PlayerNumber == this.Player.Hand.Picker)
           {
@@ -785,7 +785,7 @@ namespace GameLogic
 
             // Someone has already been void here, so the picker's trump may be overtrumped; points
             // are held back.
-            if (CardUtility.HasNonSuitBeenPlayed(this.Player.Hand.TrickNumber, SHEnums.CardType.Hearts))
+            if (CardUtility.HasNonSuitBeenPlayed(this.Player.Hand.TrickNumber, (int)SHEnums.CardType.Hearts))
             {
               return CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards);
             }
@@ -837,7 +837,7 @@ namespace GameLogic
       else
       {
         //Picker is not leading and does not follow after player
-        if (this.Player.Hand.TrickNumber == 5 || this.Player.Hand.Partner != SHEnums.Partner.Established)
+        if (this.Player.Hand.TrickNumber == 5 || this.Player.Hand.Partner == 0)
         {
           //we are the Picker partner, lets place a card in favour, Points 11
           Card oHighestCard = CardUtility.GetHighestCard(SHEnums.CardType.Hearts, this.Player.Cards);
@@ -861,9 +861,9 @@ namespace GameLogic
         return CardUtility.GetHighestCard(SHEnums.CardType.Spades, this.Player.Cards);
       }
 
-      if (this.GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce)
+      if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce)
       {
-        if (this.Player.Hand.CalledAceType == SHEnums.CardType.Spades)
+        if (this.Player.Hand.CalledAceType == (int)SHEnums.CardType.Spades)
         {
           if (this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
           {
@@ -880,12 +880,12 @@ namespace GameLogic
       //Returns the relative position from the Picker to the current Player,  means > -1 Player follows after Picker
       int iRelativePositionPicker = this.Player.Hand.GetRelativePositionPicker(this.Player.PlayerNumber);
 
-      Card oTrickTopCard = this.Player.Hand.GetTrickOwner(this.Player.Hand.TrickNumber, SHEnums.CardType.Spades);
+      Card oTrickTopCard = this.Player.Hand.GetTrickOwner(this.Player.Hand.TrickNumber, (int)SHEnums.CardType.Spades);
 
       if (iRelativePositionPicker > 0)
       {
         //Player is following AFTER the Picker was leading, Player is behind picker
-        if (oTrickTopCard.Type == SHEnums.CardType.Trump)
+        if (oTrickTopCard.Type == (int)SHEnums.CardType.Trump)
         {
           if (oTrickTopCard.PlayerNumber == this.Player.Hand.Picker)
           {
@@ -898,7 +898,7 @@ namespace GameLogic
 
             // Here the outcome of the non-suit check is the opposite of the hearts and suit
             // versions: a high card follows when a non-suit card has been played.
-            if (CardUtility.HasNonSuitBeenPlayed(this.Player.Hand.TrickNumber, SHEnums.CardType.Spades))
+            if (CardUtility.HasNonSuitBeenPlayed(this.Player.Hand.TrickNumber, (int)SHEnums.CardType.Spades))
             {
               return CardUtility.GetHighestCard(SHEnums.CardType.Spades, this.Player.Cards);
             }
@@ -946,7 +946,7 @@ namespace GameLogic
       else
       {
         //Picker is not leading and does not follow after player
-        if (this.Player.Hand.TrickNumber == 5 || this.Player.Hand.Partner != SHEnums.Partner.Established)
+        if (this.Player.Hand.TrickNumber == 5 || this.Player.Hand.Partner == 0)
         {
           //we are the Picker partner, lets place a card in favour, Points 11
           Card oHighestCard = CardUtility.GetHighestCard(SHEnums.CardType.Spades, this.Player.Cards);
@@ -970,9 +970,9 @@ namespace GameLogic
         return CardUtility.GetHighestCard(SHEnums.CardType.Suit, this.Player.Cards);
       }
 
-      if (this.GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce)
+      if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce)
       {
-        if (this.Player.Hand.CalledAceType == SHEnums.CardType.Suit)
+        if (this.Player.Hand.CalledAceType == (int)SHEnums.CardType.Suit)
         {
           if (this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
           {
@@ -989,12 +989,12 @@ namespace GameLogic
       //Returns the relative position from the Picker to the current Player,  means > -1 Player follows after Picker
       int iRelativePositionPicker = this.Player.Hand.GetRelativePositionPicker(this.Player.PlayerNumber);
 
-      Card oTrickTopCard = this.Player.Hand.GetTrickOwner(this.Player.Hand.TrickNumber, SHEnums.CardType.Suit);
+      Card oTrickTopCard = this.Player.Hand.GetTrickOwner(this.Player.Hand.TrickNumber, (int)SHEnums.CardType.Suit);
 
       if (iRelativePositionPicker > 0)
       {
         //Player is following AFTER the Picker was leading, Player is behind picker
-        if (oTrickTopCard.Type == SHEnums.CardType.Trump)
+        if (oTrickTopCard.Type == (int)SHEnums.CardType.Trump)
         {
           if (oTrickTopCard.PlayerNumber == this.Player.Hand.Picker)
           {
@@ -1005,7 +1005,7 @@ namespace GameLogic
               return CardUtility.GetHighestCard(SHEnums.CardType.Suit, this.Player.Cards);
             }
 
-            if (CardUtility.HasNonSuitBeenPlayed(this.Player.Hand.TrickNumber, SHEnums.CardType.Suit))
+            if (CardUtility.HasNonSuitBeenPlayed(this.Player.Hand.TrickNumber, (int)SHEnums.CardType.Suit))
             {
               return CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards);
             }
@@ -1053,7 +1053,7 @@ namespace GameLogic
       else
       {
         //Picker is not leading and does not follow after player
-        if (this.Player.Hand.TrickNumber == 5 || this.Player.Hand.Partner != SHEnums.Partner.Established)
+        if (this.Player.Hand.TrickNumber == 5 || this.Player.Hand.Partner == 0)
         {
           //we are the Picker partner, lets place a card in favour, Points 11
           Card oHighestCard = CardUtility.GetHighestCard(SHEnums.CardType.Suit, this.Player.Cards);
@@ -1261,7 +1261,7 @@ namespace GameLogic
     /// </summary>
     private Card PlayHighSuit()
     {
-      if (this.GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce && this.Player.Hand.CalledAceBeenPlayed == false)
+      if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && this.Player.Hand.CalledAceBeenPlayed == false)
       {
         if (this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
         {
@@ -1283,7 +1283,7 @@ namespace GameLogic
     /// </summary>
     private Card PlayLowSuit(int pCardKey)
     {
-      if (this.GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce && this.Player.Hand.CalledAceBeenPlayed == false)
+      if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && this.Player.Hand.CalledAceBeenPlayed == false)
       {
         if (this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
         {

@@ -169,7 +169,7 @@ namespace GameLogic
 			// called-ace play, with a cheap trick under 10 points. The second card is kept back
 			// instead of the top trump.
 			if (CardUtility.GetCardLead (Player.Hand.TrickNumber, Deck.Cards).Type == SHEnums.CardType.Trump.GetHashCode () 
-				&& HandHighCard2 != lHighCard && GameProperties.PartnerMethod != SHEnums.Partner.CalledAce.GetHashCode () 
+				&& HandHighCard2 != lHighCard && GameProperties.PartnerMethod != SHEnums.PartnerMethod.CalledAce.GetHashCode () 
 				&& Player.Hand.TrumpLeadCount == 1 && Player.Position == SHEnums.Position.Third.GetHashCode ()
 				&& Player.Cards[0] == HandHighCard1 && Player.Cards[1] == HandHighCard3 && Convert.ToDecimal(GameProperties.HandNumber) % 2 == 0 
 				&& CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) < 10) {
@@ -323,7 +323,7 @@ namespace GameLogic
 
 			// On trick 5 outside called-ace play, the top trump is cashed when the next live trump
 			// below it is the external partner card still unplayed in this trick.
-			if (GameProperties.PartnerMethod != SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.TrickNumber == 5) {
+			if (GameProperties.PartnerMethod != SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.TrickNumber == 5) {
 
 				Card lHighestTrump = CardUtility.GetHighestCard (SHEnums.CardType.Trump, Player.Cards);
 
@@ -337,11 +337,11 @@ namespace GameLogic
 				}
 			}
 
-			if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner && Player.Hand.Picker != Player.Hand.InternalPartner && Player.Hand.TrickNumber == 5 && Player.Hand.CalledAceBeenPlayed == false && Player.Hand.CalledAceType != SHEnums.CardType.Trump.GetHashCode ()) {
+			if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner && Player.Hand.Picker != Player.Hand.InternalPartner && Player.Hand.TrickNumber == 5 && Player.Hand.CalledAceBeenPlayed == false && Player.Hand.CalledAceType != SHEnums.CardType.Trump.GetHashCode ()) {
 				return CardUtility.GetHighestCard (SHEnums.CardType.Trump, Player.Cards);
 			}
 
-			if (GameProperties.PartnerMethod != SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.TrickNumber == 5) {
+			if (GameProperties.PartnerMethod != SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.TrickNumber == 5) {
 				int lRemainingActiveTrump = CardUtility.GetRemainingActiveTrump ();
 				// Two active trump remain, or three with two of them in this hand: the opponent
 				// owner is overtaken when the partner card sits above it.
@@ -369,7 +369,7 @@ namespace GameLogic
 								return Player.PlayAceTen ();
 							}
 						}
-						if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
+						if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
 							if (CardUtility.TimesSuitLead (pCardLeadRow.Type, Deck.Cards) > 0) {
 								Card lCard1 = CardUtility.GetSecondHighestCard (SHEnums.CardType.Trump, Player.Cards, CardUtility.GetHighestCard (SHEnums.CardType.Trump, Player.Cards));
 								if(lCard1 == null) {
@@ -393,7 +393,7 @@ namespace GameLogic
 								return PlayHighSuit (lHighCard);
 							}
 							else if (Player.Hand.IsOpponent(Players.PlayerList[lHighCard.PlayerNumber - 1])) {
-								if (lCard.PointValue != SHEnums.PointValue.High.GetHashCode () && lCard.PointValue != SHEnums.PointValue.Medium.GetHashCode ()) {
+								if (lCard.PointValue != SHEnums.PointValue.High.GetHashCode () && lCard.PointValue != SHEnums.CardPoint.Ten.GetHashCode ()) {
 									return lCard;
 								}
 								else {
@@ -401,7 +401,7 @@ namespace GameLogic
 									if (lLowCard == null) {
 										return lCard;
 									}
-									else if (lLowCard.PointValue != SHEnums.PointValue.High.GetHashCode () && lLowCard.PointValue != SHEnums.PointValue.Medium.GetHashCode ()) {
+									else if (lLowCard.PointValue != SHEnums.PointValue.High.GetHashCode () && lLowCard.PointValue != SHEnums.CardPoint.Ten.GetHashCode ()) {
 										return lLowCard;
 									}
 									else {
@@ -491,7 +491,7 @@ namespace GameLogic
 						// do i play a suit card, or trump?
 						if (Player.NonTrumpCount != 0) {
 							if (Player.NonTrumpCount == 1) {
-								if (GameProperties.PartnerMethod != SHEnums.Partner.CalledAce.GetHashCode ()) {
+								if (GameProperties.PartnerMethod != SHEnums.PartnerMethod.CalledAce.GetHashCode ()) {
 									Card lRow = CardUtility.GetHighestSuit (Player.Cards);
 									if (!CardUtility.IsHighestCard (lRow)) {
 										return lRow;
@@ -519,7 +519,7 @@ namespace GameLogic
 
 					// Else play a low suit card, if its high trump
 					Card lLowSuitCard = PlayLowSuit (lHighCard.CardKey);
-					if (lLowSuitCard.CardKey == SHEnums.Card.TenH.GetHashCode () || lLowSuitCard.CardKey == SHEnums.Card.BlackQueenS.GetHashCode ()) {
+					if (lLowSuitCard.CardKey == SHEnums.Card.TH.GetHashCode () || lLowSuitCard.CardKey == SHEnums.Card.QS.GetHashCode ()) {
 						return PlayLowTrumpCard ();
 					}
 					else {
@@ -548,7 +548,7 @@ namespace GameLogic
 							}
 						}
 						if (Player.Hand.TrickNumber == 5 && Player.TrumpCount == 1 && Player.Hand.TrumpCount > 1) {
-							if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
+							if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
 								if (CardUtility.GetTrickPoints (Deck.GetTrickCards (Player.Hand.TrickNumber)) > 9) {
 									return CardUtility.GetHighestCard (SHEnums.CardType.Trump, Player.Cards);
 								}
@@ -565,13 +565,13 @@ namespace GameLogic
 						if (Player.Hand.TrickNumber == 5 && CardUtility.IsHighestCard (lHighCard) && Player.TrumpCount == 2) {
 							return Player.PlayLowBias(SHEnums.PlayType.Play);
 						}
-						if (CardUtility.IsHighestCard (lHighCard) && GameProperties.PartnerMethod != SHEnums.Partner.CalledAce.GetHashCode ()) {
+						if (CardUtility.IsHighestCard (lHighCard) && GameProperties.PartnerMethod != SHEnums.PartnerMethod.CalledAce.GetHashCode ()) {
 							return PlayHighSuit (lHighCard);
 						}
-						else if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
+						else if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
 							return PlayLowTrumpCard ();
 						}
-						else if (GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Bias.GetHashCode () || ((GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.HighPlay.GetHashCode() || GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Aggresive.GetHashCode()) && Player.Hand.Partner == SHEnums.Position.Second.GetHashCode ())) {
+						else if (GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Beginner.GetHashCode () || ((GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Amateur.GetHashCode() || GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Professional.GetHashCode()) && Player.Hand.Partner == SHEnums.Position.Second.GetHashCode ())) {
 							if (CardUtility.TimesSuitLead (pCardLeadRow.Type, Deck.Cards) == 0) {
 								return Player.PlayLowBias (SHEnums.PlayType.Play);
 							}
@@ -581,7 +581,7 @@ namespace GameLogic
 						}
 						else {
 							Card lLowSuitCard = PlayLowSuit (lHighCard.CardKey);
-							if (lLowSuitCard.CardKey == SHEnums.Card.TenH.GetHashCode () || lLowSuitCard.CardKey == SHEnums.Card.BlackQueenS.GetHashCode ()) {
+							if (lLowSuitCard.CardKey == SHEnums.Card.TH.GetHashCode () || lLowSuitCard.CardKey == SHEnums.Card.QS.GetHashCode ()) {
 								return PlayLowTrumpCard ();
 							}
 							else {
@@ -650,7 +650,7 @@ namespace GameLogic
 								if (TrumpInBecauseOfPoints (CardUtility.GetHighestCard (SHEnums.CardType.Trump, Player.Cards)) != null) {
 									return CardUtility.GetHighestCard (SHEnums.CardType.Trump, Player.Cards);
 								}
-								else if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
+								else if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
 									return Player.PlayLowSuitCA (SHEnums.PlayType.Play, lHighCard.CardKey);
 								}
 								else {
@@ -740,19 +740,19 @@ namespace GameLogic
 						if (!Player.Hand.OpponentsHaveTrump (Player)) {
 							return Player.PlayAceTen ();
 						}
-						else if (GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Bias.GetHashCode () || ((GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.HighPlay.GetHashCode() || GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Aggresive.GetHashCode()) && Player.Hand.Partner == SHEnums.Position.Second.GetHashCode ())) {
+						else if (GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Beginner.GetHashCode () || ((GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Amateur.GetHashCode() || GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Professional.GetHashCode()) && Player.Hand.Partner == SHEnums.Position.Second.GetHashCode ())) {
 							if (CardUtility.TimesSuitLead (pCardLeadRow.Type, Deck.Cards) == 0) {
 								return Player.PlayLowBias (SHEnums.PlayType.Play);
 							}
 						}
-						if (GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Bias.GetHashCode () || ((GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.HighPlay.GetHashCode() || GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Aggresive.GetHashCode()) && Player.Hand.Partner == SHEnums.Position.Second.GetHashCode ())) {
+						if (GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Beginner.GetHashCode () || ((GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Amateur.GetHashCode() || GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Professional.GetHashCode()) && Player.Hand.Partner == SHEnums.Position.Second.GetHashCode ())) {
 							if (CardUtility.TimesSuitLead (pCardLeadRow.Type, Deck.Cards) > 0) {
 								Card lRow = Player.PlayHighBias (SHEnums.PlayType.Play);
-								if (lRow.CardKey == SHEnums.Card.TenH.GetHashCode () || lRow.CardKey == SHEnums.Card.BlackQueenS.GetHashCode ()) {
+								if (lRow.CardKey == SHEnums.Card.TH.GetHashCode () || lRow.CardKey == SHEnums.Card.QS.GetHashCode ()) {
 									if (Player.Cards.Count == Player.TrumpCount) {
 										return CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
 									}
-									else if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode ()) { 
+									else if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode ()) { 
 										return Player.PlayHighSuitCA (SHEnums.PlayType.Play);
 									}
 									else if (TrumpInBecauseOfPoints(lRow) != null) {
@@ -881,7 +881,7 @@ namespace GameLogic
 					else {
 						Card lCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, lHighCard.CardKey);
 						if (lCard != null) {
-							if (GameProperties.PartnerMethod != SHEnums.Partner.CalledAce.GetHashCode ()) {
+							if (GameProperties.PartnerMethod != SHEnums.PartnerMethod.CalledAce.GetHashCode ()) {
 								if (lCard.CardKey == Player.Hand.ExternalPartnerCardKey) {
 									Card lCard2 = CardUtility.GetNextHighestCard (SHEnums.CardType.Trump, Player.Cards, lCard.CardKey);
 									if (lCard2 != null && Math.Abs (Player.Hand.CompareRankOfCards (lCard, lCard2, SHEnums.RankCardType.NotYetPlayed)) < 5 && Player.Hand.TrickNumber < 4) {
@@ -936,12 +936,12 @@ namespace GameLogic
 				}
 			}
 
-			Card lSuitCard = PlayLowSuit (lHighCard.CardKey);
-			if (lSuitCard.CardKey == SHEnums.Card.TenH.GetHashCode () || lSuitCard.CardKey == SHEnums.Card.BlackQueenS.GetHashCode ()) {
+			Card lLastSuitCard = PlayLowSuit (lHighCard.CardKey);
+			if (lLastSuitCard.CardKey == SHEnums.Card.TH.GetHashCode () || lLastSuitCard.CardKey == SHEnums.Card.QS.GetHashCode ()) {
 				return PlayLowTrumpCard ();
 			}
 			else {
-				return lSuitCard;
+				return lLastSuitCard;
 			}
 		}
 
@@ -957,9 +957,9 @@ namespace GameLogic
 
 			// In called-ace play with a medium-point ace in this suit, the ace is played if held;
 			// otherwise the lowest card goes.
-			if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.CalledAceType == SHEnums.CardType.Hearts.GetHashCode () && Player.Hand.CalledAce.PointValue == SHEnums.PointValue.Medium.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
+			if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.CalledAceType == SHEnums.CardType.Hearts.GetHashCode () && Player.Hand.CalledAce.PointValue == SHEnums.CardPoint.Ten.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
 				
-				Card lCalledAce = CardUtility.GetCard ((int)SHEnums.Card.AceH, Player.Cards);
+				Card lCalledAce = CardUtility.GetCard ((int)SHEnums.Card.AH, Player.Cards);
 				
 				if (lCalledAce == null) {
 					return CardUtility.GetLowestCard(SHEnums.CardType.Hearts, Player.Cards);
@@ -1009,9 +1009,9 @@ namespace GameLogic
 				return CardUtility.GetHighestCard(SHEnums.CardType.Spades, Player.Cards);
 			}
 
-			if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.CalledAceType == (int)SHEnums.CardType.Spades && Player.Hand.CalledAce.PointValue == SHEnums.PointValue.Medium.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
+			if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.CalledAceType == (int)SHEnums.CardType.Spades && Player.Hand.CalledAce.PointValue == SHEnums.CardPoint.Ten.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
 
-				Card lCalledAce = CardUtility.GetCard ((int)SHEnums.Card.AceS, Player.Cards);
+				Card lCalledAce = CardUtility.GetCard ((int)SHEnums.Card.AS, Player.Cards);
 				
 				if (lCalledAce == null) {
 					return CardUtility.GetLowestCard(SHEnums.CardType.Spades, Player.Cards);
@@ -1059,9 +1059,9 @@ namespace GameLogic
 				return CardUtility.GetHighestCard(SHEnums.CardType.Suit, Player.Cards);
 			}
 
-			if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.CalledAceType == SHEnums.CardType.Suit.GetHashCode () && Player.Hand.CalledAce.PointValue == SHEnums.PointValue.Medium.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
+			if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.CalledAceType == SHEnums.CardType.Suit.GetHashCode () && Player.Hand.CalledAce.PointValue == SHEnums.CardPoint.Ten.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
 				
-				Card lCalledAce = CardUtility.GetCard ((int)SHEnums.Card.AceD, Player.Cards);
+				Card lCalledAce = CardUtility.GetCard ((int)SHEnums.Card.AX, Player.Cards);
 				
 				if (lCalledAce == null) {
 					return CardUtility.GetLowestCard(SHEnums.CardType.Suit, Player.Cards);
@@ -1158,7 +1158,7 @@ namespace GameLogic
 					}
 				}
 				else {
-					if (HighCard1 == HandHighCard1 && GameProperties.PartnerMethod != SHEnums.Partner.CalledAce.GetHashCode () && HandHighCard2.CardKey == Player.Hand.ExternalPartnerCardKey) {
+					if (HighCard1 == HandHighCard1 && GameProperties.PartnerMethod != SHEnums.PartnerMethod.CalledAce.GetHashCode () && HandHighCard2.CardKey == Player.Hand.ExternalPartnerCardKey) {
 						return HighCard1;
 					}
 					else if (Player.TrumpCount == 1) {
@@ -1207,7 +1207,7 @@ namespace GameLogic
 					}
 				}
 			}
-			if (GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Bias.GetHashCode () || ((GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.HighPlay.GetHashCode() || GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Aggresive.GetHashCode()) && Player.Hand.Partner == SHEnums.Position.Second.GetHashCode ())) {
+			if (GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Beginner.GetHashCode () || ((GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Amateur.GetHashCode() || GameProperties.ModeOfPlay == SHEnums.ModeOfPlay.Professional.GetHashCode()) && Player.Hand.Partner == SHEnums.Position.Second.GetHashCode ())) {
 				if (Player.Hand.TrickNumber < 5) {
 					Card lRow = CardUtility.GetHighestCard (SHEnums.CardType.Trump, Player.Cards);
 					// Same point lines as TrumpInBecauseOfPoints, used to overtake with the
@@ -1248,19 +1248,19 @@ namespace GameLogic
 			// Overtakes with the next higher trump only when a still higher trump stays in hand,
 			// or the trick already holds more than 12 points. This keeps the top trump unless the
 			// trick is worth it.
-			Card lCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, pRow.CardKey);
-			if (lCard != null) {
-				if (CardUtility.GetNextHighestCard (SHEnums.CardType.Trump, Player.Cards, lCard.CardKey) != null) {
-					return lCard;
+			Card lNextCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, pRow.CardKey);
+			if (lNextCard != null) {
+				if (CardUtility.GetNextHighestCard (SHEnums.CardType.Trump, Player.Cards, lNextCard.CardKey) != null) {
+					return lNextCard;
 				}
 				else if (CardUtility.GetTrickPoints (Deck.GetTrickCards (Player.Hand.TrickNumber)) > 12) {
-					return lCard;
+					return lNextCard;
 				}
 			}
 
 			Card lLowSuitCard = null;
 
-			if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner) {
+			if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner) {
 				lLowSuitCard = Player.PlayLowSuitCA (SHEnums.PlayType.Play, pRow.CardKey);
 			}
 			else {
@@ -1269,7 +1269,7 @@ namespace GameLogic
 
 			// TenH and BlackQueenS are never discarded as a low suit card; a low trump replaces
 			// them.
-			if (lLowSuitCard.CardKey == SHEnums.Card.TenH.GetHashCode () || lLowSuitCard.CardKey == SHEnums.Card.BlackQueenS.GetHashCode ()) {
+			if (lLowSuitCard.CardKey == SHEnums.Card.TH.GetHashCode () || lLowSuitCard.CardKey == SHEnums.Card.QS.GetHashCode ()) {
 				lLowSuitCard = PlayLowTrumpCard ();
 			}
 
@@ -1361,7 +1361,7 @@ namespace GameLogic
 			// The lowest trump is returned as is unless it is TenH or BlackQueenS. For those two,
 			// the next trump up is weighed as an alternative, because every other path in this
 			// class also refuses to shed them cheaply.
-			if (lCardLow.CardKey != SHEnums.Card.TenH.GetHashCode () && lCardLow.CardKey != SHEnums.Card.BlackQueenS.GetHashCode ()) {
+			if (lCardLow.CardKey != SHEnums.Card.TH.GetHashCode () && lCardLow.CardKey != SHEnums.Card.QS.GetHashCode ()) {
 				return lCardLow;
 			}
 			else {
@@ -1372,7 +1372,7 @@ namespace GameLogic
 
 				// TenH can be the next trump above BlackQueenS, so one more step up is taken. If
 				// nothing lies above it, the original low card is kept.
-				if (lCardHigh.CardKey == SHEnums.Card.TenH.GetHashCode ()) {
+				if (lCardHigh.CardKey == SHEnums.Card.TH.GetHashCode ()) {
 					lCardHigh = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, lCardHigh.CardKey);
 					if (lCardHigh == null) {
 						return lCardLow;
@@ -1404,7 +1404,7 @@ namespace GameLogic
 				if (lCurrentPickerTrumpCard == lCardHigh) { 
 					return lCardHigh;
 				}
-				else if (Player.Hand.TrumpLeadCount < 3 && lCardHigh.CardKey > SHEnums.Card.JackC.GetHashCode ()) {
+				else if (Player.Hand.TrumpLeadCount < 3 && lCardHigh.CardKey > SHEnums.Card.JC.GetHashCode ()) {
 					// CompareRankOfCards over played cards measures the rank gap between the two
 					// trump. An absolute value of 1 means they are adjacent, so either one takes
 					// the same tricks and the one with fewer points is given up.
@@ -1443,7 +1443,7 @@ namespace GameLogic
 
 			// In called-ace play, while the ace is out and the picker is not the internal partner,
 			// suit choice is handed to the called-ace variant.
-			if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner) {
+			if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner) {
 				return Player.PlayHighSuitCA(SHEnums.PlayType.Play);
 			}
 			// Holding only trump before trick 5, the player takes the trick from an opponent, or
@@ -1473,7 +1473,7 @@ namespace GameLogic
 		private Card PlayLowSuit(int pCardKey) {
 
 			// Same called-ace rule as PlayHighSuit, applied to low discards.
-			if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner) {
+			if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.CalledAceBeenPlayed == false && Player.Hand.Picker != Player.Hand.InternalPartner) {
 				return Player.PlayLowSuitCA(SHEnums.PlayType.Play, pCardKey);
 			}
 			else {
@@ -1490,7 +1490,7 @@ namespace GameLogic
 				return false;
 			}
 
-			if (GameProperties.PartnerMethod == SHEnums.Partner.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
+			if (GameProperties.PartnerMethod == SHEnums.PartnerMethod.CalledAce.GetHashCode () && Player.Hand.Picker != Player.Hand.InternalPartner) {
 				return false;
 			}
 			else { 
@@ -1517,19 +1517,19 @@ namespace GameLogic
 					return true;
 				}
 
-				if (Players.PlayerList [lPlayerNumber].BlitzRedJacks == true && HandHighCard2.CardKey == (int)SHEnums.Card.JackH && HandHighCard2.TrickNumber == 0) {
+				if (Players.PlayerList [lPlayerNumber].BlitzRedJacks == true && HandHighCard2.CardKey == (int)SHEnums.Card.JH && HandHighCard2.TrickNumber == 0) {
 					return true;
 				} 
 				
-				if (Players.PlayerList [lPlayerNumber].BlitzBlackJacks == true && HandHighCard2.CardKey == (int)SHEnums.Card.JackS && HandHighCard2.TrickNumber == 0) {
+				if (Players.PlayerList [lPlayerNumber].BlitzBlackJacks == true && HandHighCard2.CardKey == (int)SHEnums.Card.JS && HandHighCard2.TrickNumber == 0) {
 					return true;
 				} 
 				
-				if (Players.PlayerList [lPlayerNumber].BlitzRedQueens == true && (HandHighCard2.CardKey == (int)SHEnums.Card.QueenH || HandHighCard2.CardKey == (int)SHEnums.Card.QueenD) && HandHighCard2.TrickNumber == 0) {
+				if (Players.PlayerList [lPlayerNumber].BlitzRedQueens == true && (HandHighCard2.CardKey == (int)SHEnums.Card.QH || HandHighCard2.CardKey == (int)SHEnums.Card.QD) && HandHighCard2.TrickNumber == 0) {
 					return true;
 				} 
 				
-				if (Players.PlayerList [lPlayerNumber].BlitzBlackQueens == true && (HandHighCard2.CardKey == (int)SHEnums.Card.QueenC || HandHighCard2.CardKey == (int)SHEnums.Card.QueenS) && HandHighCard2.TrickNumber == 0) {
+				if (Players.PlayerList [lPlayerNumber].BlitzBlackQueens == true && (HandHighCard2.CardKey == (int)SHEnums.Card.QC || HandHighCard2.CardKey == (int)SHEnums.Card.QS) && HandHighCard2.TrickNumber == 0) {
 					return true;
 				}
 			}
@@ -1542,7 +1542,7 @@ namespace GameLogic
 			// The first match in PlayerList order wins; later high-probability players are
 			// ignored.
 			foreach (Player lPlayer in Players.PlayerList) {
-				if (lPlayer != Player && lPlayer.PartnerProbability == SHEnums.Probability.High.GetHashCode ()) {
+				if (lPlayer != Player && lPlayer.PartnerProbability == SHEnums.PartnerProbability.High.GetHashCode ()) {
 					return lPlayer;
 				}
 			}

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using SHEnums;
-using NetworkManager;
 
 namespace GameLogic
 {

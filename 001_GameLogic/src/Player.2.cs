@@ -197,7 +197,7 @@ namespace GameLogic
             foreach (Player currentPlayer in PlayerList)
             {
                 // Only computer players are counted, so the human player is never returned.
-                if (currentPlayer.Type == (int)SHEnums.PlayerType.Computer)
+                if (currentPlayer.State == (int)SHEnums.PlayerState.Computer)
                 {
                     if (currentPlayer.PartnerProbability == 0)
                     {

@@ -134,7 +134,7 @@ namespace GameLogic
                 int pValue = 0;
                 foreach (Card card in Deck.Cards)
                 {
-                    if (card.Status == (int)SHEnums.InPlay.Bury)
+                    if (card.Status == (int)SHEnums.CardStatus.Blind)
                     {
                         pValue = pValue + card.PointValue;
                     }
@@ -219,7 +219,7 @@ namespace GameLogic
             PlayerNumber = pPlayerNumber;
             Name = pName;
             GamePoints = 0;
-            State = (int)SHEnums.PlayerState.Available;
+            State = (int)SHEnums.PlayerState.Computer;
             PlayerStats pPlayerStats = new PlayerStats(pPlayerNumber, pName);
             PlayerStats = pPlayerStats;
         }
@@ -321,7 +321,7 @@ namespace GameLogic
         {
             foreach (Card card in Deck.Cards)
             {
-                if (card.PlayerNumber == (int)SHEnums.Player.Six)
+                if (card.PlayerNumber == (int)SHEnums.HandOwner.Player6)
                 {
                     card.PlayerNumber = PlayerNumber;
                 }
@@ -387,7 +387,7 @@ namespace GameLogic
         {
             // Hand stats (HandsPicked, HandsWon) are only updated in the multi-hand branch. A
             // one-hand game leaves PlayerStats untouched.
-            if (Hand.HandType == (int)SHEnums.HandType.Normal)
+            if (Hand.HandType == (int)SHEnums.HandType.Standard)
             {
                 if (GameProperties.HandsPerGame == (int)SHEnums.HandsPerGame.One)
                 {
@@ -406,7 +406,7 @@ namespace GameLogic
                         GamePoints = oPointsWon;
                     }
 
-                    if (Type == (int)SHEnums.PlayerType.UnknownPartner)
+                    if (Type == (int)SHEnums.PlayerType.PickerAndPartner)
                     {
                         GamePoints = (oPointsWon * 4);
                     }
@@ -437,7 +437,7 @@ namespace GameLogic
                         PlayerStats.GamePoints = GamePoints;
                     }
 
-                    if (Type == (int)SHEnums.PlayerType.UnknownPartner)
+                    if (Type == (int)SHEnums.PlayerType.PickerAndPartner)
                     {
                         GamePoints = GamePoints + (oPointsWon * 4);
                         PlayerStats.GamePoints = GamePoints;
@@ -499,7 +499,7 @@ namespace GameLogic
             {
                 PlayLeaster.PlayCard();
             }
-            else if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.UnknownPartner)
+            else if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.PickerAndPartner)
             {
                 PlayPicker.PlayCard();
             }
@@ -524,7 +524,7 @@ namespace GameLogic
             {
                 LeadLeaster.LeadCard();
             }
-            else if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.UnknownPartner)
+            else if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.PickerAndPartner)
             {
                 LeadPicker.LeadCard();
             }
@@ -554,7 +554,7 @@ namespace GameLogic
         {
             Card pHigh = null;
             Card pLow = null;
-            if (pPointValue == SHEnums.PointValue.PointsMaximum)
+            if (pPointValue == SHEnums.PointValue.High)
             {
 
                 pLow = pCard;
@@ -578,7 +578,7 @@ namespace GameLogic
             int pLowRank = 0;
             // The picker side ranks against PickerActiveCards and everyone else against
             // ActiveCards, so the two sides can see different ranks for the same card.
-            if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.UnknownPartner)
+            if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.PickerAndPartner)
             {
                 pHighRank = Hand.GetRankOfCard(pHigh, Deck.PickerActiveCards, pRankCardType);
                 pLowRank = Hand.GetRankOfCard(pCard, Deck.PickerActiveCards, pRankCardType);
@@ -600,7 +600,7 @@ namespace GameLogic
 
 
             // Ties go to the higher card in both branches, because the comparisons are strict.
-            if (pPointValue == SHEnums.PointValue.PointsMaximum)
+            if (pPointValue == SHEnums.PointValue.High)
             {
                 if (pLow.PointValue > pHigh.PointValue)
                 {
@@ -762,11 +762,11 @@ namespace GameLogic
             }
 
             if (SendingMessage != null)
-                SendingMessage(this, new SendMessageEventArgs(Name + " blitzes " + pBlitz, (int)SHEnums.LogMessageType.System, (int)SHEnums.LogMessageImportance.Yes));
+                SendingMessage(this, new SendMessageEventArgs(Name + " blitzes " + pBlitz, (int)SHEnums.ColorIndicator.Blitz, (int)SHEnums.MessageSoundType.PickerPartner));
 
             // Under any partner method other than CallAce, blitzing the red jacks reveals an
             // opponent or partner as the partner.
-            if (!(GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce))
+            if (!(GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce))
             {
                 if (Type == (int)SHEnums.PlayerType.Opponent || Type == (int)SHEnums.PlayerType.Partner)
                 {
@@ -780,7 +780,7 @@ namespace GameLogic
             // Blitzing the black jacks reveals the partner only when the external partner card is
             // the black jack of spades, still outside CallAce. It checks AllowRJBlitzFlag, not the
             // black-jack flag.
-            if (!(GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce) && Hand.ExternalPartnerCardKey == (int)SHEnums.Card.BlackJackSpade)
+            if (!(GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce) && Hand.ExternalPartnerCardKey == (int)SHEnums.Card.JS)
             {
                 if (Type == (int)SHEnums.PlayerType.Opponent || Type == (int)SHEnums.PlayerType.Partner)
                 {
@@ -837,7 +837,7 @@ namespace GameLogic
 
                 DeclarePlayerProbabilityType(pPlayerProbabilityType);
 
-                if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Easy || ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Medium || GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Hard) && Hand.Picker != (int)SHEnums.Picker.Three))
+                if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner || ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur || GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Hand.Picker != (int)SHEnums.HandOwner.Player3))
                 {
                     PartnerProbability = (int)pPartnerProbability;
                 }
@@ -970,18 +970,18 @@ namespace GameLogic
             }
             // A card still held by player Six (the blind) goes to the picker, who then plays as
             // unknown partner.
-            if (pCard.PlayerNumber == (int)SHEnums.Player.Six)
+            if (pCard.PlayerNumber == (int)SHEnums.HandOwner.Player6)
             {
                 pCard.PlayerNumber = PlayerNumber;
-                Type = (int)SHEnums.PlayerType.UnknownPartner;
+                Type = (int)SHEnums.PlayerType.PickerAndPartner;
             }
 
             // Under NoCall, if the picker holds the partner card, the picker also plays as unknown
             // partner.
-            if (pCard.PlayerNumber == Hand.Picker && GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.NoCall)
+            if (pCard.PlayerNumber == Hand.Picker && GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsNoCall)
             {
 
-                Type = (int)SHEnums.PlayerType.UnknownPartner;
+                Type = (int)SHEnums.PlayerType.PickerAndPartner;
             }
 
 
@@ -989,7 +989,7 @@ namespace GameLogic
             // and internal partner. Call-off listeners fire and the message reports going alone.
             if (pCard.CardKey == (int)SHEnums.Card.SS)
             {
-                Type = (int)SHEnums.PlayerType.UnknownPartner;
+                Type = (int)SHEnums.PlayerType.PickerAndPartner;
                 InternalPartner = true;
 
                 if (DeclaringPartner != null)
@@ -1001,7 +1001,7 @@ namespace GameLogic
 
 
                 if (SendingMessage != null)
-                    SendingMessage(this, new SendMessageEventArgs(Name + " is going alone", (int)SHEnums.LogMessageType.Game, (int)SHEnums.LogMessageImportance.Yes));
+                    SendingMessage(this, new SendMessageEventArgs(Name + " is going alone", (int)SHEnums.ColorIndicator.Picker, (int)SHEnums.MessageSoundType.PickerPartner));
             }
             else
             {
@@ -1016,7 +1016,7 @@ namespace GameLogic
                     DeclaringGamePartner(this, new PartnerEventArgs(this, pCard.DisplayName));
 
                 if (SendingMessage != null)
-                SendingMessage(this, new SendMessageEventArgs(Name + " declares " + pCard.Name + " as partner", (int)SHEnums.LogMessageType.Game, (int)SHEnums.LogMessageImportance.Yes));
+                SendingMessage(this, new SendMessageEventArgs(Name + " declares " + pCard.Name + " as partner", (int)SHEnums.ColorIndicator.Picker, (int)SHEnums.MessageSoundType.PickerPartner));
 
             }
         }
@@ -1032,12 +1032,12 @@ namespace GameLogic
                 if (mDiscard1 == null)
                 {
                     mDiscard1 = pCard;
-                    mDiscard1.Status = (int)SHEnums.InPlay.Bury;
+                    mDiscard1.Status = (int)SHEnums.CardStatus.Blind;
                     return;
                 }
                 else
                 {
-                    mDiscard1.Status = (int)SHEnums.InPlay.NotInGame;
+                    mDiscard1.Status = (int)SHEnums.CardStatus.InPlay;
                     if (SuggestingDiscard != null)
                     {
                         SuggestingDiscard(this, new DiscardEventArgs(mDiscard1, pCard));
@@ -1050,7 +1050,7 @@ namespace GameLogic
 
             // A real bury gives the card to this player and puts it in trick Seven, so it is
             // scored with this player's tricks.
-            pCard.Status = (int)SHEnums.InPlay.Bury;
+            pCard.Status = (int)SHEnums.CardStatus.Blind;
             pCard.PlayerNumber = PlayerNumber;
             pCard.TrickNumber = (int)SHEnums.TrickNumber.Seven;
             if (DeclaringBuryCard != null)
@@ -1140,11 +1140,11 @@ namespace GameLogic
         {
 
             Card pChosenCard = null;
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.NoCall)
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsNoCall)
             {
                 Partner pPartner = new Partner(this);
                 pChosenCard = pPartner.ChoosePartnerNoCall();
-                if (pChosenCard.PlayerNumber == (int)SHEnums.Player.Six)
+                if (pChosenCard.PlayerNumber == (int)SHEnums.HandOwner.Player6)
                 {
                 DeclarePartner(CardUtility.GetCard(SHEnums.Card.JD, Deck.Cards));
                 }else {
@@ -1153,7 +1153,7 @@ namespace GameLogic
 
                 return pChosenCard;
             }
-            else if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallUp)
+            else if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsCallUp)
             {
                 Partner pPartner = new Partner(this);
                 pChosenCard = pPartner.ChoosePartnerCallUp();
@@ -1166,7 +1166,7 @@ namespace GameLogic
                 return pChosenCard;
 
             }
-            else if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.Trump)
+            else if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsComputed)
             {
                 Partner pPartner = new Partner(this);
                 pChosenCard = pPartner.ChoosePartnerCompute();
@@ -1220,7 +1220,7 @@ namespace GameLogic
                 Cards[0].Player3PlayableCard = true;
             }
             //If this player won the last trick then they are leading
-            else if (Position == (int)SHEnums.TrickPosition.Leading)
+            else if (Position == (int)SHEnums.Position.First)
             {
                 DetermineLeadPlayableCards();
             }
@@ -1232,7 +1232,7 @@ namespace GameLogic
             {
                 DeterminePlayableCardPartner();
             }
-            else if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.UnknownPartner)
+            else if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.PickerAndPartner)
             {
                 DeterminePlayableCardPicker();
             }
@@ -1248,7 +1248,7 @@ namespace GameLogic
             //If they are an internal partner then we need to do additional checks
             if (InternalPartner && Type == (int)SHEnums.PlayerType.Opponent)
             {
-                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce && Hand.Picker != Hand.InternalPartner)
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Hand.Picker != Hand.InternalPartner)
                 {
                     foreach (Card pCard in Cards)
                     {
@@ -1295,7 +1295,7 @@ namespace GameLogic
 
                 foreach (Card pCard in Cards)
                 {
-                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce && Hand.Picker != Hand.InternalPartner)
+                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Hand.Picker != Hand.InternalPartner)
                     {
 
                         if (Hand.Picker != Hand.InternalPartner)
@@ -1334,7 +1334,7 @@ namespace GameLogic
             {
                 foreach (Card pCard in Cards)
                 {
-                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce && Hand.Picker != Hand.InternalPartner)
+                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Hand.Picker != Hand.InternalPartner)
                     {
                         if (Hand.Picker != Hand.InternalPartner)
                         {
@@ -1426,7 +1426,7 @@ namespace GameLogic
                 foreach (Card pCard in Cards)
                 {
 
-                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce && Hand.Picker != Hand.InternalPartner)
+                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Hand.Picker != Hand.InternalPartner)
                     {
 
                         if (Hand.Picker != Hand.InternalPartner)
@@ -1502,7 +1502,7 @@ namespace GameLogic
             }
 
 
-            if (((Type == (int)SHEnums.PlayerType.Picker) || (Type == (int)SHEnums.PlayerType.UnknownPartner)) & pCanCrackBack && GameProperties.AllowCrackBackFlag)
+            if (((Type == (int)SHEnums.PlayerType.Picker) || (Type == (int)SHEnums.PlayerType.PickerAndPartner)) & pCanCrackBack && GameProperties.AllowCrackBackFlag)
             {
                 pBlitzCrackMessage.Crackback = true;
 
@@ -1549,7 +1549,7 @@ namespace GameLogic
             Card pCardLead = CardUtility.GetCardLead(Hand.TrickNumber, Deck.Cards);
             if (CardUtility.GetTypeCount((SHEnums.CardType)pCardLead.Type, Cards) == 0)
             {
-                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce && Hand.CalledAceBeenPlayed == false && Hand.Picker != Hand.InternalPartner)
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Hand.CalledAceBeenPlayed == false && Hand.Picker != Hand.InternalPartner)
                 {
 
                     foreach (Card pCard in Cards)
@@ -1572,7 +1572,7 @@ namespace GameLogic
             }
             else
             {
-                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce && Hand.Picker != Hand.InternalPartner)
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Hand.Picker != Hand.InternalPartner)
                 {
                     if (pCardLead.Type == Hand.CalledAce.Type && Hand.CalledAceBeenPlayed == false)
                     {
@@ -1619,7 +1619,7 @@ namespace GameLogic
                 return;
             }
 
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallUp || GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.NoCall)
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsCallUp || GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsNoCall)
             {
                 foreach (Player p in Players.PlayerList)
                 {
@@ -1630,7 +1630,7 @@ namespace GameLogic
                 }
 
                 if (SendingMessage != null)
-                    SendingMessage(this, new SendMessageEventArgs(Name + " calls off the partner", (int)SHEnums.LogMessageType.Game, (int)SHEnums.LogMessageImportance.Yes));
+                    SendingMessage(this, new SendMessageEventArgs(Name + " calls off the partner", (int)SHEnums.ColorIndicator.Picker, (int)SHEnums.MessageSoundType.PickerPartner));
             }
 
             DeclarePartner(CardUtility.GetCard(SHEnums.Card.SS, Deck.Cards));
@@ -1660,7 +1660,7 @@ namespace GameLogic
                 pWord = " cracks back";
 
             if (SendingMessage != null)
-                SendingMessage(this, new SendMessageEventArgs(Name + pWord, (int)SHEnums.LogMessageType.Crack, (int)SHEnums.LogMessageImportance.Yes));
+                SendingMessage(this, new SendMessageEventArgs(Name + pWord, (int)SHEnums.ColorIndicator.Crack, (int)SHEnums.MessageSoundType.PickerPartner));
 
             if (InternalPartner && pCrackType == SHEnums.CrackType.CrackBack)
             {
@@ -1717,7 +1717,7 @@ namespace GameLogic
             {
                 return CardUtility.GetLowestCard(SHEnums.CardType.Trump, Cards);
             }
-            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce && Hand.CalledAceType != (int)SHEnums.CardType.Trump && Hand.Picker != Hand.InternalPartner)
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Hand.CalledAceType != (int)SHEnums.CardType.Trump && Hand.Picker != Hand.InternalPartner)
             {
                 Card pCalledAceType = CardUtility.GetLowestCard((SHEnums.CardType)Hand.CalledAceType, Cards);
                 if (pCalledAceType != null)
@@ -1853,12 +1853,12 @@ namespace GameLogic
                 Card pPickerAce2 = null;
                 Card pPickerAce3 = null;
                 Card pPickerAce4 = null;
-                if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.UnknownPartner)
+                if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.PickerAndPartner)
                 {
-                    pPickerAce1 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.FirstPicker);
-                    pPickerAce2 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.SecondPicker);
-                    pPickerAce3 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.ThirdPicker);
-                    pPickerAce4 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.FourthPicker);
+                    pPickerAce1 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.First);
+                    pPickerAce2 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.Second);
+                    pPickerAce3 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.Third);
+                    pPickerAce4 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.Fourth);
                 }
                 else
                 {
@@ -2087,11 +2087,11 @@ namespace GameLogic
                 Card pPickerAce1 = null;
                 Card pPickerAce2 = null;
                 Card pPickerAce3 = null;
-                if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.UnknownPartner)
+                if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.PickerAndPartner)
                 {
-                    pPickerAce1 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.FirstPicker);
-                    pPickerAce2 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.SecondPicker);
-                    pPickerAce3 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.ThirdPicker);
+                    pPickerAce1 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.First);
+                    pPickerAce2 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.Second);
+                    pPickerAce3 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.Third);
                 }
                 else
                 {
@@ -2170,9 +2170,9 @@ namespace GameLogic
 
             if (GetPlayableSuitCount(pPlayType) == 0)
             {
-                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce && Hand.CalledAceType != (int)SHEnums.CardType.Trump && Hand.Picker != Hand.InternalPartner)
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Hand.CalledAceType != (int)SHEnums.CardType.Trump && Hand.Picker != Hand.InternalPartner)
                 {
-                    if (Hand.CalledAce.PointValue == (int)SHEnums.PointValue.Ten)
+                    if (Hand.CalledAce.PointValue == (int)SHEnums.CardPoint.Ten)
                     {
                         // Play Hight So Next Guy Cannot Play Off
                         return CardUtility.GetHighestCard(Hand.CalledAceType, Cards);
@@ -2311,11 +2311,11 @@ namespace GameLogic
                 Card pPickerAce1 = null;
                 Card pPickerAce2 = null;
                 Card pPickerAce3 = null;
-                if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.UnknownPartner)
+                if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.PickerAndPartner)
                 {
-                    pPickerAce1 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.FirstPicker);
-                    pPickerAce2 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.SecondPicker);
-                    pPickerAce3 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.ThirdPicker);
+                    pPickerAce1 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.First);
+                    pPickerAce2 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.Second);
+                    pPickerAce3 = Hand.GetCardByRankPicker((int)SHEnums.CardRank.Third);
                 }
                 else
                 {
@@ -3057,7 +3057,7 @@ namespace GameLogic
                 }
             }
 
-            else if (pBias == (int)SHEnums.Bias.Medium)
+            else if (pBias == (int)SHEnums.Bias.High)
             {
 
                 if (Hand.TrickNumber > (int)SHEnums.TrickNumber.Three)
@@ -3131,7 +3131,7 @@ namespace GameLogic
                     }
 
                     // Play Five
-                    pCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Cards, (int)SHEnums.Card.BlackJackClub);
+                    pCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Cards, (int)SHEnums.Card.JC);
                     if (pCard != null)
                     {
                         if (InternalPartner)
@@ -3168,7 +3168,7 @@ namespace GameLogic
                 {
 
                     // Play Five So Partner Doesn't Blast Out A Ten
-                    pCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Cards, (int)SHEnums.Card.BlackJackClub);
+                    pCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Cards, (int)SHEnums.Card.JC);
                     if (pCard != null)
                     {
                         if (CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Cards, (int)pCard.CardKey) != null)
@@ -3195,7 +3195,7 @@ namespace GameLogic
             }
             else
             {
-                pCard = PlayMediumCard((int)SHEnums.Bias.Medium, pPlayType);
+                pCard = PlayMediumCard((int)SHEnums.Bias.High, pPlayType);
                 if (pCard != null && pCard.InTheHoleCard == false)
                 {
                     return pCard;
@@ -3209,7 +3209,7 @@ namespace GameLogic
                     else
                     {
 
-                        if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce && Hand.Picker != Hand.InternalPartner)
+                        if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Hand.Picker != Hand.InternalPartner)
                         {
                             return DetermineCASuitToPlay(pPlayType);
                         }
@@ -3228,7 +3228,7 @@ namespace GameLogic
         /// </summary>
         public Card PlayHighBias(SHEnums.PlayType pPlayType)
         {
-            Card pCard = PlayMediumCard((int)SHEnums.Bias.Medium, pPlayType);
+            Card pCard = PlayMediumCard((int)SHEnums.Bias.High, pPlayType);
             if (pCard != null && pCard.InTheHoleCard == false)
             {
                 return pCard;
@@ -3247,7 +3247,7 @@ namespace GameLogic
                         pCard = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Cards);
                         if (pCard == null)
                         {
-                            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce && Hand.Picker != Hand.InternalPartner)
+                            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Hand.Picker != Hand.InternalPartner)
                             {
                                 return DetermineCASuitToPlay(pPlayType);
                             }
@@ -3258,7 +3258,7 @@ namespace GameLogic
                         }
                     }
 
-                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CallAce && Hand.Picker != Hand.InternalPartner)
+                    if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Hand.Picker != Hand.InternalPartner)
                     {
                         return DetermineCASuitToPlay(pPlayType);
                     }
@@ -3343,7 +3343,7 @@ namespace GameLogic
         public Card GetLowAceTen(Card pRow)
         {
 
-            if (pRow.CardKey > (int)SHEnums.PointValue.Ten)
+            if (pRow.CardKey > (int)SHEnums.CardPoint.Ten)
             {
 
                 Card pCard = CardUtility.GetCard(SHEnums.Card.AT, Cards);
@@ -3368,7 +3368,7 @@ namespace GameLogic
             }
             else
             {
-                if (pRow.CardKey == (int)SHEnums.PointValue.Ten)
+                if (pRow.CardKey == (int)SHEnums.CardPoint.Ten)
                 {
                     Card pCard = CardUtility.GetCard(SHEnums.Card.AT, Cards);
                     if (pCard != null)
@@ -3394,7 +3394,7 @@ namespace GameLogic
             Card pBuryCard2 = GetBuryCardByPosition((int)SHEnums.BurningPosition.Second);
 
             // An unknown partner may bury anything.
-            if(Type == (int)SHEnums.PlayerType.UnknownPartner){
+            if(Type == (int)SHEnums.PlayerType.PickerAndPartner){
 
                 return string.Empty;
             }
@@ -3441,12 +3441,12 @@ namespace GameLogic
                     return string.Empty;
                 }
 
-                if (pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard1.PointValue != (int)SHEnums.PointValue.Eleven)
+                if (pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard1.PointValue != (int)SHEnums.CardPoint.Eleven)
                 {
                     return "It is illegal to discard 1 or more of the cards that you buried";
                 }
 
-                if (pBuryCard2.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue != (int)SHEnums.PointValue.Eleven)
+                if (pBuryCard2.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue != (int)SHEnums.CardPoint.Eleven)
                 {
                     return "It is illegal to discard 1 or more of the cards that you buried";
                 }
@@ -3476,7 +3476,7 @@ namespace GameLogic
                     return string.Empty;
                 }
 
-                if (pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard1.PointValue == (int)SHEnums.PointValue.Eleven && pBuryCard2.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue == (int)SHEnums.PointValue.Eleven)
+                if (pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard1.PointValue == (int)SHEnums.CardPoint.Eleven && pBuryCard2.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue == (int)SHEnums.CardPoint.Eleven)
                 {
                     return string.Empty;
                 }
@@ -3492,7 +3492,7 @@ namespace GameLogic
                     return string.Empty;
                 }
 
-                if (pBuryCard1.PointValue == (int)SHEnums.PointValue.Eleven && pBuryCard1.Type != (int)SHEnums.CardType.Trump || pBuryCard2.PointValue == (int)SHEnums.PointValue.Eleven && pBuryCard2.Type != (int)SHEnums.CardType.Trump)
+                if (pBuryCard1.PointValue == (int)SHEnums.CardPoint.Eleven && pBuryCard1.Type != (int)SHEnums.CardType.Trump || pBuryCard2.PointValue == (int)SHEnums.CardPoint.Eleven && pBuryCard2.Type != (int)SHEnums.CardType.Trump)
                 {
                     if (SpadeCount == 2 && AS != null || (HeartCount == 2 && AH != null || (SuitCount == 2 && AX != null)))
                     {
@@ -3506,7 +3506,7 @@ namespace GameLogic
                     }
                 }
 
-                if (pBuryCard1.PointValue != (int)SHEnums.PointValue.Eleven && pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue != (int)SHEnums.PointValue.Eleven && pBuryCard2.Type != (int)SHEnums.CardType.Trump)
+                if (pBuryCard1.PointValue != (int)SHEnums.CardPoint.Eleven && pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue != (int)SHEnums.CardPoint.Eleven && pBuryCard2.Type != (int)SHEnums.CardType.Trump)
                 {
                     if (SpadeCount == 2 && AS != null || (HeartCount == 2 && AH != null || (SuitCount == 2 && AX != null)))
                     {
@@ -3522,7 +3522,7 @@ namespace GameLogic
                     }
                 }
 
-                if (pBuryCard1.PointValue != (int)SHEnums.PointValue.Eleven && pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue != (int)SHEnums.PointValue.Eleven && pBuryCard2.Type != (int)SHEnums.CardType.Trump)
+                if (pBuryCard1.PointValue != (int)SHEnums.CardPoint.Eleven && pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue != (int)SHEnums.CardPoint.Eleven && pBuryCard2.Type != (int)SHEnums.CardType.Trump)
                 {
                     if (SpadeCount == 2 && AS == null || (HeartCount == 2 && AH == null || (SuitCount == 2 && AX == null)))
                     {
@@ -3562,7 +3562,7 @@ namespace GameLogic
                     return string.Empty;
                 }
 
-                if ((pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard1.PointValue == (int)SHEnums.PointValue.Eleven && pBuryCard2.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue == (int)SHEnums.PointValue.Eleven))
+                if ((pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard1.PointValue == (int)SHEnums.CardPoint.Eleven && pBuryCard2.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue == (int)SHEnums.CardPoint.Eleven))
                 {
                     return string.Empty;
                 }
@@ -3582,7 +3582,7 @@ namespace GameLogic
                 }
 
 
-                if (pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard1.PointValue == (int)SHEnums.PointValue.Eleven || pBuryCard2.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue == (int)SHEnums.PointValue.Eleven)
+                if (pBuryCard1.Type != (int)SHEnums.CardType.Trump && pBuryCard1.PointValue == (int)SHEnums.CardPoint.Eleven || pBuryCard2.Type != (int)SHEnums.CardType.Trump && pBuryCard2.PointValue == (int)SHEnums.CardPoint.Eleven)
                 {
                     return string.Empty;
                 }
@@ -4143,19 +4143,19 @@ namespace GameLogic
 
             if (Hand.BlitzBlackQueens)
             {
-                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.BlackQueenClub)
+                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.QC)
                 {
                     return true;
                 }
 
-                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.BlackQueenSpade || pLow != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.BlackQueenSpade)
+                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.QS || pLow != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.QS)
                 {
                     return true;
                 }
 
                 // The next live trump below the blitzed spade card; if its holder owns the trick,
                 // the pair counts as equal.
-                Card pHighCard = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Trump, Deck.ActiveCards, (int)SHEnums.Card.BlackQueenSpade);
+                Card pHighCard = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Trump, Deck.ActiveCards, (int)SHEnums.Card.QS);
                 if (pHighCard != null)
                 {
                     if (pHighCard.PlayerNumber == pTrickOwnerCard.PlayerNumber)
@@ -4167,17 +4167,17 @@ namespace GameLogic
 
             if (Hand.BlitzRedQueens)
             {
-                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.RedQueenClub)
+                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.QH)
                 {
                     return true;
                 }
 
-                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.RedQueenSpade || pLow != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.RedQueenSpade)
+                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.QD || pLow != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.QD)
                 {
                     return true;
                 }
 
-                Card pHighCard = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Trump, Deck.ActiveCards, (int)SHEnums.Card.RedQueenSpade);
+                Card pHighCard = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Trump, Deck.ActiveCards, (int)SHEnums.Card.QD);
                 if (pHighCard != null)
                 {
                     if (pHighCard.PlayerNumber == pTrickOwnerCard.PlayerNumber)
@@ -4190,17 +4190,17 @@ namespace GameLogic
 
             if (Hand.BlitzBlackJacks)
             {
-                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.BlackJackClub)
+                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.JC)
                 {
                     return true;
                 }
 
-                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.BlackJackSpade || pLow != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.BlackJackSpade)
+                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.JS || pLow != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.JS)
                 {
                     return true;
                 }
 
-                Card pHighCard = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Trump, Deck.ActiveCards, (int)SHEnums.Card.BlackJackSpade);
+                Card pHighCard = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Trump, Deck.ActiveCards, (int)SHEnums.Card.JS);
                 if (pHighCard != null)
                 {
                     if (pHighCard.PlayerNumber == pTrickOwnerCard.PlayerNumber)
@@ -4213,17 +4213,17 @@ namespace GameLogic
 
             if (Hand.BlitzRedJacks)
             {
-                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.RedJackClub)
+                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.JH)
                 {
                     return true;
                 }
 
-                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.RedJackSpade || pLow != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.RedJackSpade)
+                if (pHigh != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.JD || pLow != null && pTrickOwnerCard.CardKey == (int)SHEnums.Card.JD)
                 {
                     return true;
                 }
 
-                Card pHighCard = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Trump, Deck.ActiveCards, (int)SHEnums.Card.RedJackSpade);
+                Card pHighCard = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Trump, Deck.ActiveCards, (int)SHEnums.Card.JD);
                 if (pHighCard != null)
                 {
                     if (pHighCard.PlayerNumber == pTrickOwnerCard.PlayerNumber)

@@ -33,6 +33,16 @@ namespace GameLogic
         }
 
         /// <summary>
+        /// Burying slots of a card: 0 is not buried.
+        /// </summary>
+        public enum BurningPosition
+        {
+            None,
+            First,
+            Second
+        }
+
+        /// <summary>
         /// Values start at 1, so a zero value is not a valid card; the order lists queens, then
         /// jacks, then four groups of six cards each.
         /// </summary>
@@ -46,7 +56,32 @@ namespace GameLogic
             AT = 9, TT = 10, KT = 11, NT = 12, ET = 13, ST = 14,
             AH = 15, TH = 16, KH = 17, NH = 18, EH = 19, SH = 20,
             AX = 21, TX = 22, KX = 23, NX = 24, EX = 25, SX = 26,
-            AS = 27, TS = 28, KS = 29, NS = 30, ES = 31, SS = 32
+            AS = 27, TS = 28, KS = 29, NS = 30, ES = 31, SS = 32,
+            LittleJoker = 33, BlackJackG = 34
+        }
+
+        public enum CardOrder
+        {
+            FirstCard
+        }
+
+        public enum CardPoint
+        {
+            Ten = 10,
+            Eleven = 11
+        }
+
+        /// <summary>
+        /// 1-based rank of a card within a hand, as Hand.GetCardByRank takes it.
+        /// </summary>
+        public enum CardRank
+        {
+            First = 1,
+            Second,
+            Third,
+            Fourth,
+            Fifth,
+            Sixth
         }
 
         public enum CardStatus
@@ -139,6 +174,30 @@ namespace GameLogic
             SelectPartner
         }
 
+        public enum HandCheckValue
+        {
+            Unchecked,
+            Checked
+        }
+
+        /// <summary>
+        /// Seat numbers 1 to 5; 6 is the blind.
+        /// </summary>
+        public enum HandOwner
+        {
+            Player1 = 1,
+            Player2,
+            Player3,
+            Player4,
+            Player5,
+            Player6
+        }
+
+        public enum HandsPerGame
+        {
+            One = 1
+        }
+
         public enum HandType
         {
             Standard,
@@ -156,7 +215,10 @@ namespace GameLogic
         {
             Amateur,
             Professional,
-            Beginner
+            Beginner,
+            FivePlayer,
+            FinesseWithAI,
+            Computer
         }
 
         public enum NoPicker
@@ -223,7 +285,14 @@ namespace GameLogic
         public enum PlayerState
         {
             Computer,
-            Human
+            Human,
+            Blitz
+        }
+
+        public enum player3Position
+        {
+            Seven = 7,
+            Eight = 8
         }
 
         public enum PlayerType
@@ -232,6 +301,18 @@ namespace GameLogic
             Picker,
             Partner,
             PickerAndPartner
+        }
+
+        /// <summary>
+        /// Seat order within a trick: 1 leads, 5 is the dealer and plays last.
+        /// </summary>
+        public enum Position
+        {
+            First = 1,
+            Second,
+            Third,
+            Fourth,
+            Dealer
         }
 
         /// <summary>
@@ -312,6 +393,19 @@ namespace GameLogic
             Suit
         }
 
+        /// <summary>
+        /// Trick numbers 1 to 6; 7 holds the buried cards.
+        /// </summary>
+        public enum TrickNumber
+        {
+            One = 1,
+            Two,
+            Three,
+            Four,
+            Six = 6,
+            Seven
+        }
+
         public enum ViewInTheHoleCard
         {
             Never,
@@ -336,5 +430,12 @@ namespace GameLogic
             PickingTeam,
         }
 
+    }
+
+    public static class SHGlobals
+    {
+        // Deck indices of the two blind cards (Deck.IndexCards).
+        public const int BLINDKEY1 = 16;
+        public const int BLINDKEY2 = 17;
     }
 }

@@ -1,0 +1,73 @@
+using System.Linq;
+using GameLogic;
+using Xunit;
+
+namespace Tests
+{
+    public class GameLogicTests
+    {
+        [Fact]
+        public void DealGivesSixCardsToEachPlayerAndTwoToTheBlind()
+        {
+            new Table(Table.Props(), 1);
+            Deck.Deal(1, SHEnums.DeckCardsVersion.CurrentHand, false);
+            for (int seat = 1; seat <= 5; seat++)
+                Assert.Equal(6, Deck.Cards.Count(c => c.PlayerNumber == seat));
+            Assert.Equal(2, Deck.Cards.Count(c => c.PlayerNumber == 6));
+            Assert.Equal(32, Deck.Cards.Select(c => c.CardKey).Distinct().Count());
+        }
+
+        [Theory]
+        [InlineData(0, 0)] [InlineData(0, 1)] [InlineData(0, 2)]
+        [InlineData(1, 0)] [InlineData(1, 1)] [InlineData(1, 2)]
+        [InlineData(2, 0)] [InlineData(2, 1)] [InlineData(2, 2)]
+        [InlineData(3, 0)] [InlineData(3, 1)] [InlineData(3, 2)]
+        public void ComputerHandIsPlayedAndScored(int partnerMethod, int modeOfPlay)
+        {
+            var table = new Table(Table.Props(partnerMethod, modeOfPlay), 7);
+            PlayMessage end = table.PlayHand();
+
+            Assert.NotNull(end);
+            Assert.Equal(6, Enumerable.Range(1, 6).Count(t => table.Messages.Any(m => m.EndsWith("wins trick " + t))));
+            Assert.Equal(120, end.PickingTeamPointsWon + end.OpponentPointsWon);
+            Assert.Equal(0, Players.PlayerList.Sum(p => p.GamePoints));
+            Assert.NotEqual(0, Players.PlayerList.Sum(p => System.Math.Abs(p.GamePoints)));
+        }
+    
+        // Seed 2 deals a hand that all five players pass.
+        [Theory]
+        [InlineData((int)SHEnums.NoPicker.ReDeal)]
+        [InlineData((int)SHEnums.NoPicker.Doubler)]
+        [InlineData((int)SHEnums.NoPicker.Leaster)]
+        public void AllPassFollowsTheNoPickerRule(int noPicker)
+        {
+            var table = new Table(Table.Props(noPicker: noPicker), 2);
+            bool leaster = false, doubler = false;
+            table.Game.DeclaringLeaster += (s, e) => leaster = true;
+            table.Game.DeclaringDoubler += (s, e) => doubler = true;
+            PlayMessage end = table.PlayHand();
+
+            Assert.Contains("All players pass", table.Messages);
+            Assert.NotNull(end);
+            Assert.Equal(120, end.PickingTeamPointsWon + end.OpponentPointsWon);
+            Assert.Equal(0, Players.PlayerList.Sum(p => p.GamePoints));
+            Assert.Equal(noPicker == (int)SHEnums.NoPicker.Leaster, leaster);
+            Assert.Equal(noPicker == (int)SHEnums.NoPicker.Leaster ? 1 : 0, PriorHand.HandType);
+            Assert.Equal(noPicker == (int)SHEnums.NoPicker.Doubler, doubler);
+            Assert.Equal(noPicker == (int)SHEnums.NoPicker.Doubler ? 1 : 0, PriorHand.Doubler);
+            if (noPicker == (int)SHEnums.NoPicker.ReDeal)
+                Assert.Contains(table.Messages, m => m.StartsWith("Second deal for"));
+        }
+
+        [Fact]
+        public void MultiDeviceHandIsPlayedAndScored()
+        {
+            var table = new Table(Table.Props(), 7, "MP");
+            PlayMessage end = table.PlayHand();
+
+            Assert.NotNull(end);
+            Assert.Equal(120, end.PickingTeamPointsWon + end.OpponentPointsWon);
+            Assert.Equal(0, Players.PlayerList.Sum(p => p.GamePoints));
+        }
+    }
+}
