@@ -13,6 +13,53 @@ namespace SheepsheadTHEGame
 	[Activity(Label = "Sheepshead, THE Game - Blitz/Crack", ConfigurationChanges = ConfigChanges.KeyboardHidden | ConfigChanges.Orientation, ScreenOrientation = ScreenOrientation.Nosensor)]
 	public partial class DeclareBlitzCrackActivity : Activity
 	{
+		/// <summary>
+		/// The options open to the player, as the flags of a BlitzCrackMessage: check box id and extra name.
+		/// </summary>
+		private static readonly (int Id, string Extra)[] mOptions =
+		{
+			(Resource.Id.cbCrack, "Crack"), (Resource.Id.cbCrackBack, "CrackBack"),
+			(Resource.Id.cbBlitzBQ, "BlitzBlackQueens"), (Resource.Id.cbBlitzRQ, "BlitzRedQueens"),
+			(Resource.Id.cbBlitzBJ, "BlitzBlackJacks"), (Resource.Id.cbBlitzRJ, "BlitzRedJacks"),
+		};
+
+		/// <summary>
+		/// Shows the hand, the discards when given, and a check box for each open option only.
+		/// </summary>
+		protected override void OnCreate(Bundle bundle)
+		{
+			base.OnCreate(bundle);
+
+			int pDeviceSize = Intent.GetIntExtra("DeviceSize", 0);
+
+			DetermineScreen(pDeviceSize);
+			foreach (var option in mOptions)
+			{
+				if (Intent.GetBooleanExtra(option.Extra, false))
+					FindViewById<CheckBox>(option.Id).Visibility = ViewStates.Visible;
+			}
+			AttachEventHandlers();
+			LoadImages(Intent.GetIntExtra("Card1", 0), Intent.GetIntExtra("Card2", 0), Intent.GetIntExtra("Card3", 0),
+				Intent.GetIntExtra("Card4", 0), Intent.GetIntExtra("Card5", 0), Intent.GetIntExtra("Card6", 0),
+				Intent.GetIntExtra("Discard1", 0), Intent.GetIntExtra("Discard2", 0));
+		}
+
+		/// <summary>
+		/// Returns each ticked option as a true extra under its name; none ticked returns none.
+		/// </summary>
+		private void CloseActivity(object sender, System.EventArgs e)
+		{
+			Intent pIntent = new Intent();
+			foreach (var option in mOptions)
+			{
+				CheckBox pBox = FindViewById<CheckBox>(option.Id);
+				if (pBox.Visibility == ViewStates.Visible && pBox.Checked)
+					pIntent.PutExtra(option.Extra, true);
+			}
+			SetResult(Result.Ok, pIntent);
+			Finish();
+		}
+
         /// <summary>
         /// Picks the layout for this device class: 0 is portrait; 1 and 2 are landscape. This must
         /// precede AttachEventHandlers and LoadImages, which look up views in this layout.
@@ -39,7 +86,7 @@ namespace SheepsheadTHEGame
         }
 
         /// <summary>
-        /// The only control is a close button. This screen displays the hand and returns no choice.
+        /// The close button returns the options ticked.
         /// </summary>
         private void AttachEventHandlers()
         {

@@ -76,7 +76,7 @@ namespace SheepsheadTHEGame
         private void LoadImages(int pJackImage, int pCard1Image, int pCard2Image, int pCard3Image, int pCard4Image, int pCard5Image, int pCard6Image, int pCallUpPartner)
         {
             FindViewById<ImageView>(Resource.Id.Player1Card1).SetImageDrawable(CardImages.Images[pCard1Image - 1]);
-            FindViewById<ImageView>(Resource.Id.Player1Card1).SetImageDrawable(CardImages.Images[pCard2Image - 1]);
+            FindViewById<ImageView>(Resource.Id.Player1Card2).SetImageDrawable(CardImages.Images[pCard2Image - 1]);
             FindViewById<ImageView>(Resource.Id.Player1Card3).SetImageDrawable(CardImages.Images[pCard3Image - 1]);
             FindViewById<ImageView>(Resource.Id.Player1Card4).SetImageDrawable(CardImages.Images[pCard4Image - 1]);
             FindViewById<ImageView>(Resource.Id.Player1Card5).SetImageDrawable(CardImages.Images[pCard5Image - 1]);

@@ -416,14 +416,398 @@ namespace SheepsheadTHEGame {
 		
 		public partial class Id {
 			
+			// aapt resource value: 0x7f08011a
+			public const int Blitz1 = 2131231002;
+			
+			// aapt resource value: 0x7f08011b
+			public const int Blitz2 = 2131231003;
+			
+			// aapt resource value: 0x7f08011c
+			public const int Blitz3 = 2131231004;
+			
+			// aapt resource value: 0x7f08011d
+			public const int Blitz4 = 2131231005;
+			
+			// aapt resource value: 0x7f08011e
+			public const int Blitz5 = 2131231006;
+			
+			// aapt resource value: 0x7f08011f
+			public const int Blitz6 = 2131231007;
+			
+			// aapt resource value: 0x7f080120
+			public const int Blitz7 = 2131231008;
+			
+			// aapt resource value: 0x7f080121
+			public const int Blitz8 = 2131231009;
+			
+			// aapt resource value: 0x7f080122
+			public const int ButtonAsDealt = 2131231010;
+			
+			// aapt resource value: 0x7f080123
+			public const int ButtonCancelNewGame = 2131231011;
+			
+			// aapt resource value: 0x7f080124
+			public const int ButtonClear = 2131231012;
+			
+			// aapt resource value: 0x7f080125
+			public const int ButtonClose = 2131231013;
+			
+			// aapt resource value: 0x7f080126
+			public const int ButtonJC = 2131231014;
+			
+			// aapt resource value: 0x7f080127
+			public const int ButtonJD = 2131231015;
+			
+			// aapt resource value: 0x7f080128
+			public const int ButtonJH = 2131231016;
+			
+			// aapt resource value: 0x7f080129
+			public const int ButtonJS = 2131231017;
+			
+			// aapt resource value: 0x7f08012a
+			public const int ButtonNewGame = 2131231018;
+			
+			// aapt resource value: 0x7f08012b
+			public const int ButtonQD = 2131231019;
+			
+			// aapt resource value: 0x7f08012c
+			public const int ButtonQH = 2131231020;
+			
+			// aapt resource value: 0x7f08012d
+			public const int ButtonQS = 2131231021;
+			
+			// aapt resource value: 0x7f08012e
+			public const int CloseBlitz = 2131231022;
+			
+			// aapt resource value: 0x7f08012f
+			public const int Declare1 = 2131231023;
+			
+			// aapt resource value: 0x7f080130
+			public const int Declare2 = 2131231024;
+			
+			// aapt resource value: 0x7f080131
+			public const int Declare3 = 2131231025;
+			
+			// aapt resource value: 0x7f080132
+			public const int Declare4 = 2131231026;
+			
+			// aapt resource value: 0x7f080133
+			public const int Declare5 = 2131231027;
+			
+			// aapt resource value: 0x7f080134
+			public const int Declare6 = 2131231028;
+			
+			// aapt resource value: 0x7f080135
+			public const int Declare7 = 2131231029;
+			
+			// aapt resource value: 0x7f080136
+			public const int Declare8 = 2131231030;
+			
+			// aapt resource value: 0x7f080137
+			public const int DeclareAce1 = 2131231031;
+			
+			// aapt resource value: 0x7f080138
+			public const int DeclareAce2 = 2131231032;
+			
+			// aapt resource value: 0x7f080139
+			public const int DeclareAce3 = 2131231033;
+			
 			// aapt resource value: 0x7f080116
 			public const int GameOptions = 2131230998;
 			
 			// aapt resource value: 0x7f080119
 			public const int Help = 2131231001;
 			
+			// aapt resource value: 0x7f08013a
+			public const int ImageView11 = 2131231034;
+			
+			// aapt resource value: 0x7f08013b
+			public const int ImageView12 = 2131231035;
+			
+			// aapt resource value: 0x7f08013c
+			public const int ImageView13 = 2131231036;
+			
+			// aapt resource value: 0x7f08013d
+			public const int ImageView14 = 2131231037;
+			
+			// aapt resource value: 0x7f08013e
+			public const int ImageView15 = 2131231038;
+			
+			// aapt resource value: 0x7f08013f
+			public const int ImageView21 = 2131231039;
+			
+			// aapt resource value: 0x7f080140
+			public const int ImageView22 = 2131231040;
+			
+			// aapt resource value: 0x7f080141
+			public const int ImageView23 = 2131231041;
+			
+			// aapt resource value: 0x7f080142
+			public const int ImageView24 = 2131231042;
+			
+			// aapt resource value: 0x7f080143
+			public const int ImageView25 = 2131231043;
+			
+			// aapt resource value: 0x7f080144
+			public const int ImageView31 = 2131231044;
+			
+			// aapt resource value: 0x7f080145
+			public const int ImageView32 = 2131231045;
+			
+			// aapt resource value: 0x7f080146
+			public const int ImageView33 = 2131231046;
+			
+			// aapt resource value: 0x7f080147
+			public const int ImageView34 = 2131231047;
+			
+			// aapt resource value: 0x7f080148
+			public const int ImageView35 = 2131231048;
+			
+			// aapt resource value: 0x7f080149
+			public const int ImageView41 = 2131231049;
+			
+			// aapt resource value: 0x7f08014a
+			public const int ImageView42 = 2131231050;
+			
+			// aapt resource value: 0x7f08014b
+			public const int ImageView43 = 2131231051;
+			
+			// aapt resource value: 0x7f08014c
+			public const int ImageView44 = 2131231052;
+			
+			// aapt resource value: 0x7f08014d
+			public const int ImageView45 = 2131231053;
+			
+			// aapt resource value: 0x7f08014e
+			public const int ImageView51 = 2131231054;
+			
+			// aapt resource value: 0x7f08014f
+			public const int ImageView52 = 2131231055;
+			
+			// aapt resource value: 0x7f080150
+			public const int ImageView53 = 2131231056;
+			
+			// aapt resource value: 0x7f080151
+			public const int ImageView54 = 2131231057;
+			
+			// aapt resource value: 0x7f080152
+			public const int ImageView55 = 2131231058;
+			
+			// aapt resource value: 0x7f080153
+			public const int ImageView61 = 2131231059;
+			
+			// aapt resource value: 0x7f080154
+			public const int ImageView62 = 2131231060;
+			
+			// aapt resource value: 0x7f080155
+			public const int ImageView63 = 2131231061;
+			
+			// aapt resource value: 0x7f080156
+			public const int ImageView64 = 2131231062;
+			
+			// aapt resource value: 0x7f080157
+			public const int ImageView65 = 2131231063;
+			
+			// aapt resource value: 0x7f080158
+			public const int ImageViewBlind1 = 2131231064;
+			
+			// aapt resource value: 0x7f080159
+			public const int ImageViewBlind2 = 2131231065;
+			
+			// aapt resource value: 0x7f08015a
+			public const int InTheHole1 = 2131231066;
+			
+			// aapt resource value: 0x7f08015b
+			public const int InTheHole2 = 2131231067;
+			
+			// aapt resource value: 0x7f08015c
+			public const int InTheHole3 = 2131231068;
+			
+			// aapt resource value: 0x7f08015d
+			public const int InTheHole4 = 2131231069;
+			
+			// aapt resource value: 0x7f08015e
+			public const int InTheHole5 = 2131231070;
+			
+			// aapt resource value: 0x7f08015f
+			public const int InTheHole6 = 2131231071;
+			
+			// aapt resource value: 0x7f080160
+			public const int InTheHole7 = 2131231072;
+			
+			// aapt resource value: 0x7f080161
+			public const int InTheHole8 = 2131231073;
+			
 			// aapt resource value: 0x7f080118
 			public const int NewGame = 2131231000;
+			
+			// aapt resource value: 0x7f080162
+			public const int Player1Card1 = 2131231074;
+			
+			// aapt resource value: 0x7f0801d4
+			public const int Player1Card2 = 2131231188;
+			
+			// aapt resource value: 0x7f080163
+			public const int Player1Card3 = 2131231075;
+			
+			// aapt resource value: 0x7f080164
+			public const int Player1Card4 = 2131231076;
+			
+			// aapt resource value: 0x7f080165
+			public const int Player1Card5 = 2131231077;
+			
+			// aapt resource value: 0x7f080166
+			public const int Player1Card6 = 2131231078;
+			
+			// aapt resource value: 0x7f080167
+			public const int PlayerFive = 2131231079;
+			
+			// aapt resource value: 0x7f080168
+			public const int PlayerFive2 = 2131231080;
+			
+			// aapt resource value: 0x7f080169
+			public const int PlayerFiveGamePts = 2131231081;
+			
+			// aapt resource value: 0x7f08016a
+			public const int PlayerFiveGamesWonCount = 2131231082;
+			
+			// aapt resource value: 0x7f08016b
+			public const int PlayerFiveHandsPickedCount = 2131231083;
+			
+			// aapt resource value: 0x7f08016c
+			public const int PlayerFiveHandsWonCount = 2131231084;
+			
+			// aapt resource value: 0x7f08016d
+			public const int PlayerFiveHighGamePtsCount = 2131231085;
+			
+			// aapt resource value: 0x7f08016e
+			public const int PlayerFiveHighHandsPickedCount = 2131231086;
+			
+			// aapt resource value: 0x7f08016f
+			public const int PlayerFiveHighHandsWonCount = 2131231087;
+			
+			// aapt resource value: 0x7f080170
+			public const int PlayerFiveLeastersWonCount = 2131231088;
+			
+			// aapt resource value: 0x7f080171
+			public const int PlayerFour = 2131231089;
+			
+			// aapt resource value: 0x7f080172
+			public const int PlayerFour2 = 2131231090;
+			
+			// aapt resource value: 0x7f080173
+			public const int PlayerFourGamePts = 2131231091;
+			
+			// aapt resource value: 0x7f080174
+			public const int PlayerFourGamesWonCount = 2131231092;
+			
+			// aapt resource value: 0x7f080175
+			public const int PlayerFourHandsPickedCount = 2131231093;
+			
+			// aapt resource value: 0x7f080176
+			public const int PlayerFourHandsWonCount = 2131231094;
+			
+			// aapt resource value: 0x7f080177
+			public const int PlayerFourHighGamePtsCount = 2131231095;
+			
+			// aapt resource value: 0x7f080178
+			public const int PlayerFourHighHandsPickedCount = 2131231096;
+			
+			// aapt resource value: 0x7f080179
+			public const int PlayerFourHighHandsWonCount = 2131231097;
+			
+			// aapt resource value: 0x7f08017a
+			public const int PlayerFourLeastersWonCount = 2131231098;
+			
+			// aapt resource value: 0x7f08017b
+			public const int PlayerOne = 2131231099;
+			
+			// aapt resource value: 0x7f08017c
+			public const int PlayerOne2 = 2131231100;
+			
+			// aapt resource value: 0x7f08017d
+			public const int PlayerOneGamePts = 2131231101;
+			
+			// aapt resource value: 0x7f08017e
+			public const int PlayerOneGamesWonCount = 2131231102;
+			
+			// aapt resource value: 0x7f08017f
+			public const int PlayerOneHandsPickedCount = 2131231103;
+			
+			// aapt resource value: 0x7f080180
+			public const int PlayerOneHandsWonCount = 2131231104;
+			
+			// aapt resource value: 0x7f080181
+			public const int PlayerOneHighGamePtsCount = 2131231105;
+			
+			// aapt resource value: 0x7f080182
+			public const int PlayerOneHighHandsPickedCount = 2131231106;
+			
+			// aapt resource value: 0x7f080183
+			public const int PlayerOneHighHandsWonCount = 2131231107;
+			
+			// aapt resource value: 0x7f080184
+			public const int PlayerOneLeastersWonCount = 2131231108;
+			
+			// aapt resource value: 0x7f080185
+			public const int PlayerThree = 2131231109;
+			
+			// aapt resource value: 0x7f080186
+			public const int PlayerThree2 = 2131231110;
+			
+			// aapt resource value: 0x7f080187
+			public const int PlayerThreeGamePts = 2131231111;
+			
+			// aapt resource value: 0x7f080188
+			public const int PlayerThreeGamesWonCount = 2131231112;
+			
+			// aapt resource value: 0x7f080189
+			public const int PlayerThreeHandsPickedCount = 2131231113;
+			
+			// aapt resource value: 0x7f08018a
+			public const int PlayerThreeHandsWonCount = 2131231114;
+			
+			// aapt resource value: 0x7f08018b
+			public const int PlayerThreeHighGamePtsCount = 2131231115;
+			
+			// aapt resource value: 0x7f08018c
+			public const int PlayerThreeHighHandsPickedCount = 2131231116;
+			
+			// aapt resource value: 0x7f08018d
+			public const int PlayerThreeHighHandsWonCount = 2131231117;
+			
+			// aapt resource value: 0x7f08018e
+			public const int PlayerThreeLeastersWonCount = 2131231118;
+			
+			// aapt resource value: 0x7f08018f
+			public const int PlayerTwo = 2131231119;
+			
+			// aapt resource value: 0x7f080190
+			public const int PlayerTwo2 = 2131231120;
+			
+			// aapt resource value: 0x7f080191
+			public const int PlayerTwoGamePts = 2131231121;
+			
+			// aapt resource value: 0x7f080192
+			public const int PlayerTwoGamesWonCount = 2131231122;
+			
+			// aapt resource value: 0x7f080193
+			public const int PlayerTwoHandsPickedCount = 2131231123;
+			
+			// aapt resource value: 0x7f080194
+			public const int PlayerTwoHandsWonCount = 2131231124;
+			
+			// aapt resource value: 0x7f080195
+			public const int PlayerTwoHighGamePtsCount = 2131231125;
+			
+			// aapt resource value: 0x7f080196
+			public const int PlayerTwoHighHandsPickedCount = 2131231126;
+			
+			// aapt resource value: 0x7f080197
+			public const int PlayerTwoHighHandsWonCount = 2131231127;
+			
+			// aapt resource value: 0x7f080198
+			public const int PlayerTwoLeastersWonCount = 2131231128;
 			
 			// aapt resource value: 0x7f080117
 			public const int Stats = 2131230999;
@@ -433,6 +817,60 @@ namespace SheepsheadTHEGame {
 			
 			// aapt resource value: 0x7f0800f1
 			public const int TableLayout02 = 2131230961;
+			
+			// aapt resource value: 0x7f080199
+			public const int TextViewBlindPoints = 2131231129;
+			
+			// aapt resource value: 0x7f08019a
+			public const int TextViewBlindPointsAmt = 2131231130;
+			
+			// aapt resource value: 0x7f08019b
+			public const int TextViewBlitzCount = 2131231131;
+			
+			// aapt resource value: 0x7f08019c
+			public const int TextViewCrackCount = 2131231132;
+			
+			// aapt resource value: 0x7f08019d
+			public const int TextViewDealerName = 2131231133;
+			
+			// aapt resource value: 0x7f08019e
+			public const int TextViewDoublerCount = 2131231134;
+			
+			// aapt resource value: 0x7f08019f
+			public const int TextViewGamePts = 2131231135;
+			
+			// aapt resource value: 0x7f0801a0
+			public const int TextViewPickerDesc = 2131231136;
+			
+			// aapt resource value: 0x7f0801a1
+			public const int TextViewPickerName = 2131231137;
+			
+			// aapt resource value: 0x7f0801a2
+			public const int TextViewPickerPartner = 2131231138;
+			
+			// aapt resource value: 0x7f0801a3
+			public const int TextViewPickerPartnerName = 2131231139;
+			
+			// aapt resource value: 0x7f0801a4
+			public const int TextViewPoints = 2131231140;
+			
+			// aapt resource value: 0x7f0801a5
+			public const int TextViewTrickFiveWinner = 2131231141;
+			
+			// aapt resource value: 0x7f0801a6
+			public const int TextViewTrickFourWinner = 2131231142;
+			
+			// aapt resource value: 0x7f0801a7
+			public const int TextViewTrickOneWinner = 2131231143;
+			
+			// aapt resource value: 0x7f0801a8
+			public const int TextViewTrickSixWinner = 2131231144;
+			
+			// aapt resource value: 0x7f0801a9
+			public const int TextViewTrickThreeWinner = 2131231145;
+			
+			// aapt resource value: 0x7f0801aa
+			public const int TextViewTrickTwoWinner = 2131231146;
 			
 			// aapt resource value: 0x7f08003d
 			public const int btnAce1 = 2131230781;
@@ -547,6 +985,102 @@ namespace SheepsheadTHEGame {
 			
 			// aapt resource value: 0x7f08008a
 			public const int btnYes = 2131230858;
+			
+			// aapt resource value: 0x7f0801ab
+			public const int card11 = 2131231147;
+			
+			// aapt resource value: 0x7f0801ac
+			public const int card12 = 2131231148;
+			
+			// aapt resource value: 0x7f0801ad
+			public const int card13 = 2131231149;
+			
+			// aapt resource value: 0x7f0801ae
+			public const int card14 = 2131231150;
+			
+			// aapt resource value: 0x7f0801af
+			public const int card15 = 2131231151;
+			
+			// aapt resource value: 0x7f0801b0
+			public const int card16 = 2131231152;
+			
+			// aapt resource value: 0x7f0801b1
+			public const int card21 = 2131231153;
+			
+			// aapt resource value: 0x7f0801b2
+			public const int card22 = 2131231154;
+			
+			// aapt resource value: 0x7f0801b3
+			public const int card23 = 2131231155;
+			
+			// aapt resource value: 0x7f0801b4
+			public const int card24 = 2131231156;
+			
+			// aapt resource value: 0x7f0801b5
+			public const int card25 = 2131231157;
+			
+			// aapt resource value: 0x7f0801b6
+			public const int card26 = 2131231158;
+			
+			// aapt resource value: 0x7f0801b7
+			public const int card31 = 2131231159;
+			
+			// aapt resource value: 0x7f0801b8
+			public const int card32 = 2131231160;
+			
+			// aapt resource value: 0x7f0801b9
+			public const int card33 = 2131231161;
+			
+			// aapt resource value: 0x7f0801ba
+			public const int card34 = 2131231162;
+			
+			// aapt resource value: 0x7f0801bb
+			public const int card35 = 2131231163;
+			
+			// aapt resource value: 0x7f0801bc
+			public const int card36 = 2131231164;
+			
+			// aapt resource value: 0x7f0801bd
+			public const int card41 = 2131231165;
+			
+			// aapt resource value: 0x7f0801be
+			public const int card42 = 2131231166;
+			
+			// aapt resource value: 0x7f0801bf
+			public const int card43 = 2131231167;
+			
+			// aapt resource value: 0x7f0801c0
+			public const int card44 = 2131231168;
+			
+			// aapt resource value: 0x7f0801c1
+			public const int card45 = 2131231169;
+			
+			// aapt resource value: 0x7f0801c2
+			public const int card46 = 2131231170;
+			
+			// aapt resource value: 0x7f0801c3
+			public const int card51 = 2131231171;
+			
+			// aapt resource value: 0x7f0801c4
+			public const int card52 = 2131231172;
+			
+			// aapt resource value: 0x7f0801c5
+			public const int card53 = 2131231173;
+			
+			// aapt resource value: 0x7f0801c6
+			public const int card54 = 2131231174;
+			
+			// aapt resource value: 0x7f0801c7
+			public const int card55 = 2131231175;
+			
+			// aapt resource value: 0x7f0801c8
+			public const int card56 = 2131231176;
+			
+			// aapt resource value: 0x7f0801c9
+			public const int cardBlind1 = 2131231177;
+			
+			// aapt resource value: 0x7f0801ca
+			public const int cardBlind2 = 2131231178;
 			
 			// aapt resource value: 0x7f08002d
 			public const int cbBlitzBJ = 2131230765;
@@ -892,6 +1426,33 @@ namespace SheepsheadTHEGame {
 			
 			// aapt resource value: 0x7f080088
 			public const int ncTrump = 2131230856;
+			
+			// aapt resource value: 0x7f0801cb
+			public const int peekCloseButton = 2131231179;
+			
+			// aapt resource value: 0x7f0801cc
+			public const int peekDiscard1Image = 2131231180;
+			
+			// aapt resource value: 0x7f0801cd
+			public const int peekDiscard2Image = 2131231181;
+			
+			// aapt resource value: 0x7f0801ce
+			public const int playerName1 = 2131231182;
+			
+			// aapt resource value: 0x7f0801cf
+			public const int playerName2 = 2131231183;
+			
+			// aapt resource value: 0x7f0801d0
+			public const int playerName3 = 2131231184;
+			
+			// aapt resource value: 0x7f0801d1
+			public const int playerName4 = 2131231185;
+			
+			// aapt resource value: 0x7f0801d2
+			public const int playerName5 = 2131231186;
+			
+			// aapt resource value: 0x7f0801d3
+			public const int playerName6 = 2131231187;
 			
 			// aapt resource value: 0x7f080089
 			public const int relativeLayout1 = 2131230857;
@@ -1261,6 +1822,8 @@ namespace SheepsheadTHEGame {
 			
 			// aapt resource value: 0x7f0800c6
 			public const int txtbBlitzes = 2131230918;
+
+
 			
 			static Id() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1271,6 +1834,69 @@ namespace SheepsheadTHEGame {
 		}
 		
 		public partial class Layout {
+			
+			// aapt resource value: 0x7f03001e
+			public const int BlitzCracks = 2130903070;
+			
+			// aapt resource value: 0x7f03001f
+			public const int BlitzCracksLarge = 2130903071;
+			
+			// aapt resource value: 0x7f030020
+			public const int BlitzCracksTablet = 2130903072;
+			
+			// aapt resource value: 0x7f030021
+			public const int ChooseJackPhone = 2130903073;
+			
+			// aapt resource value: 0x7f030022
+			public const int ChooseJackTablet10 = 2130903074;
+			
+			// aapt resource value: 0x7f030023
+			public const int ChooseJackTablet7 = 2130903075;
+			
+			// aapt resource value: 0x7f030024
+			public const int DeclareAce = 2130903076;
+			
+			// aapt resource value: 0x7f030025
+			public const int DeclareAceLarge = 2130903077;
+			
+			// aapt resource value: 0x7f030026
+			public const int DeclareAceTablet = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int InTheHole = 2130903079;
+			
+			// aapt resource value: 0x7f030028
+			public const int InTheHoleLarge = 2130903080;
+			
+			// aapt resource value: 0x7f030029
+			public const int InTheHoleTablet = 2130903081;
+			
+			// aapt resource value: 0x7f03002a
+			public const int NewGamePhone = 2130903082;
+			
+			// aapt resource value: 0x7f03002b
+			public const int NewGameTablet10 = 2130903083;
+			
+			// aapt resource value: 0x7f03002c
+			public const int NewGameTablet7 = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int ShowResultsPhone = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int ShowResultsTablet10 = 2130903086;
+			
+			// aapt resource value: 0x7f03002f
+			public const int ShowResultsTablet7 = 2130903087;
+			
+			// aapt resource value: 0x7f030030
+			public const int StatsPhone = 2130903088;
+			
+			// aapt resource value: 0x7f030031
+			public const int StatsTablet10 = 2130903089;
+			
+			// aapt resource value: 0x7f030032
+			public const int StatsTablet7 = 2130903090;
 			
 			// aapt resource value: 0x7f030000
 			public const int asdealt_mtab = 2130903040;
@@ -1353,6 +1979,24 @@ namespace SheepsheadTHEGame {
 			// aapt resource value: 0x7f03001a
 			public const int priorhand_stab = 2130903066;
 			
+			// aapt resource value: 0x7f030033
+			public const int showDiscardLandscape = 2130903091;
+			
+			// aapt resource value: 0x7f030034
+			public const int showDiscardLandscapeLow = 2130903092;
+			
+			// aapt resource value: 0x7f030035
+			public const int showDiscardPortrait = 2130903093;
+			
+			// aapt resource value: 0x7f030036
+			public const int showHandLandscape = 2130903094;
+			
+			// aapt resource value: 0x7f030037
+			public const int showHandLandscapeLow = 2130903095;
+			
+			// aapt resource value: 0x7f030038
+			public const int showHandPortrait = 2130903096;
+			
 			// aapt resource value: 0x7f03001b
 			public const int stats_mtab = 2130903067;
 			
@@ -1361,6 +2005,7 @@ namespace SheepsheadTHEGame {
 			
 			// aapt resource value: 0x7f03001d
 			public const int stats_stab = 2130903069;
+
 			
 			static Layout() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1385,6 +2030,9 @@ namespace SheepsheadTHEGame {
 		
 		public partial class String {
 			
+			// aapt resource value: 0x7f050004
+			public const int NotesForVersions1Event = 2131034116;
+			
 			// aapt resource value: 0x7f050001
 			public const int app_name = 2131034113;
 			
@@ -1396,6 +2044,7 @@ namespace SheepsheadTHEGame {
 			
 			// aapt resource value: 0x7f050000
 			public const int library_name = 2131034112;
+
 			
 			static String() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1407,8 +2056,12 @@ namespace SheepsheadTHEGame {
 		
 		public partial class Xml {
 			
+			// aapt resource value: 0x7f040001
+			public const int GameplayPreferences = 2130968577;
+			
 			// aapt resource value: 0x7f040000
 			public const int main_preferences = 2130968576;
+
 			
 			static Xml() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

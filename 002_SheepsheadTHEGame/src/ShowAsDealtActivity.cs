@@ -46,17 +46,17 @@ namespace SheepsheadTHEGame
         /// </summary>
         private void DetermineScreen(int pDeviceSize)
         {
-            if (pDeviceSize == (int)DeviceSize.Small)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.Phone)
             {
                 SetContentView(Resource.Layout.showHandPortrait);
                 this.RequestedOrientation = ScreenOrientation.Portrait;
             }
-            if (pDeviceSize == (int)DeviceSize.Normal)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.SmallTablet)
             {
                 SetContentView(Resource.Layout.showHandLandscapeLow);
                 this.RequestedOrientation = ScreenOrientation.Landscape;
             }
-            if (pDeviceSize == (int)DeviceSize.Large)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.MediumTablet)
             {
                 SetContentView(Resource.Layout.showHandLandscape);
                 this.RequestedOrientation = ScreenOrientation.Landscape;
