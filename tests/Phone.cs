@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 
 namespace Tests
 {
@@ -7,21 +8,48 @@ namespace Tests
     public class Phone
     {
         public readonly string Data = Path.Combine(Path.GetTempPath(), "sheepshead-" + Guid.NewGuid().ToString("N"));
+        readonly StringWriter output = new StringWriter();
+        Device.Session session;
+        public string Screen = "";
+
+        string[] Args(string[] args) { return new[] { "--data", Data }.Concat(args).ToArray(); }
 
         public string Run(string commands, params string[] args)
         {
-            var output = new StringWriter();
-            string[] all = new[] { "--data", Data };
-            Device.Program.Run(Concat(all, args), new StringReader(commands.Replace(";", "\n")), output);
-            return output.ToString();
+            var printed = new StringWriter();
+            Device.Program.Run(Args(args), new StringReader(commands.Replace(";", "\n")), printed);
+            return printed.ToString();
         }
 
-        static string[] Concat(string[] a, string[] b)
+        /// <summary>Starts a device that takes one command at a time.</summary>
+        public string Start(params string[] args)
         {
-            var r = new string[a.Length + b.Length];
-            a.CopyTo(r, 0);
-            b.CopyTo(r, a.Length);
-            return r;
+            session = new Device.Session(output);
+            session.Start(Args(args));
+            return Take();
+        }
+
+        public string Do(string command)
+        {
+            session.Command(command);
+            return Take();
+        }
+
+        public bool Running { get { return session.Running; } }
+
+        string Take()
+        {
+            string s = output.ToString();
+            output.GetStringBuilder().Clear();
+            if (s.Contains("== ")) Screen = LastScreen(s);
+            return s;
+        }
+
+        public bool Shows(string view) { return Screen.Contains("  " + view + " ") && !Line(view).EndsWith("(hidden)"); }
+
+        public string Line(string view)
+        {
+            return Screen.Split('\n').FirstOrDefault(l => l.StartsWith("  " + view + " ")) ?? "";
         }
 
         /// <summary>The last screen printed, from its title line on.</summary>

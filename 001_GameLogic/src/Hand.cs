@@ -1885,12 +1885,12 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// The king of spades makes the picker the internal partner with no external partner card.
+        /// The seven of spades, declared by a picker going alone, makes the picker the internal partner with no external partner card.
         /// In called selection, a 10-point called card gets Order 0 in the deck.
         /// </summary>
         void SetExternalPartner(object sender, CardEventArgs e)
         {
-            if (e.Card.CardKey == (int)SHEnums.Card.KS)
+            if (e.Card.CardKey == (int)SHEnums.Card.SS)
             {
                 InternalPartner = Picker;
                 ExternalPartnerCardKey = 0;

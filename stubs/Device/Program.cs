@@ -20,11 +20,31 @@ namespace Device
 
         public static int Run(string[] args, TextReader input, TextWriter output)
         {
+            var session = new Session(output);
+            if (!session.Start(args)) return 1;
+            string line;
+            while (session.Running && (line = input.ReadLine()) != null && line.Trim() != "quit")
+                session.Command(line);
+            if (!session.Running) output.WriteLine("app closed");
+            return 0;
+        }
+    }
+
+    /// <summary>One run of the device: the app started, then one command at a time.</summary>
+    public class Session
+    {
+        readonly TextWriter output;
+
+        public Session(TextWriter output) { this.output = output; }
+
+        public bool Running { get { return DeviceHost.Top != null; } }
+
+        public bool Start(string[] args)
+        {
             DeviceHost.Reset();
             DeviceHost.DataDir = "data";
             var sizes = new[] { "normal", "large", "xlarge" };
             string activityName = null;
-            var intent = (Intent)null;
             var extras = new System.Collections.Generic.List<string>();
             for (int i = 0; i < args.Length; i++)
             {
@@ -40,9 +60,9 @@ namespace Device
             if (type == null)
             {
                 output.WriteLine("no activity " + (activityName ?? "marked MainLauncher"));
-                return 1;
+                return false;
             }
-            intent = new Intent(null, type);
+            var intent = new Intent(null, type);
             foreach (string e in extras)
             {
                 string[] kv = e.Split('=', 2);
@@ -53,51 +73,50 @@ namespace Device
                 + (data == null ? "" : string.Concat(data.Extras.Select(x => " " + x.Key + "=" + x.Value.ToString().ToLowerInvariant()))));
 
             DeviceHost.Start(intent, null, -1);
-            Show(output);
-            string line;
-            while (DeviceHost.Top != null && (line = input.ReadLine()) != null)
-            {
-                string[] words = line.Trim().Split(' ', 2);
-                string arg = words.Length > 1 ? words[1] : "";
-                Activity top = DeviceHost.Top;
-                switch (words[0])
-                {
-                    case "quit": return 0;
-                    case "tap":
-                        View view = top.ContentView?.All().FirstOrDefault(v => v.IdName == arg);
-                        if (view == null) output.WriteLine("no view " + arg);
-                        else if (top.Dialogs.Count > 0 || !view.PerformClick()) output.WriteLine("nothing happens");
-                        break;
-                    case "menu":
-                        IMenuItem item = top.GetOptionsMenu()?.Items.FirstOrDefault(m => top.Resources.GetResourceEntryName("Id", m.ItemId) == arg);
-                        if (item == null) output.WriteLine("no menu item " + arg);
-                        else top.OnOptionsItemSelected(item);
-                        break;
-                    case "dialog":
-                        if (top.Dialogs.Count == 0 || !top.Dialogs[top.Dialogs.Count - 1].Click(arg)) output.WriteLine("no dialog button " + arg);
-                        break;
-                    case "set":
-                        string[] kv = arg.Split(' ', 2);
-                        Preference p = (top as PreferenceActivity)?.FindPreference(kv[0]);
-                        if (p == null) output.WriteLine("no setting " + kv[0]);
-                        else if (kv.Length < 2 || !p.Change(kv[1])) output.WriteLine("refused " + arg);
-                        break;
-                    case "back":
-                        if (top.Dialogs.Count > 0) top.Dialogs.RemoveAt(top.Dialogs.Count - 1);
-                        else top.Finish();
-                        break;
-                    default:
-                        output.WriteLine("commands: tap <id>, menu <item id>, dialog <button text>, set <key> <value>, back, quit");
-                        break;
-                }
-                DeviceHost.RunPending();
-                Show(output);
-            }
-            if (DeviceHost.Top == null) output.WriteLine("app closed");
-            return 0;
+            DeviceHost.RunPending();
+            Show();
+            return true;
         }
 
-        static void Show(TextWriter output)
+        public void Command(string line)
+        {
+            string[] words = line.Trim().Split(' ', 2);
+            string arg = words.Length > 1 ? words[1] : "";
+            Activity top = DeviceHost.Top;
+            switch (words[0])
+            {
+                case "tap":
+                    View view = top.ContentView?.All().FirstOrDefault(v => v.IdName == arg);
+                    if (view == null) output.WriteLine("no view " + arg);
+                    else if (top.Dialogs.Count > 0 || !view.PerformClick()) output.WriteLine("nothing happens");
+                    break;
+                case "menu":
+                    IMenuItem item = top.GetOptionsMenu()?.Items.FirstOrDefault(m => top.Resources.GetResourceEntryName("Id", m.ItemId) == arg);
+                    if (item == null) output.WriteLine("no menu item " + arg);
+                    else top.OnOptionsItemSelected(item);
+                    break;
+                case "dialog":
+                    if (top.Dialogs.Count == 0 || !top.Dialogs[top.Dialogs.Count - 1].Click(arg)) output.WriteLine("no dialog button " + arg);
+                    break;
+                case "set":
+                    string[] kv = arg.Split(' ', 2);
+                    Preference p = (top as PreferenceActivity)?.FindPreference(kv[0]);
+                    if (p == null) output.WriteLine("no setting " + kv[0]);
+                    else if (kv.Length < 2 || !p.Change(kv[1])) output.WriteLine("refused " + arg);
+                    break;
+                case "back":
+                    if (top.Dialogs.Count > 0) top.Dialogs.RemoveAt(top.Dialogs.Count - 1);
+                    else top.Finish();
+                    break;
+                default:
+                    output.WriteLine("commands: tap <id>, menu <item id>, dialog <button text>, set <key> <value>, back, quit");
+                    break;
+            }
+            DeviceHost.RunPending();
+            Show();
+        }
+
+        void Show()
         {
             foreach (string s in DeviceHost.Output) output.WriteLine("  " + s);
             DeviceHost.Output.Clear();

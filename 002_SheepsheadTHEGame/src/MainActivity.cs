@@ -1,0 +1,453 @@
+using System;
+using System.Collections.Generic;
+
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+
+using GameLogic;
+
+namespace SheepsheadTHEGame
+{
+    /// <summary>
+    /// The table: one human at seat 3 against four computer players. It builds the game, shows what the
+    /// game reports and hands the human's choices back to GameLogic, opening a dialog activity where the
+    /// game asks for a decision.
+    /// </summary>
+    [Activity(Label = "Sheepshead, THE Game", ConfigurationChanges = (Android.Content.PM.ConfigChanges.KeyboardHidden | Android.Content.PM.ConfigChanges.Orientation), ScreenOrientation = Android.Content.PM.ScreenOrientation.Nosensor)]
+    public class MainActivity : Activity
+    {
+        private const int RequestAce = 1, RequestInTheHole = 2, RequestJack = 3, RequestBlitzCrack = 4;
+
+        private GameProperties mGameProperties;
+        private Game mGame;
+        private Player mHuman;
+        private readonly Handler mHandler = new Handler();
+        private readonly List<PlayMessage> mPlayMessages = new List<PlayMessage>();
+        private readonly List<string> mLog = new List<string>();
+        private int mLastIndicator;
+        private bool mBurying;
+        private CalledAcePartnerMessage mPartners;
+        private Card mCalledAce;
+        private Intent mDecision;
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+
+            int pDeviceSize = GameApplication.DeviceSize;
+            SetContentView(pDeviceSize == 2 ? Resource.Layout.main_mtab : pDeviceSize == 1 ? Resource.Layout.main_stab : Resource.Layout.main_phone);
+
+            Players.Add();
+            mGameProperties = new GameProperties((int)SHEnums.DeviceType.Android);
+            LoadSettings();
+            foreach (Player pPlayer in Players.PlayerList)
+            {
+                pPlayer.GameProperties = mGameProperties;
+                pPlayer.SendingMessage += (sender, e) => Log(e.Message);
+            }
+            mHuman = Players.PlayerList[2];
+            mHuman.State = (int)SHEnums.PlayerState.Human;
+
+            mGame = new Game(mGameProperties, "Android");
+            mGame.AllowBlitzCrack = AllowBlitzCrack();
+            mGame.SendMessage += (sender, e) => Log(e.Message);
+            mGame.PlayingCards += (sender, e) => { mPlayMessages.AddRange(e.PlayMessages); e.PlayMessages.Clear(); };
+            mGame.DeclaringDealer += (sender, e) => ShowTable();
+            mGame.ClearMessageLog += (sender, e) => ClearTable();
+            mGame.SaveRequested += (sender, e) => ManageGameProperties.Save(mGameProperties, this);
+
+            Click(Resource.Id.btnDeal, Deal);
+            Click(Resource.Id.btnPass, Step);
+            Click(Resource.Id.btnPick, Pick);
+            Click(Resource.Id.btnYes, Bury);
+            Click(Resource.Id.btnPartner, CallPartner);
+            Click(Resource.Id.btnPlay, Step);
+            for (int i = 1; i <= 8; i++)
+            {
+                int pPosition = i;
+                Click(HandButton(i), () => HandCardTapped(pPosition));
+            }
+            Click(Resource.Id.btnDiscard1, () => DiscardTapped(1));
+            Click(Resource.Id.btnDiscard2, () => DiscardTapped(2));
+
+            ShowTable();
+            new Eula(this).show();
+        }
+
+        private void LoadSettings()
+        {
+            ManageGameProperties.Load(mGameProperties, this, 0);
+            mGameProperties.DeviceSize = GameApplication.DeviceSize;
+        }
+
+        private bool AllowBlitzCrack()
+        {
+            return mGameProperties.AllowCrackFlag || mGameProperties.AllowCrackBackFlag || mGameProperties.AllowBQBlitzFlag
+                || mGameProperties.AllowRQBlitzFlag || mGameProperties.AllowBJBlitzFlag || mGameProperties.AllowRJBlitzFlag;
+        }
+
+        private void Click(int pId, Action pAction)
+        {
+            FindViewById<View>(pId).Click += (sender, e) => pAction();
+        }
+
+        private static int HandButton(int pPosition)
+        {
+            int[] pIds = { Resource.Id.btnCard1, Resource.Id.btnCard2, Resource.Id.btnCard3, Resource.Id.btnCard4,
+                Resource.Id.btnCard5, Resource.Id.btnCard6, Resource.Id.btnCard7, Resource.Id.btnCard8 };
+            return pIds[pPosition - 1];
+        }
+
+        private static int SeatId(int pSeat, int[] pIds)
+        {
+            return pIds[pSeat - 1];
+        }
+
+        private static readonly int[] SeatNames = { Resource.Id.txtPlayer1Name, Resource.Id.txtPlayer2Name, Resource.Id.txtPlayer3Name, Resource.Id.txtPlayer4Name, Resource.Id.txtPlayer5Name };
+        private static readonly int[] SeatPoints = { Resource.Id.ncPlayer1Points, Resource.Id.ncPlayer2Points, Resource.Id.ncPlayer3Points, Resource.Id.ncPlayer4Points, Resource.Id.ncPlayer5Points };
+        private static readonly int[] SeatMarks = { Resource.Id.txtPlayer1PickPart, Resource.Id.txtPlayer2PickPart, Resource.Id.txtPlayer3PickPart, Resource.Id.txtPlayer4PickPart, Resource.Id.txtPlayer5PickPart };
+        private static readonly int[] SeatCards = { Resource.Id.imgPlayer1Card, Resource.Id.imgPlayer2Card, Resource.Id.imgPlayer3Card, Resource.Id.imgPlayer4Card, Resource.Id.imgPlayer5Card };
+
+        private void Show(int pId, bool pShow)
+        {
+            FindViewById<View>(pId).Visibility = pShow ? ViewStates.Visible : ViewStates.Gone;
+        }
+
+        private void SetText(int pId, string pText)
+        {
+            FindViewById<TextView>(pId).Text = pText;
+        }
+
+        private void Log(string pMessage)
+        {
+            mLog.Add(pMessage);
+            SetText(Resource.Id.txtMessageCenter, string.Join("\n", mLog));
+        }
+
+        private void ShowButtons(params int[] pIds)
+        {
+            foreach (int pId in new[] { Resource.Id.btnDeal, Resource.Id.btnPick, Resource.Id.btnPass, Resource.Id.btnYes,
+                Resource.Id.btnPartner, Resource.Id.btnPlay })
+            {
+                Show(pId, Array.IndexOf(pIds, pId) >= 0);
+            }
+        }
+
+        /// <summary>
+        /// Names, game points, the dealer, the hand number, the human's cards and the bury slots.
+        /// </summary>
+        private void ShowTable()
+        {
+            for (int pSeat = 1; pSeat <= 5; pSeat++)
+            {
+                Player pPlayer = Players.PlayerList[pSeat - 1];
+                SetText(SeatId(pSeat, SeatNames), pPlayer.Name);
+                SetText(SeatId(pSeat, SeatPoints), pPlayer.GamePoints.ToString());
+            }
+            SetText(Resource.Id.txtDealer, "Dealer: " + Players.PlayerList[mGameProperties.Dealer - 1].Name);
+            SetText(Resource.Id.ncHand, mGameProperties.HandNumber.ToString());
+
+            for (int i = 1; i <= 8; i++)
+            {
+                Card pCard = mGame.CardsDealt ? mHuman.GetCardByPosition(i) : null;
+                ShowCard(HandButton(i), pCard != null && pCard.TrickNumber == 0 && pCard.BuriedPosition == 0 ? pCard : null);
+            }
+            for (int i = 1; i <= 2; i++)
+            {
+                Card pCard = mBurying ? mHuman.GetBuryCardByPosition(i) : null;
+                Show(i == 1 ? Resource.Id.btnDiscard1 : Resource.Id.btnDiscard2, mBurying);
+                FindViewById<ImageView>(i == 1 ? Resource.Id.btnDiscard1 : Resource.Id.btnDiscard2).SetImageDrawable(pCard == null ? null : CardImages.Images[pCard.ImageKey - 1]);
+            }
+            bool pBlind = mGame.CardsDealt && mGame.Hand.Picker == 0 && mGame.Hand.HandType == 0;
+            Show(Resource.Id.imgBlind1, pBlind);
+            Show(Resource.Id.imgBlind2, pBlind);
+            FindViewById<ImageView>(Resource.Id.imgBlind1).SetImageDrawable(CardImages.Images[32]);
+            FindViewById<ImageView>(Resource.Id.imgBlind2).SetImageDrawable(CardImages.Images[32]);
+        }
+
+        private void ShowCard(int pId, Card pCard)
+        {
+            Show(pId, pCard != null);
+            FindViewById<ImageView>(pId).SetImageDrawable(pCard == null ? null : CardImages.Images[pCard.ImageKey - 1]);
+        }
+
+        private void ClearTable()
+        {
+            mLog.Clear();
+            SetText(Resource.Id.txtMessageCenter, "");
+            for (int pSeat = 1; pSeat <= 5; pSeat++)
+            {
+                SetText(SeatId(pSeat, SeatMarks), "");
+                ShowCard(SeatId(pSeat, SeatCards), null);
+            }
+            foreach (int pId in new[] { Resource.Id.ncPickerPoints, Resource.Id.ncOpponentPoints, Resource.Id.ncTrump })
+                SetText(pId, "");
+        }
+
+        private void Deal()
+        {
+            mGame.ReplayHand = false;
+            Step();
+        }
+
+        /// <summary>
+        /// Lets the game run until it needs the human or the screen, then plays back what it reported,
+        /// each message after its wait, and decides what the human may do next.
+        /// </summary>
+        private void Step()
+        {
+            ShowButtons();
+            mLastIndicator = 0;
+            mGame.ControlGame();
+            ShowTable();
+
+            long pDelay = 0;
+            foreach (PlayMessage pMessage in mPlayMessages)
+            {
+                PlayMessage pShown = pMessage;
+                pDelay += pMessage.WaitTime;
+                mHandler.PostDelayed(() => ShowPlayMessage(pShown), pDelay);
+            }
+            mPlayMessages.Clear();
+            mHandler.PostDelayed(Decide, pDelay);
+        }
+
+        private void ShowPlayMessage(PlayMessage pMessage)
+        {
+            if (pMessage.Type == (int)SHEnums.PlayMessageType.Card)
+            {
+                if (pMessage.Card.PlayedPosition == 1)
+                {
+                    for (int pSeat = 1; pSeat <= 5; pSeat++)
+                        ShowCard(SeatId(pSeat, SeatCards), null);
+                }
+                ShowCard(SeatId(pMessage.Card.PlayerNumber, SeatCards), pMessage.Card);
+            }
+            else if (pMessage.Type == (int)SHEnums.PlayMessageType.Message)
+            {
+                Log(pMessage.Message.Text);
+            }
+            else if (pMessage.Type == (int)SHEnums.PlayMessageType.Text)
+            {
+                SetText(SeatId(pMessage.Player.PlayerNumber, SeatMarks), pMessage.Text);
+            }
+            else
+            {
+                mLastIndicator = pMessage.ButtonIndicator;
+                if (mLastIndicator >= (int)SHEnums.ButtonIndicator.TrickComplete)
+                {
+                    SetText(Resource.Id.ncPickerPoints, pMessage.PickingTeamPointsWon.ToString());
+                    SetText(Resource.Id.ncOpponentPoints, pMessage.OpponentPointsWon.ToString());
+                    SetText(Resource.Id.ncTrump, pMessage.RemainingTrumpCards.ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Where ControlGame stopped: the hand over or a redeal, the human's pick, crack or crack back,
+        /// the human's card, or a pause before play goes on.
+        /// </summary>
+        private void Decide()
+        {
+            ShowTable();
+            Hand pHand = mGame.Hand;
+            if (!mGame.CardsDealt)
+            {
+                if (mLastIndicator == (int)SHEnums.ButtonIndicator.HandComplete)
+                {
+                    mGame.DisplayStats();
+                    ShowTable();
+                }
+                ShowButtons(Resource.Id.btnDeal);
+            }
+            else if (pHand.Picker == 0 && pHand.HandType == (int)SHEnums.HandType.Standard)
+            {
+                ShowButtons(Resource.Id.btnPick, Resource.Id.btnPass);
+            }
+            else if (mLastIndicator == (int)SHEnums.ButtonIndicator.Player3Play)
+            {
+                mHuman.DeterminePlayableCards();
+            }
+            else if (mGameProperties.UsePlayButton)
+            {
+                ShowButtons(Resource.Id.btnPlay);
+            }
+            else
+            {
+                Step();
+            }
+        }
+
+        private void Pick()
+        {
+            ShowButtons();
+            mHuman.Picked();
+            mHuman.PositionBlindCards();
+            mBurying = true;
+            ShowButtons(Resource.Id.btnYes);
+            ShowTable();
+        }
+
+        private void HandCardTapped(int pPosition)
+        {
+            Card pCard = mHuman.GetCardByPosition(pPosition);
+            if (mBurying)
+            {
+                if (mHuman.GetBuryCardByPosition((int)SHEnums.BurningPosition.Second) == null)
+                    mHuman.MoveCardToBury(pCard);
+            }
+            else if (mLastIndicator == (int)SHEnums.ButtonIndicator.Player3Play && pCard.Player3PlayableCard)
+            {
+                mLastIndicator = 0;
+                mHuman.PlayedCard(pCard, true);
+                Step();
+                return;
+            }
+            else
+            {
+                Log(pCard.DisplayName + " can not be played now");
+            }
+            ShowTable();
+        }
+
+        private void DiscardTapped(int pSlot)
+        {
+            if (mHuman.GetBuryCardByPosition(pSlot) != null)
+                mHuman.UnburyCard(pSlot);
+            ShowTable();
+        }
+
+        /// <summary>
+        /// Buries the two cards in the slots once ValidateBury accepts them, then calls the partner.
+        /// </summary>
+        private void Bury()
+        {
+            Card pCard1 = mHuman.GetBuryCardByPosition((int)SHEnums.BurningPosition.First);
+            Card pCard2 = mHuman.GetBuryCardByPosition((int)SHEnums.BurningPosition.Second);
+            if (pCard1 == null || pCard2 == null)
+            {
+                Log("Choose two cards to bury");
+                return;
+            }
+            string pError = mHuman.ValidateBury();
+            if (pError != string.Empty)
+            {
+                Log(pError);
+                return;
+            }
+            mHuman.BuryCard(pCard1);
+            mHuman.BuryCard(pCard2);
+            mHuman.RepositionCards();
+            mBurying = false;
+            ShowTable();
+            CallPartner();
+        }
+
+        /// <summary>
+        /// Calls the partner the way PartnerMethod says, asking the human where there is a choice.
+        /// </summary>
+        private void CallPartner()
+        {
+            ShowButtons();
+            if (mGameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce)
+            {
+                mPartners = mHuman.DeterminePossiblePartners();
+                if (mPartners.PartnerCard != null)
+                {
+                    DeclareAce(mPartners.PartnerCard);
+                    return;
+                }
+                Intent pIntent = HandIntent(typeof(DeclareAceActivity));
+                pIntent.PutExtra("Ace1", mPartners.PartnerCard1.ImageKey);
+                pIntent.PutExtra("Ace2", mPartners.PartnerCard2.ImageKey);
+                if (mPartners.PartnerCard3 != null)
+                    pIntent.PutExtra("Ace3", mPartners.PartnerCard3.ImageKey);
+                Ask(pIntent, RequestAce);
+                return;
+            }
+
+            Card pCard = mHuman.ChoosePartner();
+            Card pJack = CardUtility.GetCard(SHEnums.Card.JD, Deck.Cards);
+            if (mGameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsCallUp && pCard != pJack)
+            {
+                Intent pIntent = HandIntent(typeof(DeclareJackActivity));
+                pIntent.PutExtra("Jack", pCard.ImageKey);
+                pIntent.PutExtra("CallUpPartner", mGameProperties.CallUpPartner);
+                Ask(pIntent, RequestJack);
+                return;
+            }
+            if (mGameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsComputed && pCard != pJack)
+                mHuman.DeclarePartner(pCard);
+            Step();
+        }
+
+        private void DeclareAce(Card pAce)
+        {
+            mHuman.DeclarePartner(pAce);
+            mCalledAce = pAce;
+            if (mPartners.InTheHole)
+            {
+                Ask(HandIntent(typeof(DeclareInTheHoleCardActivity)), RequestInTheHole);
+                return;
+            }
+            Step();
+        }
+
+        /// <summary>
+        /// An intent carrying the human's six cards by slot, the buried cards and the device size.
+        /// </summary>
+        private Intent HandIntent(Type pActivity)
+        {
+            Intent pIntent = new Intent(this, pActivity);
+            for (int i = 1; i <= 6; i++)
+            {
+                Card pCard = mHuman.GetCardByPosition(i);
+                pIntent.PutExtra("Card" + i, pCard == null ? 0 : pCard.ImageKey);
+            }
+            List<Card> pDiscards = CardUtility.GetDiscardCards();
+            if (mGame.Hand.Picker == mHuman.PlayerNumber && pDiscards.Count == 2)
+            {
+                pIntent.PutExtra("Discard1", pDiscards[0].ImageKey);
+                pIntent.PutExtra("Discard2", pDiscards[1].ImageKey);
+            }
+            pIntent.PutExtra("DeviceSize", mGameProperties.DeviceSize);
+            return pIntent;
+        }
+
+        private void Ask(Intent pIntent, int pRequest)
+        {
+            mDecision = pIntent;
+            StartActivityForResult(pIntent, pRequest);
+        }
+
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+
+            // A decision the game needs is asked again if its screen was left without one.
+            if (resultCode != Result.Ok && requestCode <= RequestJack)
+            {
+                StartActivityForResult(mDecision, requestCode);
+                return;
+            }
+            if (requestCode == RequestAce)
+            {
+                Card[] pAces = { mPartners.PartnerCard1, mPartners.PartnerCard2, mPartners.PartnerCard3 };
+                DeclareAce(pAces[data.GetIntExtra("Card", 0) - 1]);
+            }
+            else if (requestCode == RequestInTheHole)
+            {
+                mHuman.DeclareInTheHoleCard(mHuman.GetCardByPosition(data.GetIntExtra("Card", 0)), (SHEnums.CardType)mCalledAce.Type);
+                Step();
+            }
+            else if (requestCode == RequestJack)
+            {
+                mHuman.DeclarePartner(CardUtility.GetCard(data.GetIntExtra("Card", 0), Deck.Cards));
+                Step();
+            }
+        }
+    }
+}
