@@ -15,9 +15,14 @@ namespace Tests
         public List<string> Messages = new List<string>();
         public PlayMessage HandEnd;
 
-        public Table(GameProperties gp, int seed, string callingProgram = "Android")
+        public static void Seed(int seed)
         {
             typeof(Deck).GetField("mRandom", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Random(seed));
+        }
+
+        public Table(GameProperties gp, int seed, string callingProgram = "Android")
+        {
+            Seed(seed);
             Players.Add();
             foreach (Player p in Players.PlayerList)
                 p.GameProperties = gp;

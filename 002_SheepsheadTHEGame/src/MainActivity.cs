@@ -306,7 +306,7 @@ namespace SheepsheadTHEGame
                 Step();
                 return;
             }
-            else
+            else if (mLastIndicator == (int)SHEnums.ButtonIndicator.Player3Play)
             {
                 Log(pCard.DisplayName + " can not be played now");
             }
