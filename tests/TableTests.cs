@@ -77,6 +77,7 @@ namespace Tests
                         phone.Do("tap btnDiscard1");
                     }
                 }
+            if (phone.Shows("btnPartner")) phone.Do("tap btnPartner");
             return refusals;
         }
 

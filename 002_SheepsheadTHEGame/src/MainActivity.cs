@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Android.Speech.Tts;
 using Android.Views;
 using Android.Widget;
 
@@ -17,9 +18,10 @@ namespace SheepsheadTHEGame
     /// game asks for a decision.
     /// </summary>
     [Activity(Label = "Sheepshead, THE Game", ConfigurationChanges = (Android.Content.PM.ConfigChanges.KeyboardHidden | Android.Content.PM.ConfigChanges.Orientation), ScreenOrientation = Android.Content.PM.ScreenOrientation.Nosensor)]
-    public class MainActivity : Activity
+    public class MainActivity : Activity, TextToSpeech.IOnInitListener
     {
-        private const int RequestAce = 1, RequestInTheHole = 2, RequestJack = 3, RequestBlitzCrack = 4;
+        private const int RequestAce = 1, RequestInTheHole = 2, RequestJack = 3, RequestBlitzCrack = 4,
+            RequestNewGame = 5, RequestStats = 6, RequestSettings = 7;
 
         private GameProperties mGameProperties;
         private Game mGame;
@@ -32,6 +34,7 @@ namespace SheepsheadTHEGame
         private CalledAcePartnerMessage mPartners;
         private Card mCalledAce;
         private Intent mDecision;
+        private TextToSpeech mSpeech;
 
         protected override void OnCreate(Bundle bundle)
         {
@@ -46,18 +49,24 @@ namespace SheepsheadTHEGame
             foreach (Player pPlayer in Players.PlayerList)
             {
                 pPlayer.GameProperties = mGameProperties;
-                pPlayer.SendingMessage += (sender, e) => Log(e.Message);
+                pPlayer.SendingMessage += (sender, e) => Log(e.Message, e.SoundType);
             }
             mHuman = Players.PlayerList[2];
             mHuman.State = (int)SHEnums.PlayerState.Human;
+            mHuman.SuggestingPick += (sender, e) => Log("Suggest: " + (e.Response ? "pick" : "pass"));
+            mHuman.SuggestingDiscard += (sender, e) => Log("Suggest: bury " + e.Discard1.DisplayName + " and " + e.Discard2.DisplayName);
+            mHuman.SuggestingCard += (sender, e) => Log("Suggest: play " + e.Card.DisplayName);
 
             mGame = new Game(mGameProperties, "Android");
             mGame.AllowBlitzCrack = AllowBlitzCrack();
-            mGame.SendMessage += (sender, e) => Log(e.Message);
+            mGame.SendMessage += (sender, e) => Log(e.Message, e.SoundType);
             mGame.PlayingCards += (sender, e) => { mPlayMessages.AddRange(e.PlayMessages); e.PlayMessages.Clear(); };
             mGame.DeclaringDealer += (sender, e) => ShowTable();
             mGame.ClearMessageLog += (sender, e) => ClearTable();
             mGame.SaveRequested += (sender, e) => ManageGameProperties.Save(mGameProperties, this);
+            mGame.DeclaringLeaster += (sender, e) => ShowTable();
+            mGame.DeclaringDoubler += (sender, e) => ShowTable();
+            mGame.RequestingStatisticsDisplay += (sender, e) => StartActivityForResult(SizeIntent(typeof(StatsActivity)), RequestStats);
 
             Click(Resource.Id.btnDeal, Deal);
             Click(Resource.Id.btnPass, Step);
@@ -65,6 +74,11 @@ namespace SheepsheadTHEGame
             Click(Resource.Id.btnYes, Bury);
             Click(Resource.Id.btnPartner, CallPartner);
             Click(Resource.Id.btnPlay, Step);
+            Click(Resource.Id.btnAlone, GoAlone);
+            Click(Resource.Id.btnSuggest, Suggest);
+            Click(Resource.Id.btnReplay, Replay);
+            Click(Resource.Id.btnResult, () => StartActivity(SizeIntent(typeof(ShowResultsActivity))));
+            Click(Resource.Id.btnPeek, Peek);
             for (int i = 1; i <= 8; i++)
             {
                 int pPosition = i;
@@ -74,7 +88,13 @@ namespace SheepsheadTHEGame
             Click(Resource.Id.btnDiscard2, () => DiscardTapped(2));
 
             ShowTable();
+            mSpeech = new TextToSpeech(this, this);
             new Eula(this).show();
+        }
+
+        public void OnInit(OperationResult status)
+        {
+            mSpeech.SetSpeechRate((float)mGameProperties.VoiceSpeedAndroid);
         }
 
         private void LoadSettings()
@@ -121,19 +141,42 @@ namespace SheepsheadTHEGame
             FindViewById<TextView>(pId).Text = pText;
         }
 
-        private void Log(string pMessage)
+        /// <summary>
+        /// Adds a message to the message center, and speaks it when the sound setting admits its sound type.
+        /// </summary>
+        private void Log(string pMessage, int pSoundType = -1)
         {
             mLog.Add(pMessage);
             SetText(Resource.Id.txtMessageCenter, string.Join("\n", mLog));
+
+            int pSound = mGameProperties.PlaySoundFlag;
+            bool pPickerPartner = pSoundType == (int)SHEnums.MessageSoundType.PickerPartner
+                && (pSound == (int)SHEnums.SoundType.PickerPartner || pSound == (int)SHEnums.SoundType.PickerPartnerResults);
+            bool pResults = pSoundType == (int)SHEnums.MessageSoundType.Results
+                && (pSound == (int)SHEnums.SoundType.Results || pSound == (int)SHEnums.SoundType.PickerPartnerResults);
+            if ((pSound == (int)SHEnums.SoundType.All && pSoundType >= 0) || pPickerPartner || pResults)
+                mSpeech.Speak(pMessage, QueueMode.Add, null);
         }
 
+        /// <summary>
+        /// Shows these buttons and hides the other decision buttons; Suggest shows where the human decides.
+        /// </summary>
         private void ShowButtons(params int[] pIds)
         {
             foreach (int pId in new[] { Resource.Id.btnDeal, Resource.Id.btnPick, Resource.Id.btnPass, Resource.Id.btnYes,
-                Resource.Id.btnPartner, Resource.Id.btnPlay })
+                Resource.Id.btnPartner, Resource.Id.btnAlone, Resource.Id.btnPlay, Resource.Id.btnResult, Resource.Id.btnReplay })
             {
                 Show(pId, Array.IndexOf(pIds, pId) >= 0);
             }
+            Show(Resource.Id.btnSuggest, mGameProperties.SuggestCard && (Array.IndexOf(pIds, Resource.Id.btnPick) >= 0
+                || Array.IndexOf(pIds, Resource.Id.btnYes) >= 0 || mLastIndicator == (int)SHEnums.ButtonIndicator.Player3Play));
+        }
+
+        private Intent SizeIntent(Type pActivity)
+        {
+            Intent pIntent = new Intent(this, pActivity);
+            pIntent.PutExtra("DeviceSize", mGameProperties.DeviceSize);
+            return pIntent;
         }
 
         /// <summary>
@@ -149,6 +192,12 @@ namespace SheepsheadTHEGame
             }
             SetText(Resource.Id.txtDealer, "Dealer: " + Players.PlayerList[mGameProperties.Dealer - 1].Name);
             SetText(Resource.Id.ncHand, mGameProperties.HandNumber.ToString());
+            Show(Resource.Id.txtDoublers, mGameProperties.AllowDoublers);
+            Show(Resource.Id.ncDoublers, mGameProperties.AllowDoublers);
+            SetText(Resource.Id.ncDoublers, mGameProperties.Doublers.ToString());
+            Show(Resource.Id.txtLeaster, mGame.CardsDealt && mGame.Hand.HandType == (int)SHEnums.HandType.Leaster);
+            Show(Resource.Id.txtReplay, mGame.CardsDealt && mGame.ReplayHand);
+            Show(Resource.Id.btnPeek, mGameProperties.PeekAtDiscard && mGame.CardsDealt && CardUtility.GetDiscardCards().Count == 2);
 
             for (int i = 1; i <= 8; i++)
             {
@@ -162,16 +211,14 @@ namespace SheepsheadTHEGame
                 FindViewById<ImageView>(i == 1 ? Resource.Id.btnDiscard1 : Resource.Id.btnDiscard2).SetImageDrawable(pCard == null ? null : CardImages.Images[pCard.ImageKey - 1]);
             }
             bool pBlind = mGame.CardsDealt && mGame.Hand.Picker == 0 && mGame.Hand.HandType == 0;
-            Show(Resource.Id.imgBlind1, pBlind);
-            Show(Resource.Id.imgBlind2, pBlind);
-            FindViewById<ImageView>(Resource.Id.imgBlind1).SetImageDrawable(CardImages.Images[32]);
-            FindViewById<ImageView>(Resource.Id.imgBlind2).SetImageDrawable(CardImages.Images[32]);
+            ShowCard(Resource.Id.imgBlind1, pBlind ? CardUtility.GetCardByIndex(SHGlobals.BLINDKEY1, Deck.Cards) : null, mGameProperties.DisplayBlind);
+            ShowCard(Resource.Id.imgBlind2, pBlind ? CardUtility.GetCardByIndex(SHGlobals.BLINDKEY2, Deck.Cards) : null, mGameProperties.DisplayBlind);
         }
 
-        private void ShowCard(int pId, Card pCard)
+        private void ShowCard(int pId, Card pCard, bool pFace = true)
         {
             Show(pId, pCard != null);
-            FindViewById<ImageView>(pId).SetImageDrawable(pCard == null ? null : CardImages.Images[pCard.ImageKey - 1]);
+            FindViewById<ImageView>(pId).SetImageDrawable(pCard == null ? null : CardImages.Images[pFace ? pCard.ImageKey - 1 : 32]);
         }
 
         private void ClearTable()
@@ -224,15 +271,21 @@ namespace SheepsheadTHEGame
                     for (int pSeat = 1; pSeat <= 5; pSeat++)
                         ShowCard(SeatId(pSeat, SeatCards), null);
                 }
-                ShowCard(SeatId(pMessage.Card.PlayerNumber, SeatCards), pMessage.Card);
+                // The in-the-hole card shows its face always, to the human as the trick's taker, or never.
+                int pView = mGameProperties.ViewInTheHoleCard;
+                bool pFace = !pMessage.Card.InTheHoleCard || pView == (int)SHEnums.ViewInTheHoleCard.Always
+                    || (pView == (int)SHEnums.ViewInTheHoleCard.TrickTaker && pMessage.Card.Owner == mHuman.PlayerNumber);
+                ShowCard(SeatId(pMessage.Card.PlayerNumber, SeatCards), pMessage.Card, pFace);
             }
             else if (pMessage.Type == (int)SHEnums.PlayMessageType.Message)
             {
-                Log(pMessage.Message.Text);
+                Log(pMessage.Message.Text, pMessage.Message.SoundType);
             }
             else if (pMessage.Type == (int)SHEnums.PlayMessageType.Text)
             {
-                SetText(SeatId(pMessage.Player.PlayerNumber, SeatMarks), pMessage.Text);
+                // The (P) and (O) guesses of who is partner are shown only with ShowPartner Always.
+                if (pMessage.Text == "Partner" || mGameProperties.ShowPartner == (int)SHEnums.ShowPartner.Always)
+                    SetText(SeatId(pMessage.Player.PlayerNumber, SeatMarks), pMessage.Text);
             }
             else
             {
@@ -256,20 +309,34 @@ namespace SheepsheadTHEGame
             Hand pHand = mGame.Hand;
             if (!mGame.CardsDealt)
             {
-                if (mLastIndicator == (int)SHEnums.ButtonIndicator.HandComplete)
+                bool pScored = mLastIndicator == (int)SHEnums.ButtonIndicator.HandComplete;
+                if (pScored)
                 {
                     mGame.DisplayStats();
                     ShowTable();
                 }
-                ShowButtons(Resource.Id.btnDeal);
+                ShowButtons(Resource.Id.btnDeal, PriorHand.Cards.Count == 32 ? Resource.Id.btnResult : 0, pScored ? Resource.Id.btnReplay : 0);
             }
             else if (pHand.Picker == 0 && pHand.HandType == (int)SHEnums.HandType.Standard)
             {
                 ShowButtons(Resource.Id.btnPick, Resource.Id.btnPass);
             }
+            else if (mGame.CanBlitzCrack && mGame.AllowBlitzCrack && pHand.HandType == (int)SHEnums.HandType.Standard)
+            {
+                // The crack round stopped at the human; a picking human was asked about blitzes after the call.
+                if (pHand.Picker == mHuman.PlayerNumber)
+                    Step();
+                else
+                    AskBlitzCrack(false);
+            }
+            else if (mGame.CanCrackBack && mGame.AllowBlitzCrack && pHand.HandType == (int)SHEnums.HandType.Standard)
+            {
+                AskBlitzCrack(true);
+            }
             else if (mLastIndicator == (int)SHEnums.ButtonIndicator.Player3Play)
             {
                 mHuman.DeterminePlayableCards();
+                ShowButtons();
             }
             else if (mGameProperties.UsePlayButton)
             {
@@ -343,7 +410,17 @@ namespace SheepsheadTHEGame
             mHuman.RepositionCards();
             mBurying = false;
             ShowTable();
-            CallPartner();
+            if (mGameProperties.AllowPickerAloneFlag)
+                ShowButtons(Resource.Id.btnPartner, Resource.Id.btnAlone);
+            else
+                CallPartner();
+        }
+
+        private void GoAlone()
+        {
+            ShowButtons();
+            mHuman.CallOffPartner();
+            PartnerCalled();
         }
 
         /// <summary>
@@ -381,7 +458,88 @@ namespace SheepsheadTHEGame
             }
             if (mGameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsComputed && pCard != pJack)
                 mHuman.DeclarePartner(pCard);
+            PartnerCalled();
+        }
+
+        /// <summary>
+        /// With the partner called, the picking human may blitz before play goes on.
+        /// </summary>
+        private void PartnerCalled()
+        {
+            BlitzCrackMessage pOptions = mHuman.CanHumanPlayerBlitzCrack(false);
+            if (pOptions.BlitzBlackQueens || pOptions.BlitzRedQueens || pOptions.BlitzBlackJacks || pOptions.BlitzRedJacks)
+                AskBlitzCrack(false);
+            else
+                Step();
+        }
+
+        /// <summary>
+        /// Opens the blitz and crack screen with the options open to the human, or goes on if there are none.
+        /// </summary>
+        private void AskBlitzCrack(bool pCanCrackBack)
+        {
+            BlitzCrackMessage pOptions = mHuman.CanHumanPlayerBlitzCrack(pCanCrackBack);
+            bool[] pOpen = { pOptions.Crack, pOptions.Crackback, pOptions.BlitzBlackQueens, pOptions.BlitzRedQueens, pOptions.BlitzBlackJacks, pOptions.BlitzRedJacks };
+            if (Array.IndexOf(pOpen, true) < 0)
+            {
+                Step();
+                return;
+            }
+            Intent pIntent = HandIntent(typeof(DeclareBlitzCrackActivity));
+            string[] pNames = { "Crack", "CrackBack", "BlitzBlackQueens", "BlitzRedQueens", "BlitzBlackJacks", "BlitzRedJacks" };
+            for (int i = 0; i < pNames.Length; i++)
+                pIntent.PutExtra(pNames[i], pOpen[i]);
+            Ask(pIntent, RequestBlitzCrack);
+        }
+
+        private void Replay()
+        {
+            mGame.ReplayHand = true;
+            mGame.DeckCardsVersion = SHEnums.DeckCardsVersion.PriorHand;
             Step();
+        }
+
+        private void Peek()
+        {
+            List<Card> pDiscards = CardUtility.GetDiscardCards();
+            Intent pIntent = SizeIntent(typeof(PeekAtDiscardActivity));
+            pIntent.PutExtra("Discard1", pDiscards[0].ImageKey);
+            pIntent.PutExtra("Discard2", pDiscards[1].ImageKey);
+            StartActivity(pIntent);
+        }
+
+        /// <summary>
+        /// Asks the human's player what the computer would do now: pick, bury or play.
+        /// </summary>
+        private void Suggest()
+        {
+            mHuman.SuggestPlay = true;
+            if (mBurying)
+                mHuman.DetermineDiscard();
+            else if (mLastIndicator == (int)SHEnums.ButtonIndicator.Player3Play && mHuman.Position == 1)
+                mHuman.Lead();
+            else if (mLastIndicator == (int)SHEnums.ButtonIndicator.Player3Play)
+                mHuman.Play();
+            else
+                mHuman.DeterminePicker(mGame.Hand);
+            mHuman.SuggestPlay = false;
+        }
+
+        public override bool OnCreateOptionsMenu(IMenu menu)
+        {
+            MenuInflater.Inflate(Resource.Menu.game_menu, menu);
+            return true;
+        }
+
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            if (item.ItemId == Resource.Id.NewGame)
+                StartActivityForResult(SizeIntent(typeof(NewGameActivity)), RequestNewGame);
+            else if (item.ItemId == Resource.Id.Stats)
+                StartActivityForResult(SizeIntent(typeof(StatsActivity)), RequestStats);
+            else if (item.ItemId == Resource.Id.GameOptions)
+                StartActivityForResult(new Intent(this, typeof(PreferenceUpdateActivity)), RequestSettings);
+            return true;
         }
 
         private void DeclareAce(Card pAce)
@@ -393,7 +551,7 @@ namespace SheepsheadTHEGame
                 Ask(HandIntent(typeof(DeclareInTheHoleCardActivity)), RequestInTheHole);
                 return;
             }
-            Step();
+            PartnerCalled();
         }
 
         /// <summary>
@@ -441,12 +599,49 @@ namespace SheepsheadTHEGame
             else if (requestCode == RequestInTheHole)
             {
                 mHuman.DeclareInTheHoleCard(mHuman.GetCardByPosition(data.GetIntExtra("Card", 0)), (SHEnums.CardType)mCalledAce.Type);
-                Step();
+                PartnerCalled();
             }
             else if (requestCode == RequestJack)
             {
                 mHuman.DeclarePartner(CardUtility.GetCard(data.GetIntExtra("Card", 0), Deck.Cards));
+                PartnerCalled();
+            }
+            else if (requestCode == RequestBlitzCrack)
+            {
+                // A crack is declared before any blitz, so the blitz does not mark the cracker as partner.
+                if (data != null && data.GetBooleanExtra("Crack", false))
+                    mHuman.Cracked(SHEnums.CrackType.Crack);
+                if (data != null && data.GetBooleanExtra("CrackBack", false))
+                    mHuman.Cracked(SHEnums.CrackType.CrackBack);
+                foreach (SHEnums.BlitzType pBlitz in Enum.GetValues(typeof(SHEnums.BlitzType)))
+                {
+                    if (data != null && data.GetBooleanExtra("Blitz" + pBlitz, false))
+                        mHuman.Blitz(pBlitz);
+                }
                 Step();
+            }
+            else if (requestCode == RequestNewGame && data != null && data.GetBooleanExtra("NewGame", false))
+            {
+                mGameProperties.NewGame = true;
+                mGame.CardsDealt = false;
+                mGame.FirstDeal = true;
+                mGame.DealCount = 0;
+                mGame.CanBlitzCrack = false;
+                mGame.CanCrackBack = false;
+                mGame.mPlayMessages.Clear();
+                mBurying = false;
+                Deal();
+            }
+            else if (requestCode == RequestStats)
+            {
+                ManageGameProperties.Save(mGameProperties, this);
+            }
+            else if (requestCode == RequestSettings)
+            {
+                LoadSettings();
+                mGame.AllowBlitzCrack = AllowBlitzCrack();
+                mSpeech.SetSpeechRate((float)mGameProperties.VoiceSpeedAndroid);
+                ShowTable();
             }
         }
     }
