@@ -6,7 +6,7 @@ namespace Tests
 {
     public class TableTests
     {
-        readonly Phone phone = new Phone();
+        Phone phone = new Phone();
         int Refused;
 
         [Fact]
@@ -50,18 +50,31 @@ namespace Tests
             return false;
         }
 
-        void DealUntilAskedToPick(int seed)
+        /// <summary>Starts the table, changes settings through its menu, and seeds the deck.</summary>
+        void StartTable(int seed, params string[] settings)
         {
             phone.Start("MainActivity");
             phone.Do("dialog OK");
+            if (settings.Length > 0)
+            {
+                phone.Do("menu GameOptions");
+                foreach (string setting in settings)
+                    Assert.DoesNotContain("refused", phone.Do("set " + setting));
+                phone.Do("back");
+            }
             Table.Seed(seed);
+        }
+
+        void DealUntilAskedToPick(int seed, params string[] settings)
+        {
+            StartTable(seed, settings);
             phone.Do("tap btnDeal");
             while (!phone.Shows("btnPick"))
                 phone.Do("tap btnDeal");
         }
 
         /// <summary>Tries pairs of hand cards until the table buries them; returns the refusals seen.</summary>
-        string Bury()
+        string Bury(bool callPartner = true)
         {
             string refusals = "";
             for (int a = 1; a <= 8 && phone.Shows("btnYes"); a++)
@@ -77,25 +90,23 @@ namespace Tests
                         phone.Do("tap btnDiscard1");
                     }
                 }
-            if (phone.Shows("btnPartner")) phone.Do("tap btnPartner");
+            if (phone.Shows("btnPartner") && callPartner) phone.Do("tap btnPartner");
             return refusals;
         }
 
         [Theory]
-        [InlineData(3, "Choose Partner")]
-        [InlineData(2, "Choose Partner")]
-        [InlineData(1, null)]
-        [InlineData(0, null)]
-        public void HumanPicksBuriesCallsAPartnerAndPlaysTheHand(int partnerMethod, string dialog)
+        [InlineData(3, 11, "DeclareAce1")]
+        [InlineData(2, 26, "ButtonJD")]
+        [InlineData(1, 11, "btnCard1")]
+        [InlineData(0, 11, "btnCard1")]
+        public void HumanPicksBuriesCallsAPartnerAndPlaysTheHand(int partnerMethod, int seed, string next)
         {
-            phone.Run("set PartnerMethod " + partnerMethod, "PreferenceUpdateActivity");
-            DealUntilAskedToPick(11);
+            DealUntilAskedToPick(seed, "PartnerMethod " + partnerMethod);
             phone.Do("tap btnPick");
             Assert.True(phone.Shows("btnCard8"));
             Bury();
             Assert.NotEqual((int)SHEnums.PlayerType.Opponent, Players.PlayerList[2].Type);
-            if (dialog != null)
-                Assert.Contains(dialog, phone.Screen);
+            Assert.True(phone.Shows(next), phone.Screen);
             PlayToTheEnd();
 
             Assert.Contains("Score for hand 1", phone.Screen);
@@ -145,6 +156,233 @@ namespace Tests
             Assert.Contains("Score for hand 1", phone.Screen);
             Assert.Equal(0, Players.PlayerList.Sum(p => p.GamePoints));
             Assert.Contains("ncPlayer1Points TextView \"" + Players.PlayerList[0].GamePoints + "\"", phone.Screen);
+        }
+    
+        /// <summary>The score Hand.ScoreHand gives the picking team, doubling on the bump, before doubling.</summary>
+        static int BaseScore()
+        {
+            int tricks = Enumerable.Range(1, 6).Count(t => PriorHand.GetTrickCards(t).Any(c => c.Owner == PriorHand.Picker || c.Owner == PriorHand.Partner));
+            int points = PriorHand.PointsWon;
+            return tricks == 0 ? -6 : points < 31 ? -4 : points < 61 ? -2 : points < 91 ? 1 : tricks == 6 ? 3 : 2;
+        }
+
+        [Fact]
+        public void HumanCracksAfterAComputerPicks()
+        {
+            StartTable(4, "OpponentCrack true", "UsePlayButton false");
+            for (int deal = 0; deal < 6 && !phone.Shows("cbCrack"); deal++)
+            {
+                phone.Do("tap btnDeal");
+                if (phone.Shows("btnPick")) phone.Do("tap btnPass");
+                if (!phone.Shows("cbCrack")) PlayToTheEnd();
+            }
+            Assert.True(phone.Shows("Blitz1"));
+            phone.Do("tap cbCrack");
+            phone.Do("tap CloseBlitz");
+            Assert.Contains("Your Name cracks", phone.Line("txtMessageCenter") + phone.Screen);
+            PlayToTheEnd();
+
+            Assert.Equal(1, PriorHand.CrackCount);
+            Assert.Equal(BaseScore() * 2, PriorHand.GamePoints);
+        }
+
+        [Fact]
+        public void HumanBlitzesAfterPicking()
+        {
+            DealUntilAskedToPick(15, "BlitzBlackQueens true", "BlitzRedQueens true", "BlitzBlackJacks true", "BlitzRedJacks true");
+            phone.Do("tap btnPick");
+            Bury();
+            foreach (string choice in new[] { "DeclareAce1", "InTheHole1" })
+                if (phone.Shows(choice)) phone.Do("tap " + choice);
+            Assert.True(phone.Shows("cbBlitzRQ"));
+            Assert.False(phone.Shows("cbCrack"));
+            Assert.True(phone.Shows("Blitz8"));
+            phone.Do("tap cbBlitzRQ");
+            phone.Do("tap CloseBlitz");
+            Assert.Contains("Your Name blitzes", phone.Screen);
+            PlayToTheEnd();
+
+            Assert.Equal(1, PriorHand.BlitzCount);
+            Assert.Equal(BaseScore() * 2, PriorHand.GamePoints);
+        }
+
+        [Fact]
+        public void PickerGoesAloneAndIsScoredAlone()
+        {
+            DealUntilAskedToPick(11);
+            phone.Do("tap btnPick");
+            Bury(callPartner: false);
+            phone.Do("tap btnAlone");
+            PlayToTheEnd();
+
+            Assert.Contains("Your Name went alone", phone.Screen);
+            Assert.Equal(3, PriorHand.Partner);
+            Assert.Equal(BaseScore(), PriorHand.GamePoints);
+            Assert.Equal(-4 * Players.PlayerList[0].GamePoints, Players.PlayerList[2].GamePoints);
+            Assert.NotEqual(0, Players.PlayerList[2].GamePoints);
+        }
+
+        static string Hand(Phone phone)
+        {
+            return string.Join(" ", Enumerable.Range(1, 6).Select(n => phone.Line("btnCard" + n)));
+        }
+
+        [Fact]
+        public void ReplayDealsTheSameCardsAndTheNextDealNewOnes()
+        {
+            StartTable(5);
+            phone.Do("tap btnDeal");
+            string dealt = Hand(phone);
+            if (phone.Shows("btnPick")) phone.Do("tap btnPass");
+            PlayToTheEnd();
+            int[] points = Players.PlayerList.Select(p => p.GamePoints).ToArray();
+
+            phone.Do("tap btnReplay");
+            Assert.Equal(dealt, Hand(phone));
+            Assert.True(phone.Shows("txtReplay"));
+            if (phone.Shows("btnPick")) phone.Do("tap btnPass");
+            PlayToTheEnd();
+            Assert.Equal(points, Players.PlayerList.Select(p => p.GamePoints).ToArray());
+
+            phone.Do("tap btnDeal");
+            Assert.NotEqual(dealt, Hand(phone));
+            Assert.False(phone.Shows("txtReplay"));
+        }
+
+        [Fact]
+        public void ResultsAndCardsAsDealtFollowAScoredHand()
+        {
+            StartTable(5);
+            Assert.False(phone.Shows("btnResult"));
+            phone.Do("tap btnDeal");
+            if (phone.Shows("btnPick")) phone.Do("tap btnPass");
+            PlayToTheEnd();
+
+            phone.Do("tap btnResult");
+            Assert.Contains("TextViewPoints TextView \"" + PriorHand.PointsWon + "\"", phone.Screen);
+            Assert.Contains("ImageView65 ImageView [c", phone.Screen);
+            phone.Do("tap ButtonAsDealt");
+            Assert.Contains("cardBlind2 ImageView [c", phone.Screen);
+            phone.Do("tap peekCloseButton");
+            phone.Do("tap ButtonClose");
+            Assert.True(phone.Shows("btnDeal"));
+        }
+
+        [Fact]
+        public void PeekShowsTheDiscardOfAComputerPicker()
+        {
+            StartTable(5, "PeekAtDiscard true");
+            phone.Do("tap btnDeal");
+            Assert.False(phone.Shows("btnPeek"));
+            if (phone.Shows("btnPick")) phone.Do("tap btnPass");
+            var discards = CardUtility.GetDiscardCards();
+            phone.Do("tap btnPeek");
+            Assert.Contains("peekDiscard1Image ImageView [c" + discards[0].ImageKey + "]", phone.Screen);
+            Assert.Contains("peekDiscard2Image ImageView [c" + discards[1].ImageKey + "]", phone.Screen);
+        }
+
+        [Fact]
+        public void SuggestTellsWhatTheComputerWouldDo()
+        {
+            DealUntilAskedToPick(11, "SuggestCard true");
+            Assert.Matches("Suggest: (pick|pass)", phone.Do("tap btnSuggest"));
+            phone.Do("tap btnPick");
+            Assert.Contains("Suggest: bury ", phone.Do("tap btnSuggest"));
+            Bury();
+            foreach (string choice in new[] { "DeclareAce1", "InTheHole1" })
+                if (phone.Shows(choice)) phone.Do("tap " + choice);
+            Assert.Contains("Suggest: play ", phone.Do("tap btnSuggest"));
+            Assert.NotEqual((int)SHEnums.PlayerType.Opponent, Players.PlayerList[2].Type);
+        }
+
+        [Fact]
+        public void NewGameConfirmedClearsTheTotalsAndCancelledChangesNothing()
+        {
+            StartTable(5);
+            phone.Do("tap btnDeal");
+            if (phone.Shows("btnPick")) phone.Do("tap btnPass");
+            PlayToTheEnd();
+            string points = phone.Line("ncPlayer1Points");
+
+            phone.Do("menu NewGame");
+            phone.Do("tap ButtonCancelNewGame");
+            Assert.Equal(points, phone.Line("ncPlayer1Points"));
+            Assert.True(phone.Shows("btnDeal"));
+
+            phone.Do("menu NewGame");
+            phone.Do("tap ButtonNewGame");
+            Assert.Equal(0, Players.PlayerList.Sum(p => System.Math.Abs(p.GamePoints)));
+            Assert.Contains("ncHand TextView \"1\"", phone.Screen);
+            Assert.False(phone.Shows("btnDeal"));
+        }
+
+        [Fact]
+        public void ClearedStatisticsStayClearedAfterARestart()
+        {
+            StartTable(5);
+            Players.PlayerList[0].PlayerStats.GamesWon = 3;
+            phone.Do("menu Stats");
+            Assert.Contains("PlayerOneGamesWonCount TextView \"3\"", phone.Screen);
+            phone.Do("tap ButtonClose");
+            phone.Start("MainActivity");
+            Assert.Contains("PlayerOneGamesWonCount TextView \"3\"", phone.Do("menu Stats"));
+            phone.Do("tap ButtonClear");
+            phone.Do("tap ButtonClose");
+            phone.Start("MainActivity");
+            Assert.Contains("PlayerOneGamesWonCount TextView \"0\"", phone.Do("menu Stats"));
+        }
+
+        [Fact]
+        public void SettingChangedFromTheTableTakesEffect()
+        {
+            StartTable(5);
+            phone.Do("tap btnDeal");
+            if (phone.Shows("btnPick")) phone.Do("tap btnPass");
+            Assert.True(phone.Shows("btnPlay"));
+            PlayToTheEnd();
+
+            phone.Do("menu GameOptions");
+            phone.Do("set UsePlayButton false");
+            phone.Do("back");
+            for (int deal = 0; deal < 10 && !phone.Screen.Contains("Score for hand 2"); deal++)
+            {
+                phone.Do("tap btnDeal");
+                if (phone.Shows("btnPick")) phone.Do("tap btnPass");
+                Assert.False(phone.Shows("btnPlay"));
+                PlayToTheEnd();
+            }
+            Assert.Contains("Score for hand 2", phone.Screen);
+        }
+
+        [Fact]
+        public void AllPassingPlaysALeasterOrRaisesTheDoublers()
+        {
+            StartTable(2, "NoPicker 2");
+            phone.Do("tap btnDeal");
+            phone.Do("tap btnPass");
+            Assert.True(phone.Shows("txtLeaster"));
+            PlayToTheEnd();
+            Assert.Equal(1, PriorHand.HandType);
+
+            phone = new Phone();
+            StartTable(2, "NoPicker 1", "AllowDoublers true");
+            Assert.Contains("ncDoublers TextView \"0\"", phone.Screen);
+            phone.Do("tap btnDeal");
+            phone.Do("tap btnPass");
+            Assert.Contains("ncDoublers TextView \"1\"", phone.Screen);
+            Assert.True(phone.Shows("btnDeal"));
+        }
+
+        [Fact]
+        public void MessagesAreSpokenWhenTheSoundSettingAdmitsThem()
+        {
+            StartTable(5, "SoundOption 2");
+            phone.Do("tap btnDeal");
+            Assert.Matches("spoken \\(rate 1\\): \\w.* declares .* as partner", phone.Do("tap btnPass"));
+
+            StartTable(5, "SoundOption 0");
+            phone.Do("tap btnDeal");
+            Assert.DoesNotContain("spoken", phone.Do("tap btnPass"));
         }
     }
 }
