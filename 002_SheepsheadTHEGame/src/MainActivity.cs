@@ -82,7 +82,7 @@ namespace SheepsheadTHEGame
             for (int i = 1; i <= 8; i++)
             {
                 int pPosition = i;
-                Click(HandButton(i), () => HandCardTapped(pPosition));
+                Click(SeatId(i, HandButtons), () => HandCardTapped(pPosition));
             }
             Click(Resource.Id.btnDiscard1, () => DiscardTapped(1));
             Click(Resource.Id.btnDiscard2, () => DiscardTapped(2));
@@ -114,17 +114,16 @@ namespace SheepsheadTHEGame
             FindViewById<View>(pId).Click += (sender, e) => pAction();
         }
 
-        private static int HandButton(int pPosition)
-        {
-            int[] pIds = { Resource.Id.btnCard1, Resource.Id.btnCard2, Resource.Id.btnCard3, Resource.Id.btnCard4,
-                Resource.Id.btnCard5, Resource.Id.btnCard6, Resource.Id.btnCard7, Resource.Id.btnCard8 };
-            return pIds[pPosition - 1];
-        }
-
+        /// <summary>
+        /// The view of a seat (1 to 5) or of a hand slot (1 to 8) in one of these lists.
+        /// </summary>
         private static int SeatId(int pSeat, int[] pIds)
         {
             return pIds[pSeat - 1];
         }
+
+        private static readonly int[] HandButtons = { Resource.Id.btnCard1, Resource.Id.btnCard2, Resource.Id.btnCard3, Resource.Id.btnCard4,
+            Resource.Id.btnCard5, Resource.Id.btnCard6, Resource.Id.btnCard7, Resource.Id.btnCard8 };
 
         private static readonly int[] SeatNames = { Resource.Id.txtPlayer1Name, Resource.Id.txtPlayer2Name, Resource.Id.txtPlayer3Name, Resource.Id.txtPlayer4Name, Resource.Id.txtPlayer5Name };
         private static readonly int[] SeatPoints = { Resource.Id.ncPlayer1Points, Resource.Id.ncPlayer2Points, Resource.Id.ncPlayer3Points, Resource.Id.ncPlayer4Points, Resource.Id.ncPlayer5Points };
@@ -202,7 +201,7 @@ namespace SheepsheadTHEGame
             for (int i = 1; i <= 8; i++)
             {
                 Card pCard = mGame.CardsDealt ? mHuman.GetCardByPosition(i) : null;
-                ShowCard(HandButton(i), pCard != null && pCard.TrickNumber == 0 && pCard.BuriedPosition == 0 ? pCard : null);
+                ShowCard(SeatId(i, HandButtons), pCard != null && pCard.TrickNumber == 0 && pCard.BuriedPosition == 0 ? pCard : null);
             }
             for (int i = 1; i <= 2; i++)
             {
