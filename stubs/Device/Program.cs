@@ -132,7 +132,6 @@ namespace Device
                 if (v is ImageView iv && iv.Drawable != null) line += " [" + iv.Drawable.Name + "]";
                 if (v is CheckBox cb) line += cb.Checked ? " (checked)" : " (unchecked)";
                 if (v.Visibility != ViewStates.Visible) line += " (hidden)";
-                else if (!v.Enabled) line += " (disabled)";
                 output.WriteLine(line);
             }
             if (top is PreferenceActivity pa)

@@ -9,7 +9,7 @@ using Android.Views;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, FirstUser = 1, Ok = -1 }
+    public enum Result { Canceled = 0, Ok = -1 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class ActivityAttribute : Attribute
@@ -105,7 +105,6 @@ namespace Android.App
             OnActivityResult(requestCode, resultCode, data);
         }
 
-        public void RunOnUiThread(Action action) { DeviceHost.Post(action, 0); }
     }
 
     /// <summary>The device: the activity stack, the UI thread's queue of posted callbacks and the data folder.</summary>
@@ -215,7 +214,6 @@ namespace Android.App
             public Builder SetTitle(string title) { mDialog.Title = title; return this; }
             public Builder SetIcon(int iconId) { return this; }
             public Builder SetMessage(string message) { mDialog.Message = message; return this; }
-            public Builder SetCancelable(bool cancelable) { return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { mDialog.Buttons.Add((text, handler)); return this; }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { mDialog.Buttons.Add((text, handler)); return this; }
             public AlertDialog Show()

@@ -15,15 +15,14 @@ namespace Android.Views
         public int Id { get; set; }
         public string IdName { get; set; }
         public ViewStates Visibility { get; set; }
-        public bool Enabled { get; set; } = true;
         public List<View> Children { get; } = new List<View>();
 
         public event EventHandler Click;
 
-        /// <summary>A touch: only a shown, enabled view with a listener reacts.</summary>
+        /// <summary>A touch: only a shown view with a listener reacts.</summary>
         public virtual bool PerformClick()
         {
-            if (Click == null || Visibility != ViewStates.Visible || !Enabled) return false;
+            if (Click == null || Visibility != ViewStates.Visible) return false;
             Click(this, EventArgs.Empty);
             return true;
         }
@@ -106,7 +105,7 @@ namespace Android.Widget
 
         public override bool PerformClick()
         {
-            if (Visibility != ViewStates.Visible || !Enabled) return false;
+            if (Visibility != ViewStates.Visible) return false;
             Checked = !Checked;
             base.PerformClick();
             return true;
