@@ -42,6 +42,13 @@ namespace Tests
                 if (phone.Shows("btnCard" + n)) phone.Do("tap btnCard" + n);
         }
 
+        /// <summary>Takes the first ace and in-the-hole card the partner screens offer, if they open.</summary>
+        void CallTheAce()
+        {
+            foreach (string choice in new[] { "DeclareAce1", "InTheHole1" })
+                if (phone.Shows(choice)) phone.Do("tap " + choice);
+        }
+
         /// <summary>Takes the first choice a dialog screen offers; false on the table.</summary>
         bool AnswerDialog()
         {
@@ -192,8 +199,7 @@ namespace Tests
             DealUntilAskedToPick(15, "BlitzBlackQueens true", "BlitzRedQueens true", "BlitzBlackJacks true", "BlitzRedJacks true");
             phone.Do("tap btnPick");
             Bury();
-            foreach (string choice in new[] { "DeclareAce1", "InTheHole1" })
-                if (phone.Shows(choice)) phone.Do("tap " + choice);
+            CallTheAce();
             Assert.True(phone.Shows("cbBlitzRQ"));
             Assert.False(phone.Shows("cbCrack"));
             Assert.True(phone.Shows("Blitz8"));
@@ -289,8 +295,7 @@ namespace Tests
             phone.Do("tap btnPick");
             Assert.Contains("Suggest: bury ", phone.Do("tap btnSuggest"));
             Bury();
-            foreach (string choice in new[] { "DeclareAce1", "InTheHole1" })
-                if (phone.Shows(choice)) phone.Do("tap " + choice);
+            CallTheAce();
             Assert.Contains("Suggest: play ", phone.Do("tap btnSuggest"));
             Assert.NotEqual((int)SHEnums.PlayerType.Opponent, Players.PlayerList[2].Type);
         }

@@ -124,6 +124,7 @@ namespace SheepsheadTHEGame
 
         private static readonly int[] HandButtons = { Resource.Id.btnCard1, Resource.Id.btnCard2, Resource.Id.btnCard3, Resource.Id.btnCard4,
             Resource.Id.btnCard5, Resource.Id.btnCard6, Resource.Id.btnCard7, Resource.Id.btnCard8 };
+        private static readonly int[] DiscardSlots = { Resource.Id.btnDiscard1, Resource.Id.btnDiscard2 };
 
         private static readonly int[] SeatNames = { Resource.Id.txtPlayer1Name, Resource.Id.txtPlayer2Name, Resource.Id.txtPlayer3Name, Resource.Id.txtPlayer4Name, Resource.Id.txtPlayer5Name };
         private static readonly int[] SeatPoints = { Resource.Id.ncPlayer1Points, Resource.Id.ncPlayer2Points, Resource.Id.ncPlayer3Points, Resource.Id.ncPlayer4Points, Resource.Id.ncPlayer5Points };
@@ -206,8 +207,8 @@ namespace SheepsheadTHEGame
             for (int i = 1; i <= 2; i++)
             {
                 Card pCard = mBurying ? mHuman.GetBuryCardByPosition(i) : null;
-                Show(i == 1 ? Resource.Id.btnDiscard1 : Resource.Id.btnDiscard2, mBurying);
-                FindViewById<ImageView>(i == 1 ? Resource.Id.btnDiscard1 : Resource.Id.btnDiscard2).SetImageDrawable(pCard == null ? null : CardImages.Images[pCard.ImageKey - 1]);
+                Show(SeatId(i, DiscardSlots), mBurying);
+                FindViewById<ImageView>(SeatId(i, DiscardSlots)).SetImageDrawable(pCard == null ? null : CardImages.Images[pCard.ImageKey - 1]);
             }
             bool pBlind = mGame.CardsDealt && mGame.Hand.Picker == 0 && mGame.Hand.HandType == 0;
             ShowCard(Resource.Id.imgBlind1, pBlind ? CardUtility.GetCardByIndex(SHGlobals.BLINDKEY1, Deck.Cards) : null, mGameProperties.DisplayBlind);
