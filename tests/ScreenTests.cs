@@ -98,6 +98,9 @@ namespace Tests
 
             string dealt = output.Substring(output.IndexOf("Cards as Dealt"));
             Assert.Contains("playerName1 TextView \"" + Players.PlayerList[PriorHand.Dealer - 1].Name + "\"", dealt);
+            Assert.Contains("TextViewPickerDesc TextView \"Picker\"\n  TextViewPickerName ", results);
+            string human = "playerName4 TextView \"" + Players.PlayerList[2].Name + "\"\n";
+            Assert.Contains(human + string.Concat(PriorHand.GetPlayerCards(3).Select((c, i) => "  card3" + (i + 1) + " ImageView [c" + c.ImageKey + "]\n")), dealt);
             Assert.Contains("cardBlind1 ImageView [c" + blind.ImageKey + "]", dealt);
             Assert.Contains("== Sheepshead, THE Game - Results ==", Phone.LastScreen(output.Substring(0, output.LastIndexOf("result"))));
         }
