@@ -59,6 +59,22 @@ namespace Tests
                 Assert.Contains(table.Messages, m => m.StartsWith("Second deal for"));
         }
 
+        // Each seed once led a computer player into a trump choice with no card: the picker lacking the top trump
+        // left (546, 1008, 1549), an opponent with a single trump (2021, 2993), the picker unable to overtake (1725, 3756).
+        [Theory]
+        [InlineData(546)] [InlineData(1008)] [InlineData(1549)]
+        [InlineData(2021)] [InlineData(2993)]
+        [InlineData(1725)] [InlineData(3756)]
+        public void ComputerPlayersAlwaysFindACard(int seed)
+        {
+            var table = new Table(Table.Props(seed % 4, seed / 4 % 3, seed / 12 % 3), seed);
+            PlayMessage end = table.PlayHand();
+
+            Assert.NotNull(end);
+            Assert.Equal(120, end.PickingTeamPointsWon + end.OpponentPointsWon);
+            Assert.Equal(0, Players.PlayerList.Sum(p => p.GamePoints));
+        }
+
         [Fact]
         public void MultiDeviceHandIsPlayedAndScored()
         {

@@ -2209,7 +2209,7 @@ namespace GameLogic
 
                         Card secondHighest = CardUtility.GetSecondHighestCard(SHEnums.CardType.Trump, Player.Cards,
                                                             CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards));
-                        if (secondHighest.CardKey < trickOwner.CardKey)
+                        if (secondHighest != null && secondHighest.CardKey < trickOwner.CardKey)
                         {
                             return CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                         }

@@ -796,7 +796,7 @@ namespace GameLogic
 									if (HandHighCard1 == lCard) {
 										return CardUtility.GetCardNotEqualThisCard (lCard.CardKey, Player.Cards);
 									}
-									else {
+									else if (lCard != null) {
 										return lCard;
 									}
 								}
@@ -1171,7 +1171,7 @@ namespace GameLogic
 						if (Player.Hand.Partner == 0) {
 							// Card keys are 1-based, so the external partner card sits at index
 							// key - 1 in Deck.Cards.
-							if (Player.Hand.HowManyMissingCards (Deck.Cards [Player.Hand.ExternalPartnerCardKey - 1], HighCard1, Player) == 1) {
+							if (HighCard1 != null && Player.Hand.HowManyMissingCards (Deck.Cards [Player.Hand.ExternalPartnerCardKey - 1], HighCard1, Player) == 1) {
 								return HighCard1;
 							}
 						}
