@@ -91,14 +91,13 @@ namespace Tests
             string results = output.Substring(0, output.IndexOf("Cards as Dealt"));
             Assert.Contains("TextViewPoints TextView \"" + PriorHand.PointsWon + "\"", results);
             Assert.Contains("TextViewGamePts TextView \"" + PriorHand.GamePoints + "\"", results);
-            Assert.Contains("TextViewPickerName TextView \"" + Players.PlayerList[PriorHand.Picker - 1].Name, results);
+            Assert.Contains("TextViewPickerDesc TextView \"Picker\"\n  TextViewPickerName TextView \"" + Players.PlayerList[PriorHand.Picker - 1].Name, results);
             Assert.Equal(30, Enumerable.Range(1, 6).Sum(t => Enumerable.Range(1, 5).Count(p => results.Contains("ImageView" + t + p + " ImageView [c"))));
             Card blind = PriorHand.GetBlindCards()[15];
             Assert.Contains("TextViewBlindPointsAmt TextView \"" + blind.DisplayName, results);
 
             string dealt = output.Substring(output.IndexOf("Cards as Dealt"));
             Assert.Contains("playerName1 TextView \"" + Players.PlayerList[PriorHand.Dealer - 1].Name + "\"", dealt);
-            Assert.Contains("TextViewPickerDesc TextView \"Picker\"\n  TextViewPickerName ", results);
             string human = "playerName4 TextView \"" + Players.PlayerList[2].Name + "\"\n";
             Assert.Contains(human + string.Concat(PriorHand.GetPlayerCards(3).Select((c, i) => "  card3" + (i + 1) + " ImageView [c" + c.ImageKey + "]\n")), dealt);
             Assert.Contains("cardBlind1 ImageView [c" + blind.ImageKey + "]", dealt);
