@@ -61,18 +61,39 @@ namespace Tests
 
         // Each seed once led a computer player into a trump choice with no card: the picker lacking the top trump
         // left (546, 1008, 1549), an opponent with a single trump (2021, 2993), the picker unable to overtake (1725, 3756).
+        // Under the settings the sweep drew: a called-ace bury of a club from a hand with none (36891), the picker
+        // unable to overtake on trick 5 (25778), no second high card after an in-the-hole trump (23431), a picker
+        // alone with no partner card (325927), a picker holding only trump on trick 4 outside called ace (4149).
         [Theory]
         [InlineData(546)] [InlineData(1008)] [InlineData(1549)]
         [InlineData(2021)] [InlineData(2993)]
         [InlineData(1725)] [InlineData(3756)]
-        public void ComputerPlayersAlwaysFindACard(int seed)
+        [InlineData(36891, "PartnerMethod=3 ModeOfPlay=0 NoPicker=2 ClubsTrump=False PowerTrump=False PlayCalledAceSuit=True AllowBQBlitzFlag=False AllowRQBlitzFlag=False AllowBJBlitzFlag=True AllowRJBlitzFlag=False AllowCrackFlag=True AllowCrackBackFlag=False AllowPickerAloneFlag=False AllowDoublers=False CallUpPartner=0 ScoringMethod=0 PlaySixthTrickCard=True PlaySingleSuitCard=False")]
+        [InlineData(25778, "PartnerMethod=2 ModeOfPlay=0 NoPicker=0 ClubsTrump=True PowerTrump=True PlayCalledAceSuit=True AllowBQBlitzFlag=False AllowRQBlitzFlag=True AllowBJBlitzFlag=False AllowRJBlitzFlag=False AllowCrackFlag=True AllowCrackBackFlag=False AllowPickerAloneFlag=True AllowDoublers=True CallUpPartner=0 ScoringMethod=1 PlaySixthTrickCard=False PlaySingleSuitCard=False")]
+        [InlineData(23431, "PartnerMethod=3 ModeOfPlay=1 NoPicker=2 ClubsTrump=False PowerTrump=False PlayCalledAceSuit=False AllowBQBlitzFlag=False AllowRQBlitzFlag=False AllowBJBlitzFlag=False AllowRJBlitzFlag=True AllowCrackFlag=False AllowCrackBackFlag=True AllowPickerAloneFlag=False AllowDoublers=True CallUpPartner=1 ScoringMethod=0 PlaySixthTrickCard=False PlaySingleSuitCard=False")]
+        [InlineData(325927, "PartnerMethod=3 ModeOfPlay=1 NoPicker=1 ClubsTrump=False PowerTrump=True PlayCalledAceSuit=False AllowBQBlitzFlag=True AllowRQBlitzFlag=True AllowBJBlitzFlag=True AllowRJBlitzFlag=True AllowCrackFlag=True AllowCrackBackFlag=True AllowPickerAloneFlag=True AllowDoublers=True CallUpPartner=1 ScoringMethod=1 PlaySixthTrickCard=False PlaySingleSuitCard=False")]
+        [InlineData(4149, "PartnerMethod=1 ModeOfPlay=2 NoPicker=0 ClubsTrump=False PowerTrump=False PlayCalledAceSuit=False AllowBQBlitzFlag=True AllowRQBlitzFlag=True AllowBJBlitzFlag=True AllowRJBlitzFlag=False AllowCrackFlag=True AllowCrackBackFlag=False AllowPickerAloneFlag=True AllowDoublers=False CallUpPartner=0 ScoringMethod=1 PlaySixthTrickCard=True PlaySingleSuitCard=True")]
+        public void ComputerPlayersAlwaysFindACard(int seed, string settings = null)
         {
-            var table = new Table(Table.Props(seed % 4, seed / 4 % 3, seed / 12 % 3), seed);
+            var table = new Table(settings == null ? Table.Props(seed % 4, seed / 4 % 3, seed / 12 % 3) : Table.Props(settings), seed);
             PlayMessage end = table.PlayHand();
 
             Assert.NotNull(end);
             Assert.Equal(120, end.PickingTeamPointsWon + end.OpponentPointsWon);
             Assert.Equal(0, Players.PlayerList.Sum(p => p.GamePoints));
+        }
+
+        // Seed 47751: an opponent leads JH; the partner, holding JC and JD with the picker still to play, takes the
+        // trick with JC instead of throwing JD under the JH.
+        [Fact]
+        public void PartnerOvertakesWithTheTrumpThatWins()
+        {
+            var table = new Table(Table.Props(partnerMethod: 0), 47751);
+            table.PlayHand();
+
+            Card jackOfHearts = CardUtility.GetCard(SHEnums.Card.JH, Deck.Cards);
+            Assert.Equal(jackOfHearts.TrickNumber, CardUtility.GetCard(SHEnums.Card.JC, Deck.Cards).TrickNumber);
+            Assert.NotEqual(jackOfHearts.TrickNumber, CardUtility.GetCard(SHEnums.Card.JD, Deck.Cards).TrickNumber);
         }
 
         [Fact]

@@ -49,6 +49,18 @@ namespace Tests
             return gp;
         }
 
+        /// <summary>Settings as the sweep prints them, Name=Value pairs of GameProperties, over the defaults above.</summary>
+        public static GameProperties Props(string settings)
+        {
+            GameProperties gp = Props();
+            foreach (string pair in settings.Split(' '))
+            {
+                PropertyInfo property = typeof(GameProperties).GetProperty(pair.Split('=')[0]);
+                property.SetValue(gp, Convert.ChangeType(pair.Split('=')[1], property.PropertyType));
+            }
+            return gp;
+        }
+
         /// <summary>Runs ControlGame until the hand is scored.</summary>
         public PlayMessage PlayHand()
         {

@@ -427,11 +427,16 @@ namespace GameLogic
             return MyList;
             }
         /// <summary>
-        /// With cards from a previous hand, the new deck is built by cutting the played pile rather
-        /// than from fresh values; otherwise a fresh deck is built for the chosen trump suit.
+        /// With cards from a previous hand of the same trump suit, the new deck is built by cutting
+        /// the played pile rather than from fresh values; otherwise a fresh deck is built for the
+        /// chosen trump suit.
         /// </summary>
         private static void AddCards(bool pClubsTrump)
             {
+            if (PlayedCards.Exists(c => c.DisplayName == "AC" && c.Type == (int)SHEnums.CardType.Trump) != pClubsTrump)
+                {
+                PlayedCards.Clear();
+                }
             if (PlayedCards.Count > 0)
                 {
                 decimal Multiplier;
@@ -552,13 +557,13 @@ namespace GameLogic
                     Cards.Add(new Card(7, "Jack of Hearts", "JH", (int)SHEnums.CardType.Trump, 8, 4, 2, 7));
                     Cards.Add(new Card(8, "Jack of Diamonds", "JD", (int)SHEnums.CardType.Trump, 7, 4, 2, 8));
 
-                    Cards.Add(new Card(9, "Ace of Clubs", "AC", (int)SHEnums.CardType.Trump, 6, 0, 11, 21));
-                    Cards.Add(new Card(10, "10 of Clubs", "10C", (int)SHEnums.CardType.Trump, 5, 0, 10, 22));
-                    Cards.Add(new Card(11, "King of Clubs", "KC", (int)SHEnums.CardType.Trump, 4, 0, 4, 23));
+                    Cards.Add(new Card(9, "Ace of Clubs", "AC", (int)SHEnums.CardType.Trump, 6, 4, 11, 21));
+                    Cards.Add(new Card(10, "10 of Clubs", "10C", (int)SHEnums.CardType.Trump, 5, 4, 10, 22));
+                    Cards.Add(new Card(11, "King of Clubs", "KC", (int)SHEnums.CardType.Trump, 4, 2, 4, 23));
 
-                    Cards.Add(new Card(12, "9 of Clubs", "9C", (int)SHEnums.CardType.Trump, 3, 0, 0, 24));
-                    Cards.Add(new Card(13, "8 of Clubs", "8C", (int)SHEnums.CardType.Trump, 2, 0, 0, 25));
-                    Cards.Add(new Card(14, "7 of Clubs", "7C", (int)SHEnums.CardType.Trump, 1, 0, 0, 26));
+                    Cards.Add(new Card(12, "9 of Clubs", "9C", (int)SHEnums.CardType.Trump, 3, 2, 0, 24));
+                    Cards.Add(new Card(13, "8 of Clubs", "8C", (int)SHEnums.CardType.Trump, 2, 2, 0, 25));
+                    Cards.Add(new Card(14, "7 of Clubs", "7C", (int)SHEnums.CardType.Trump, 1, 2, 0, 26));
 
                     Cards.Add(new Card(15, "Ace of Hearts", "AH", (int)SHEnums.CardType.Hearts, 6, 0, 11, 15));
                     Cards.Add(new Card(16, "10 of Hearts", "10H", (int)SHEnums.CardType.Hearts, 5, 0, 10, 16));
@@ -569,13 +574,13 @@ namespace GameLogic
                     Cards.Add(new Card(20, "7 of Hearts", "7H", (int)SHEnums.CardType.Hearts, 1, 0, 0, 20));
 
 
-                    Cards.Add(new Card(21, "Ace of Diamonds", "AD", (int)SHEnums.CardType.Suit, 6, 4, 11, 9));
-                    Cards.Add(new Card(22, "10 of Diamonds", "10D", (int)SHEnums.CardType.Suit, 5, 4, 10, 10));
-                    Cards.Add(new Card(23, "King of Diamonds", "KD", (int)SHEnums.CardType.Suit, 4, 2, 4, 11));
+                    Cards.Add(new Card(21, "Ace of Diamonds", "AD", (int)SHEnums.CardType.Suit, 6, 0, 11, 9));
+                    Cards.Add(new Card(22, "10 of Diamonds", "10D", (int)SHEnums.CardType.Suit, 5, 0, 10, 10));
+                    Cards.Add(new Card(23, "King of Diamonds", "KD", (int)SHEnums.CardType.Suit, 4, 0, 4, 11));
 
-                    Cards.Add(new Card(24, "9 of Diamonds", "9D", (int)SHEnums.CardType.Suit, 3, 2, 0, 12));
-                    Cards.Add(new Card(25, "8 of Diamonds", "8D", (int)SHEnums.CardType.Suit, 2, 2, 0, 13));
-                    Cards.Add(new Card(26, "7 of Diamonds", "7D", (int)SHEnums.CardType.Suit, 1, 2, 0, 14));
+                    Cards.Add(new Card(24, "9 of Diamonds", "9D", (int)SHEnums.CardType.Suit, 3, 0, 0, 12));
+                    Cards.Add(new Card(25, "8 of Diamonds", "8D", (int)SHEnums.CardType.Suit, 2, 0, 0, 13));
+                    Cards.Add(new Card(26, "7 of Diamonds", "7D", (int)SHEnums.CardType.Suit, 1, 0, 0, 14));
 
                     Cards.Add(new Card(27, "Ace of Spades", "AS", (int)SHEnums.CardType.Spades, 6, 0, 11, 27));
                     Cards.Add(new Card(28, "10 of Spades", "10S", (int)SHEnums.CardType.Spades, 5, 0, 10, 28));

@@ -2142,9 +2142,7 @@ namespace GameLogic
                     else if (this.Player.HeartPoints > this.Player.SpadePoints)
                     {
                         this.BuryHighestCard(SHEnums.CardType.Hearts);
-                        // This branch buries hearts but tests SuitCount to decide whether to bury
-                        // a second heart.
-                        if (this.Player.SuitCount > 1)
+                        if (this.Player.HeartCount > 1)
                         {
                             this.BuryHighestCard(SHEnums.CardType.Hearts);
                         }
@@ -2352,13 +2350,13 @@ namespace GameLogic
                             this.BuryHighestCard(SHEnums.CardType.Spades);
                             pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                             lowestCard = CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards);
-                            if (this.Player.HeartPoints > this.Player.SuitPoints)
+                            if (this.Player.HeartPoints > this.Player.SpadePoints)
                             {
                                 this.BuryHighestCard(SHEnums.CardType.Hearts);
                             }
                             else
                             {
-                                this.BuryHighestCard(SHEnums.CardType.Suit);
+                                this.BuryHighestCard(SHEnums.CardType.Spades);
                             }
                             this.DeclarePartner(pCard);
                         }
@@ -3146,9 +3144,9 @@ namespace GameLogic
             if ((lowestCard.CardKey == 9) || (lowestCard.CardKey == 10))
             {
                 // Keys 9 and 10 can be adjacent, so a second step is taken when the first lands on
-                // 10.
+                // 9.
                 lowestCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, lowestCard.CardKey);
-                if (lowestCard.CardKey == 10)
+                if (lowestCard.CardKey == 9)
                 {
                     lowestCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, lowestCard.CardKey);
                 }

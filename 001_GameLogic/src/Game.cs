@@ -328,12 +328,13 @@ namespace GameLogic
                     else
                     {
                         // The hand number advances only if the previous hand was scored. An
-                        // unscored or replayed hand keeps its number.
-                        if (GameProperties.WasHandScored)
+                        // unscored or replayed hand keeps its number; a replay follows a scored
+                        // hand, which stays scored.
+                        if (GameProperties.WasHandScored && !ReplayHand)
                         {
                             GameProperties.HandNumber = GameProperties.HandNumber + 1;
                         }
-                        GameProperties.WasHandScored = false;
+                        GameProperties.WasHandScored = ReplayHand;
                         Hand.PickingTeamPointsWon = 0;
                         Hand.OpponentTeamPointsWon = 0;
                         Hand.RemainingTrumpCards = 14;
@@ -1009,12 +1010,12 @@ namespace GameLogic
                     }
                     else
                     {
-                        if (GameProperties.WasHandScored)
+                        if (GameProperties.WasHandScored && !ReplayHand)
                         {
                             GameProperties.HandNumber = GameProperties.HandNumber + 1;
                             HandNbrChanged();
                         }
-                        GameProperties.WasHandScored = false;
+                        GameProperties.WasHandScored = ReplayHand;
                         Hand.PickingTeamPointsWon = 0;
                         Hand.OpponentTeamPointsWon = 0;
                         Hand.RemainingTrumpCards = 14;

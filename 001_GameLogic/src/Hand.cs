@@ -1124,7 +1124,7 @@ namespace GameLogic
 
             for (int i = pTrickOwnerCard.PlayedPosition; i < 5; i++)
             {
-                if (oTrickCards[i - 1].Type != pCardLed.Type 
+                if (oTrickCards[i].Type != pCardLed.Type 
                     && oTrickCards[i].PointValue > 9
                     && Players.PlayerList[oTrickCards[i].PlayerNumber - 1].PartnerProbability != (int)SHEnums.PartnerProbability.High)
                 {

@@ -373,13 +373,11 @@ namespace GameLogic
                 if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && !this.Player.Hand.CalledAceBeenPlayed &&
                     this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {
-                    // The results of these two calls are discarded; the method always continues to
-                    // the low-bias lead below.
-                    this.Player.LeadLowSuitCA(SHEnums.PlayType.Lead);
+                    return this.Player.LeadLowSuitCA(SHEnums.PlayType.Lead);
                 } 
                 else
                 {
-                    this.Player.PlayLowSuit();
+                    return this.Player.PlayLowSuit();
                 } 
             }
             return this.Player.PlayLowBias(SHEnums.PlayType.Lead); 
@@ -389,8 +387,8 @@ namespace GameLogic
         {
             if (this.Player.OriginalTrumpCount < 4)
             {
-                // In called-ace mode a player holding only trumps skips this block and falls
-                // through to the trump rules below.
+                // A player holding only trumps skips this block and falls through to the trump
+                // rules below.
                 if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce)
                 {
                     if (this.Player.Cards.Count != this.Player.TrumpCount)
@@ -402,7 +400,7 @@ namespace GameLogic
                             return card;
                     }
                 }
-                else
+                else if (this.Player.Cards.Count != this.Player.TrumpCount)
                 {
                     Card card1 = LeadShortSuit();
                     if (card1 == null)

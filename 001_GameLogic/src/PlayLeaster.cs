@@ -244,10 +244,10 @@ namespace GameLogic
             {
                 /* play highest card plus position check if player number five */
                 if (Player.Position == 5 && Player.TrickWon == 0 &&
-                    CardUtility.GetNextHighestCard(SHEnums.CardType.Spades, Player.Cards, rowHighCard.CardKey) != null &&
-                    CardUtility.GetPointValue(Deck.GetTrickCards(Player.Hand.TrickNumber)) + CardUtility.GetNextHighestCard(SHEnums.CardType.Spades, Player.Cards, rowHighCard.CardKey).PointValue < 16)
+                    CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, rowHighCard.CardKey) != null &&
+                    CardUtility.GetPointValue(Deck.GetTrickCards(Player.Hand.TrickNumber)) + CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, rowHighCard.CardKey).PointValue < 16)
                 {
-                    return CardUtility.GetNextHighestCard(SHEnums.CardType.Spades, Player.Cards, rowHighCard.CardKey);
+                    return CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, rowHighCard.CardKey);
                 }
 
                 // Trick 5 leaves two cards, so keeping or giving the last trick depends on which

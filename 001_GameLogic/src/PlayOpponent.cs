@@ -914,9 +914,7 @@ namespace GameLogic
                                 if (trumpRemaining == 3 && Player.TrumpCount == 2)
                                 {
                                     Card holeCard = CardUtility.GetCard(SHEnums.Card.AT, Player.Cards);
-                                    // The GetTrickOwner result was already dereferenced above, so
-                                    // this null branch cannot be reached by normal flow.
-                                    if (trickOwner == null)
+                                    if (holeCard == null)
                                     {
                                         holeCard = CardUtility.GetCard(SHEnums.Card.TT, Player.Cards);
                                     }

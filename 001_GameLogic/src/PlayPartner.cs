@@ -311,7 +311,7 @@ namespace GameLogic
           {
             // The current winner ranks below the external partner card, so playing that card wins
             // and shows the partnership; it falls back when the card is not in hand.
-            if (oTrickTopCard.CardKey < this.Player.Hand.ExternalPartnerCardKey)
+            if (oTrickTopCard.CardKey > this.Player.Hand.ExternalPartnerCardKey)
             {
               Card oCard = CardUtility.GetCard(this.Player.Hand.ExternalPartnerCardKey, this.Player.Cards);
 
@@ -896,15 +896,13 @@ namespace GameLogic
               return CardUtility.GetHighestCard(SHEnums.CardType.Spades, this.Player.Cards);
             }
 
-            // Here the outcome of the non-suit check is the opposite of the hearts and suit
-            // versions: a high card follows when a non-suit card has been played.
             if (CardUtility.HasNonSuitBeenPlayed(this.Player.Hand.TrickNumber, (int)SHEnums.CardType.Spades))
             {
-              return CardUtility.GetHighestCard(SHEnums.CardType.Spades, this.Player.Cards);
+              return CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards);
             }
             else
             {          
-              return CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards);
+              return CardUtility.GetHighestCard(SHEnums.CardType.Spades, this.Player.Cards);
             }
           }
           else

@@ -348,7 +348,7 @@ namespace GameLogic
 				if (lRemainingActiveTrump == 2 || (lRemainingActiveTrump == 3 && Player.TrumpCount == 2)) {
 					if (Player.Hand.IsOpponent(Players.PlayerList[lHighCard.PlayerNumber - 1]) && Player.Hand.ExternalPartnerCardKey != 0) {
 						Card lPartnerCard = CardUtility.GetCard (Player.Hand.ExternalPartnerCardKey, Deck.ActiveCards);
-						if (lPartnerCard != null && lPartnerCard.CardKey < lHighCard.CardKey) {
+						if (lPartnerCard != null && lPartnerCard.CardKey < lHighCard.CardKey && CardUtility.GetNextHighestCard (SHEnums.CardType.Trump, Player.Cards, lHighCard.CardKey) != null) {
 							return CardUtility.GetNextHighestCard (SHEnums.CardType.Trump, Player.Cards, lHighCard.CardKey);
 						}
 					}
@@ -833,7 +833,7 @@ namespace GameLogic
 					if (Player.Position == SHEnums.Position.Fourth.GetHashCode ()) {
 						return DetermineTakeOnEnd (lHighCard);
 					}
-					else if (HighCard3 != null && HighCard1 != null && HighCard1.CardKey == HandHighCard1.CardKey && HighCard3.CardKey == HandHighCard3.CardKey && lHighCard.CardKey == HandHighCard2.CardKey && Player.Hand.IsOpponent (Players.PlayerList [lHighCard.PlayerNumber - 1])) {
+					else if (HighCard3 != null && HighCard1 != null && HandHighCard2 != null && HighCard1.CardKey == HandHighCard1.CardKey && HighCard3.CardKey == HandHighCard3.CardKey && lHighCard.CardKey == HandHighCard2.CardKey && Player.Hand.IsOpponent (Players.PlayerList [lHighCard.PlayerNumber - 1])) {
 						return HighCard1;
 					}
 					else if (CardUtility.TimesSuitLead (pCardLeadRow.Type, Deck.Cards) > 0) {
@@ -861,7 +861,7 @@ namespace GameLogic
 										}
 									}
 									else {
-										Player.PlayCard(CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards), SHEnums.PointValue.High, SHEnums.RankCardType.NotYetPlayed);
+										return Player.PlayCard(CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards), SHEnums.PointValue.High, SHEnums.RankCardType.NotYetPlayed);
 									}
 								}
 								else {
@@ -1138,7 +1138,7 @@ namespace GameLogic
 				}
 			}
 
-			if (HighCard3 != null && HighCard1 != null && HighCard1.CardKey == HandHighCard1.CardKey && HighCard3.CardKey == HandHighCard3.CardKey && pRow.CardKey == HandHighCard2.CardKey && Player.Hand.IsOpponent (Players.PlayerList [pRow.PlayerNumber - 1])) {
+			if (HighCard3 != null && HighCard1 != null && HandHighCard2 != null && HighCard1.CardKey == HandHighCard1.CardKey && HighCard3.CardKey == HandHighCard3.CardKey && pRow.CardKey == HandHighCard2.CardKey && Player.Hand.IsOpponent (Players.PlayerList [pRow.PlayerNumber - 1])) {
 				return HighCard1;
 			}
 			else if (Player.Hand.TrickNumber == 5) {
@@ -1171,7 +1171,7 @@ namespace GameLogic
 						if (Player.Hand.Partner == 0) {
 							// Card keys are 1-based, so the external partner card sits at index
 							// key - 1 in Deck.Cards.
-							if (HighCard1 != null && Player.Hand.HowManyMissingCards (Deck.Cards [Player.Hand.ExternalPartnerCardKey - 1], HighCard1, Player) == 1) {
+							if (HighCard1 != null && Player.Hand.ExternalPartnerCardKey != 0 && Player.Hand.HowManyMissingCards (Deck.Cards [Player.Hand.ExternalPartnerCardKey - 1], HighCard1, Player) == 1) {
 								return HighCard1;
 							}
 						}

@@ -581,12 +581,12 @@ namespace GameLogic
             if (Type == (int)SHEnums.PlayerType.Picker || Type == (int)SHEnums.PlayerType.PickerAndPartner)
             {
                 pHighRank = Hand.GetRankOfCard(pHigh, Deck.PickerActiveCards, pRankCardType);
-                pLowRank = Hand.GetRankOfCard(pCard, Deck.PickerActiveCards, pRankCardType);
+                pLowRank = Hand.GetRankOfCard(pLow, Deck.PickerActiveCards, pRankCardType);
             }
             else
             {
                 pHighRank = Hand.GetRankOfCard(pHigh, Deck.ActiveCards, pRankCardType);
-                pLowRank = Hand.GetRankOfCard(pCard, Deck.ActiveCards, pRankCardType);
+                pLowRank = Hand.GetRankOfCard(pLow, Deck.ActiveCards, pRankCardType);
             }
 
             // Only directly adjacent ranks are swapped. Example: ranks 4 and 5 differ by 1 and get
@@ -765,8 +765,9 @@ namespace GameLogic
                 SendingMessage(this, new SendMessageEventArgs(Name + " blitzes " + pBlitz, (int)SHEnums.ColorIndicator.Blitz, (int)SHEnums.MessageSoundType.PickerPartner));
 
             // Under any partner method other than CallAce, blitzing the red jacks reveals an
-            // opponent or partner as the partner.
-            if (!(GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce))
+            // opponent or partner as the partner when the external partner card is the jack of
+            // diamonds.
+            if (!(GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce) && Hand.ExternalPartnerCardKey == (int)SHEnums.Card.JD)
             {
                 if (Type == (int)SHEnums.PlayerType.Opponent || Type == (int)SHEnums.PlayerType.Partner)
                 {
@@ -778,13 +779,12 @@ namespace GameLogic
             }
 
             // Blitzing the black jacks reveals the partner only when the external partner card is
-            // the black jack of spades, still outside CallAce. It checks AllowRJBlitzFlag, not the
-            // black-jack flag.
+            // the black jack of spades, still outside CallAce.
             if (!(GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce) && Hand.ExternalPartnerCardKey == (int)SHEnums.Card.JS)
             {
                 if (Type == (int)SHEnums.PlayerType.Opponent || Type == (int)SHEnums.PlayerType.Partner)
                 {
-                    if (GameProperties.AllowRJBlitzFlag && pBlitzType == SHEnums.BlitzType.BlackJacks)
+                    if (GameProperties.AllowBJBlitzFlag && pBlitzType == SHEnums.BlitzType.BlackJacks)
                     {
                         SetPartner();
                     }
@@ -1644,7 +1644,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// A crackback by the hidden partner reveals it. Any other crack by a non-opponent marks
+        /// A crackback by the hidden partner reveals it. Any other crack by an opponent marks
         /// the cracker as a likely opponent with Low probability.
         /// </summary>
         public void Cracked(SHEnums.CrackType pCrackType)
@@ -1668,7 +1668,7 @@ namespace GameLogic
             }
             else
             {
-                if (Type != (int)SHEnums.PlayerType.Opponent)
+                if (Type == (int)SHEnums.PlayerType.Opponent)
                 {
                     DeclarePlayerProbabilityType(SHEnums.PlayerProbabilityType.Opponent);
                     PartnerProbability = (int)SHEnums.PartnerProbability.Low;

@@ -407,6 +407,7 @@ namespace SheepsheadTHEGame
             }
             mHuman.BuryCard(pCard1);
             mHuman.BuryCard(pCard2);
+            mHuman.SetOrignalTrumpCount();
             mHuman.RepositionCards();
             mBurying = false;
             ShowTable();
@@ -435,6 +436,11 @@ namespace SheepsheadTHEGame
                 if (mPartners.PartnerCard != null)
                 {
                     DeclareAce(mPartners.PartnerCard);
+                    return;
+                }
+                if (mPartners.PartnerCard1 == null)
+                {
+                    GoAlone();
                     return;
                 }
                 Intent pIntent = HandIntent(typeof(DeclareAceActivity));

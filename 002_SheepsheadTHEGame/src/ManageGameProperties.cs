@@ -214,6 +214,7 @@ namespace SheepsheadTHEGame
 
 			// Key names must stay identical to those read in Load.
 			myEditor.PutInt("HandNumber", pGameProperties.HandNumber);
+			myEditor.PutBoolean("WasHandScored", pGameProperties.WasHandScored);
             myEditor.PutInt("Doublers", pGameProperties.Doublers);
 			myEditor.PutInt("GamesPlayed", pGameProperties.GamesPlayed);
 			myEditor.PutInt("Dealer", pGameProperties.Dealer);

@@ -9,7 +9,7 @@ using Android.Widget;
 
 namespace SheepsheadTHEGame
 {
-    [Activity(Label = "Sheesphead, THE Game - Stats", ConfigurationChanges = (Android.Content.PM.ConfigChanges.KeyboardHidden | Android.Content.PM.ConfigChanges.Orientation), ScreenOrientation = Android.Content.PM.ScreenOrientation.Nosensor)]
+    [Activity(Label = "Sheepshead, THE Game - Stats", ConfigurationChanges = (Android.Content.PM.ConfigChanges.KeyboardHidden | Android.Content.PM.ConfigChanges.Orientation), ScreenOrientation = Android.Content.PM.ScreenOrientation.Nosensor)]
     public class StatsActivity : Activity
     {
         protected override void OnCreate(Bundle bundle)
