@@ -17,7 +17,55 @@ namespace Tests
 
         public static void Seed(int seed)
         {
-            typeof(Deck).GetField("mRandom", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Random(seed));
+            Seed(new Random(seed));
+        }
+
+        static void Seed(Random random)
+        {
+            typeof(Deck).GetField("mRandom", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, random);
+        }
+
+        /// <summary>
+        /// Arranges the next deal: the cards named for seats 1 to 5 and then the blind ("QC JD AH"), each filled up to
+        /// six (two for the blind) from the cards nobody was given, in key order. The deck's random hands the keys out
+        /// in the order Deck.Deal deals: three each from the dealer on, the blind, three each from seat 1 on. Later
+        /// deals are seeded.
+        /// </summary>
+        public static void Arrange(params string[] seats)
+        {
+            Seed(new Arranged(seats));
+        }
+
+        class Arranged : Random
+        {
+            readonly string[] seats;
+            readonly Queue<int> keys = new Queue<int>();
+            bool dealt;
+
+            public Arranged(string[] seats) : base(0) { this.seats = seats; }
+
+            public override int Next(int minValue, int maxValue)
+            {
+                if (!dealt)
+                    Deal(Players.PlayerList[0].GameProperties.Dealer);
+                dealt = true;
+                return keys.Count > 0 ? keys.Dequeue() : base.Next(minValue, maxValue);
+            }
+
+            void Deal(int dealer)
+            {
+                List<int>[] hands = Enumerable.Range(0, 6).Select(i => (i < seats.Length ? seats[i] : "")
+                    .Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(c => (int)Enum.Parse<SHEnums.Card>(c)).ToList()).ToArray();
+                Queue<int> rest = new Queue<int>(Enumerable.Range(1, 32).Where(k => !hands.Any(h => h.Contains(k))));
+                for (int i = 0; i < 6; i++)
+                    while (hands[i].Count < (i == 5 ? 2 : 6)) hands[i].Add(rest.Dequeue());
+                for (int round = 0; round < 2; round++)
+                {
+                    for (int k = 1; k <= 5; k++)
+                        foreach (int key in hands[round == 0 ? (dealer + k - 1) % 5 : k - 1].GetRange(round * 3, 3)) keys.Enqueue(key);
+                    if (round == 0) foreach (int key in hands[5]) keys.Enqueue(key);
+                }
+            }
         }
 
         public Table(GameProperties gp, int seed, string callingProgram = "Android")

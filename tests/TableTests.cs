@@ -378,6 +378,100 @@ namespace Tests
             Assert.True(phone.Shows("btnDeal"));
         }
 
+        /// <summary>Deals the next hand as arranged (see Table.Arrange). The human is seat 3: first to pick under the
+        /// first dealer, seat 2, and last under the second.</summary>
+        void DealArranged(params string[] seats)
+        {
+            Table.Arrange(seats);
+            phone.Do("tap btnDeal");
+        }
+
+        /// <summary>Starts the table with these settings and plays its first hand, so seat 3 deals next.</summary>
+        void StartSecondHand(params string[] settings)
+        {
+            StartTable(5, settings);
+            phone.Do("tap btnDeal");
+            if (phone.Shows("btnPick")) phone.Do("tap btnPass");
+            PlayToTheEnd();
+        }
+
+        [Fact]
+        public void BlackJackBlitzShowsTheCalledJacksHolderAsPartner()
+        {
+            StartSecondHand("PartnerMethod 2", "BlitzBlackJacks true", "OpponentCrack true", "GoAloneAfterPicking false", "UsePlayButton false");
+            DealArranged("AH TH KH NH AS TS", "AX TX KX NX EX SX", "JC JS SH EH SS ES", "QC QS JD JH AT TT", "", "QD KS");
+            Assert.Equal((int)SHEnums.PlayerType.Picker, Players.PlayerList[3].Type);
+            Assert.True(phone.Shows("cbBlitzBJ"), phone.Screen);
+            phone.Do("tap cbBlitzBJ");
+            phone.Do("tap CloseBlitz");
+
+            Assert.Equal((int)SHEnums.PlayerType.Partner, Players.PlayerList[2].Type);
+            Assert.Contains("\"Partner\"", phone.Line("txtPlayer3PickPart"));
+        }
+
+        [Fact]
+        public void RedJackBlitzAfterTheCallOffLeavesTheHumanAnOpponent()
+        {
+            StartSecondHand("PartnerMethod 2", "BlitzRedJacks true", "OpponentCrack true", "UsePlayButton false");
+            DealArranged("AH TH KH NH AS TS", "AX TX KX NX EX SX", "JH JD SH EH SS ES", "QC QS QH QD AT TT");
+            phone.Do("tap cbBlitzRJ");
+            phone.Do("tap CloseBlitz");
+            Assert.Contains("calls off the partner", phone.Screen);
+            Assert.Contains("Your Name blitzes", phone.Screen);
+            PlayToTheEnd();
+
+            Assert.Equal((int)SHEnums.PlayerType.Opponent, Players.PlayerList[2].Type);
+            Assert.Equal(0, Players.PlayerList.Sum(p => p.GamePoints));
+        }
+
+        [Fact]
+        public void CrackMarksTheCrackerAsOpponentAndNotThePickerWhoCracksBack()
+        {
+            StartTable(0, "OpponentCrack true", "CrackBack true", "ShowPartner 2", "UsePlayButton false");
+            DealArranged("AH TH AX TX AS TS", "", "JC JS JH JD KH NH", "QC QS QH AT TT KT", "", "ET ST");
+            phone.Do("tap btnPick");
+            Bury();
+            phone.Do("tap cbCrackBack");
+            phone.Do("tap CloseBlitz");
+
+            Assert.Contains("One Eye Jack cracks", phone.Screen);
+            Assert.Contains("\"(O)\"", phone.Line("txtPlayer4PickPart"));
+            Assert.DoesNotContain("(O)", phone.Line("txtPlayer3PickPart"));
+        }
+
+        [Fact]
+        public void ReplayKeepsTheHandNumberAndTheGameEndsAfterItsLastHand()
+        {
+            StartTable(5, "HandsPerGame 2");
+            for (int hand = 1; hand <= 3; hand++)
+            {
+                phone.Do(hand == 2 ? "tap btnReplay" : "tap btnDeal");
+                Assert.Contains("ncHand TextView \"" + (hand == 3 ? 2 : 1) + "\"", phone.Screen);
+                if (phone.Shows("btnPick")) phone.Do("tap btnPass");
+                for (int step = 0; step < 200 && !phone.Shows("btnDeal") && !phone.Screen.StartsWith("== Sheepshead, THE Game - Stats"); step++)
+                    PlayOneStep();
+                Assert.Equal(hand == 3, phone.Screen.StartsWith("== Sheepshead, THE Game - Stats"));
+            }
+            Assert.Equal(1, Players.PlayerList[0].GameProperties.GamesPlayed);
+
+            phone.Do("tap ButtonClose");
+            phone.Do("tap btnDeal");
+            Assert.Contains("ncHand TextView \"1\"", phone.Screen);
+            Assert.Equal(0, Players.PlayerList.Sum(p => System.Math.Abs(p.GamePoints)));
+        }
+
+        [Fact]
+        public void HandLeftUnscoredKeepsItsNumberAfterARestart()
+        {
+            StartSecondHand();
+            phone.Do("tap btnDeal");
+            Assert.Contains("ncHand TextView \"2\"", phone.Screen);
+
+            phone.Start("MainActivity");
+            phone.Do("tap btnDeal");
+            Assert.Contains("ncHand TextView \"2\"", phone.Screen);
+        }
+
         [Fact]
         public void MessagesAreSpokenWhenTheSoundSettingAdmitsThem()
         {
