@@ -473,6 +473,52 @@ namespace Tests
         }
 
         [Fact]
+        public void SuggestAnswersAPickerWhoLeadsEveryTrickWithTrump()
+        {
+            StartTable(0, "PartnerMethod 0", "SuggestCard true", "UsePlayButton false");
+            DealArranged("", "", "QC QS QH JC JS JH", "", "", "AT TT");
+            phone.Do("tap btnPick");
+            foreach (string tap in new[] { "btnCard7", "btnCard8", "btnYes", "btnPartner" })
+                phone.Do("tap " + tap);
+            for (int trick = 1; trick <= 4; trick++)
+            {
+                Assert.Equal((trick - 1) * 5, Deck.Cards.Count(c => c.TrickNumber != 0 && c.TrickNumber < 7));
+                Assert.Contains("Suggest: play ", phone.Do("tap btnSuggest"));
+                PlayOneStep();
+            }
+        }
+
+        [Fact]
+        public void CallWithEveryAceHeldAndNoTenToCallGoesAlone()
+        {
+            StartTable(0, "UsePlayButton false");
+            DealArranged("", "", "QC JD AH TH AX TX", "", "", "AS KS");
+            phone.Do("tap btnPick");
+            foreach (string tap in new[] { "btnCard7", "btnCard8", "btnYes", "btnPartner" })
+                phone.Do("tap " + tap);
+            PlayToTheEnd();
+
+            Assert.Contains("Score for hand 1", phone.Screen);
+            Assert.Equal(3, PriorHand.Partner);
+            Assert.Equal(BaseScore(), PriorHand.GamePoints);
+            Assert.Equal(-4 * Players.PlayerList[0].GamePoints, Players.PlayerList[2].GamePoints);
+        }
+
+        [Fact]
+        public void ClubsTrumpSetBetweenHandsMakesTheNextHandsClubsTrump()
+        {
+            StartSecondHand();
+            phone.Do("menu GameOptions");
+            phone.Do("set ClubsTrump true");
+            phone.Do("back");
+            phone.Do("tap btnDeal");
+
+            Assert.All(Deck.Cards.Where(c => c.Name.EndsWith("Clubs")), c => Assert.Equal((int)SHEnums.CardType.Trump, c.Type));
+            Assert.All(Deck.Cards.Where(c => c.Name.EndsWith("Diamonds") && !c.Name.StartsWith("Queen") && !c.Name.StartsWith("Jack")),
+                c => Assert.Equal((int)SHEnums.CardType.Suit, c.Type));
+        }
+
+        [Fact]
         public void MessagesAreSpokenWhenTheSoundSettingAdmitsThem()
         {
             StartTable(5, "SoundOption 2");
