@@ -63,7 +63,8 @@ namespace Tests
         // left (546, 1008, 1549), an opponent with a single trump (2021, 2993), the picker unable to overtake (1725, 3756).
         // Under the settings the sweep drew: a called-ace bury of a club from a hand with none (36891), the picker
         // unable to overtake on trick 5 (25778), no second high card after an in-the-hole trump (23431), a picker
-        // alone with no partner card (325927), a picker holding only trump on trick 4 outside called ace (4149).
+        // alone with no partner card (325927), a picker holding only trump on trick 4 outside called ace (4149), an
+        // opponent trumping in when the top card is an in-the-hole trump (595091).
         [Theory]
         [InlineData(546)] [InlineData(1008)] [InlineData(1549)]
         [InlineData(2021)] [InlineData(2993)]
@@ -73,6 +74,7 @@ namespace Tests
         [InlineData(23431, "PartnerMethod=3 ModeOfPlay=1 NoPicker=2 ClubsTrump=False PowerTrump=False PlayCalledAceSuit=False AllowBQBlitzFlag=False AllowRQBlitzFlag=False AllowBJBlitzFlag=False AllowRJBlitzFlag=True AllowCrackFlag=False AllowCrackBackFlag=True AllowPickerAloneFlag=False AllowDoublers=True CallUpPartner=1 ScoringMethod=0 PlaySixthTrickCard=False PlaySingleSuitCard=False")]
         [InlineData(325927, "PartnerMethod=3 ModeOfPlay=1 NoPicker=1 ClubsTrump=False PowerTrump=True PlayCalledAceSuit=False AllowBQBlitzFlag=True AllowRQBlitzFlag=True AllowBJBlitzFlag=True AllowRJBlitzFlag=True AllowCrackFlag=True AllowCrackBackFlag=True AllowPickerAloneFlag=True AllowDoublers=True CallUpPartner=1 ScoringMethod=1 PlaySixthTrickCard=False PlaySingleSuitCard=False")]
         [InlineData(4149, "PartnerMethod=1 ModeOfPlay=2 NoPicker=0 ClubsTrump=False PowerTrump=False PlayCalledAceSuit=False AllowBQBlitzFlag=True AllowRQBlitzFlag=True AllowBJBlitzFlag=True AllowRJBlitzFlag=False AllowCrackFlag=True AllowCrackBackFlag=False AllowPickerAloneFlag=True AllowDoublers=False CallUpPartner=0 ScoringMethod=1 PlaySixthTrickCard=True PlaySingleSuitCard=True")]
+        [InlineData(595091, "PartnerMethod=3 ModeOfPlay=2 NoPicker=0 ClubsTrump=False PowerTrump=True PlayCalledAceSuit=True AllowBQBlitzFlag=True AllowRQBlitzFlag=True AllowBJBlitzFlag=True AllowRJBlitzFlag=True AllowCrackFlag=False AllowCrackBackFlag=True AllowPickerAloneFlag=False AllowDoublers=False CallUpPartner=0 ScoringMethod=1 PlaySixthTrickCard=False PlaySingleSuitCard=False")]
         public void ComputerPlayersAlwaysFindACard(int seed, string settings = null)
         {
             var table = new Table(settings == null ? Table.Props(seed % 4, seed / 4 % 3, seed / 12 % 3) : Table.Props(settings), seed);

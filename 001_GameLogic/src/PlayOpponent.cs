@@ -2901,7 +2901,7 @@ namespace GameLogic
             int picker = Player.Hand.GetRelativePositionPicker(Player.PlayerNumber);
             int partner = Player.Hand.GetRelativePositionPartner(Player.PlayerNumber);
 
-            if (highestTrump.CardKey != HandHighCard1.CardKey)
+            if (HandHighCard1 == null || highestTrump.CardKey != HandHighCard1.CardKey)
             {
                 return null;
             }
