@@ -561,11 +561,11 @@ namespace SheepsheadTHEGame
         }
 
         /// <summary>
-        /// An intent carrying the human's six cards by slot, the buried cards and the device size.
+        /// A SizeIntent that also carries the human's six cards by slot and the buried cards.
         /// </summary>
         private Intent HandIntent(Type pActivity)
         {
-            Intent pIntent = new Intent(this, pActivity);
+            Intent pIntent = SizeIntent(pActivity);
             for (int i = 1; i <= 6; i++)
             {
                 Card pCard = mHuman.GetCardByPosition(i);
@@ -577,7 +577,6 @@ namespace SheepsheadTHEGame
                 pIntent.PutExtra("Discard1", pDiscards[0].ImageKey);
                 pIntent.PutExtra("Discard2", pDiscards[1].ImageKey);
             }
-            pIntent.PutExtra("DeviceSize", mGameProperties.DeviceSize);
             return pIntent;
         }
 
