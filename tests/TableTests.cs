@@ -26,10 +26,13 @@ namespace Tests
             Assert.DoesNotContain("dialog \"", phone.Run("", "MainActivity"));
         }
 
-        /// <summary>Taps Play, or the first card the table accepts, until the hand is over.</summary>
+        const string StatsScreen = "== Sheepshead, THE Game - Stats";
+
+        /// <summary>Taps Play, or the first card the table accepts, until the hand is over or a game's end opens the
+        /// statistics.</summary>
         void PlayToTheEnd()
         {
-            for (int step = 0; step < 200 && !phone.Shows("btnDeal"); step++)
+            for (int step = 0; step < 200 && !phone.Shows("btnDeal") && !phone.Screen.StartsWith(StatsScreen); step++)
                 PlayOneStep();
         }
 
@@ -303,10 +306,7 @@ namespace Tests
         [Fact]
         public void NewGameConfirmedClearsTheTotalsAndCancelledChangesNothing()
         {
-            StartTable(5);
-            phone.Do("tap btnDeal");
-            if (phone.Shows("btnPick")) phone.Do("tap btnPass");
-            PlayToTheEnd();
+            StartSecondHand();
             string points = phone.Line("ncPlayer1Points");
 
             phone.Do("menu NewGame");
@@ -448,9 +448,8 @@ namespace Tests
                 phone.Do(hand == 2 ? "tap btnReplay" : "tap btnDeal");
                 Assert.Contains("ncHand TextView \"" + (hand == 3 ? 2 : 1) + "\"", phone.Screen);
                 if (phone.Shows("btnPick")) phone.Do("tap btnPass");
-                for (int step = 0; step < 200 && !phone.Shows("btnDeal") && !phone.Screen.StartsWith("== Sheepshead, THE Game - Stats"); step++)
-                    PlayOneStep();
-                Assert.Equal(hand == 3, phone.Screen.StartsWith("== Sheepshead, THE Game - Stats"));
+                PlayToTheEnd();
+                Assert.Equal(hand == 3, phone.Screen.StartsWith(StatsScreen));
             }
             Assert.Equal(1, Players.PlayerList[0].GameProperties.GamesPlayed);
 
