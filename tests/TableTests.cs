@@ -488,6 +488,34 @@ namespace Tests
         }
 
         [Fact]
+        public void SuggestLeadsFromTheBottomOfALongSuitForACalledAcePickerShortOfTrump()
+        {
+            StartTable(0, "SuggestCard true", "UsePlayButton false");
+            DealArranged("", "", "QH EH AX TX KX EX", "", "", "NS ES");
+            phone.Do("tap btnPick");
+            foreach (string tap in new[] { "btnCard7", "btnCard8", "btnYes", "btnPartner", "DeclareAce1" })
+                phone.Do("tap " + tap);
+            Assert.Equal((int)SHEnums.Card.AH, Players.PlayerList[2].Hand.CalledAce.CardKey);
+
+            Assert.Contains("Suggest: play ", phone.Do("tap btnSuggest"));
+        }
+
+        [Fact]
+        public void TrumpPutInTheHoleLeavesTheHandPlayable()
+        {
+            StartTable(0, "UsePlayButton false");
+            DealArranged("", "", "QC QS QH JS JD AT", "", "", "TT KT");
+            phone.Do("tap btnPick");
+            foreach (string tap in new[] { "btnCard7", "btnCard8", "btnYes", "btnPartner", "DeclareAce1", "InTheHole1", "btnCard2" })
+                phone.Do("tap " + tap);
+            Assert.True(CardUtility.GetCard(SHEnums.Card.QC, Deck.Cards).InTheHoleCard);
+            PlayToTheEnd();
+
+            Assert.Contains("Score for hand 1", phone.Screen);
+            Assert.Equal(BaseScore(), PriorHand.GamePoints);
+        }
+
+        [Fact]
         public void CallWithEveryAceHeldAndNoTenToCallGoesAlone()
         {
             StartTable(0, "UsePlayButton false");

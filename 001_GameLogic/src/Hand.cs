@@ -1592,8 +1592,8 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// pRank is 1-based into the picker's or the general active list. Returns null when that
-        /// rank is not trump, or when the player does not hold the card.
+        /// pRank is 1-based among the trump of the picker's or the general active list. Returns
+        /// null when that list holds fewer trump, or when the player does not hold the card.
         /// </summary>
         public Card GetCardByRank(int pRank, Player pPlayer)
         {
@@ -1601,12 +1601,12 @@ namespace GameLogic
             if (pPlayer.Type == (int)SHEnums.PlayerType.Picker
                 || pPlayer.Type == (int)SHEnums.PlayerType.PickerAndPartner)
             {
-                oCard = Deck.PickerActiveCards[pRank - 1];
+                oCard = Deck.PickerActiveCards.FindAll(c => c.Type == (int)SHEnums.CardType.Trump).ElementAtOrDefault(pRank - 1);
             }
             else
-                oCard = Deck.ActiveCards[pRank - 1];
+                oCard = Deck.ActiveCards.FindAll(c => c.Type == (int)SHEnums.CardType.Trump).ElementAtOrDefault(pRank - 1);
 
-            if (oCard.Type != (int)SHEnums.CardType.Trump)
+            if (oCard == null)
                 return null;
             else
                 return CardUtility.GetCard(oCard.CardKey, pPlayer.Cards);
@@ -1614,9 +1614,9 @@ namespace GameLogic
 
         public Card GetCardByRank(int pRank)
         {
-            Card oCard = Deck.ActiveCards[pRank - 1];
+            Card oCard = Deck.ActiveCards.FindAll(c => c.Type == (int)SHEnums.CardType.Trump).ElementAtOrDefault(pRank - 1);
 
-            if (oCard.Type != (int)SHEnums.CardType.Trump)
+            if (oCard == null)
                 return null;
             else
                 return CardUtility.GetCard(oCard.CardKey, Deck.ActiveCards);
@@ -1624,9 +1624,9 @@ namespace GameLogic
 
         public Card GetCardByRankPicker(int pRank)
         {
-            Card oCard = Deck.PickerActiveCards[pRank - 1];
+            Card oCard = Deck.PickerActiveCards.FindAll(c => c.Type == (int)SHEnums.CardType.Trump).ElementAtOrDefault(pRank - 1);
 
-            if (oCard.Type != (int)SHEnums.CardType.Trump)
+            if (oCard == null)
                 return null;
             else
                 return CardUtility.GetCard(oCard.CardKey, Deck.PickerActiveCards);
@@ -1776,14 +1776,17 @@ namespace GameLogic
             int iCounter = 0;
             int iLowRank = 0;
 
-            iLowRank = GetRankOfCard(pLowCard, Deck.ActiveCards, SHEnums.RankCardType.Played);
+            bool bPicker = pPlayer.Type == (int)SHEnums.PlayerType.Picker
+                || pPlayer.Type == (int)SHEnums.PlayerType.PickerAndPartner;
+            List<Card> oRankCards = bPicker ? Deck.PickerActiveCards : Deck.ActiveCards;
 
-            for (int i = (GetRankOfCard(pHighCard, Deck.ActiveCards, SHEnums.RankCardType.Played) + 1); i < iLowRank; i++)
+            iLowRank = GetRankOfCard(pLowCard, oRankCards, SHEnums.RankCardType.Played);
+
+            for (int i = (GetRankOfCard(pHighCard, oRankCards, SHEnums.RankCardType.Played) + 1); i < iLowRank; i++)
             {
                 Card oCard = null;
 
-                if (pPlayer.Type == (int)SHEnums.PlayerType.Picker
-                    || pPlayer.Type == (int)SHEnums.PlayerType.PickerAndPartner)
+                if (bPicker)
                 {
                     oCard = CardUtility.GetCard(GetCardByRankPicker(i).CardKey, pPlayer.Cards);
                 }

@@ -793,11 +793,11 @@ namespace GameLogic
                 return CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards);
             if (this.Player.SpadeCount == 2 && this.Player.Hand.CalledAceType != (int)SHEnums.CardType.Spades)
                 return CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards);
-            if (this.Player.SuitCount == 3 && this.Player.Hand.CalledAceType != (int)SHEnums.CardType.Suit)
+            if (this.Player.SuitCount >= 3 && this.Player.Hand.CalledAceType != (int)SHEnums.CardType.Suit)
                 return CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards);
-            if (this.Player.HeartCount == 3 && this.Player.Hand.CalledAceType != (int)SHEnums.CardType.Hearts)
+            if (this.Player.HeartCount >= 3 && this.Player.Hand.CalledAceType != (int)SHEnums.CardType.Hearts)
                 return CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards);
-            if (this.Player.SpadeCount == 3 && this.Player.Hand.CalledAceType != (int)SHEnums.CardType.Spades)
+            if (this.Player.SpadeCount >= 3 && this.Player.Hand.CalledAceType != (int)SHEnums.CardType.Spades)
                 return CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards);
             if (this.Player.SpadeCount == 0 && this.Player.HeartCount == 0 && this.Player.Hand.CalledAceType != (int)SHEnums.CardType.Suit)
                 return CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards);
