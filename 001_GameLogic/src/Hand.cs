@@ -1601,10 +1601,10 @@ namespace GameLogic
             if (pPlayer.Type == (int)SHEnums.PlayerType.Picker
                 || pPlayer.Type == (int)SHEnums.PlayerType.PickerAndPartner)
             {
-                oCard = Deck.PickerActiveCards.FindAll(c => c.Type == (int)SHEnums.CardType.Trump).ElementAtOrDefault(pRank - 1);
+                oCard = GetCardByRankPicker(pRank);
             }
             else
-                oCard = Deck.ActiveCards.FindAll(c => c.Type == (int)SHEnums.CardType.Trump).ElementAtOrDefault(pRank - 1);
+                oCard = GetCardByRank(pRank);
 
             if (oCard == null)
                 return null;
