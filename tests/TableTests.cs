@@ -131,6 +131,8 @@ namespace Tests
         {
             DealUntilAskedToPick(4);
             phone.Do("tap btnPick");
+            phone.Do("tap btnDiscard1");
+            Assert.True(phone.Shows("btnCard8"));
             Assert.StartsWith("bury ", Bury());
             for (int step = 0; step < 100 && !phone.Shows("btnDeal"); step++)
             {
@@ -532,6 +534,22 @@ namespace Tests
         }
 
         [Fact]
+        public void CalledTenRanksAsDealtInTheNextHand()
+        {
+            StartTable(0, "UsePlayButton false");
+            DealArranged("", "", "QC JD AH KH AX AS", "", "", "QS JS");
+            phone.Do("tap btnPick");
+            foreach (string tap in new[] { "btnCard7", "btnCard8", "btnYes", "btnPartner", "DeclareAce1" })
+                phone.Do("tap " + tap);
+            Card calledTen = Players.PlayerList[2].Hand.CalledAce;
+            Assert.Equal(10, calledTen.PointValue);
+            PlayToTheEnd();
+
+            DealArranged();
+            Assert.Equal(5, CardUtility.GetCard(calledTen.CardKey, Deck.Cards).Order);
+        }
+
+        [Fact]
         public void ClubsTrumpSetBetweenHandsMakesTheNextHandsClubsTrump()
         {
             StartSecondHand();
@@ -541,6 +559,7 @@ namespace Tests
             phone.Do("tap btnDeal");
 
             Assert.All(Deck.Cards.Where(c => c.Name.EndsWith("Clubs")), c => Assert.Equal((int)SHEnums.CardType.Trump, c.Type));
+            Assert.Equal(4, CardUtility.GetCard(SHEnums.Card.AT, Deck.Cards).TrumpValue);
             Assert.All(Deck.Cards.Where(c => c.Name.EndsWith("Diamonds") && !c.Name.StartsWith("Queen") && !c.Name.StartsWith("Jack")),
                 c => Assert.Equal((int)SHEnums.CardType.Suit, c.Type));
         }

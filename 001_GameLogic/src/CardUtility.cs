@@ -122,8 +122,7 @@ namespace GameLogic {
                 }
             }
 
-            // If no candidate is found, vHighestCard is still null and this line throws.
-            if(pCard.CardKey == vHighestCard.CardKey) {
+            if(vHighestCard != null && pCard.CardKey == vHighestCard.CardKey) {
                 return true;
             }
 

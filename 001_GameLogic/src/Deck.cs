@@ -601,7 +601,7 @@ namespace GameLogic
             }
         /// <summary>
         /// After a blitz, raises the Order of every trump from the blitzed pair's second card to
-        /// key 16, so the blitzed card outranks its partner; queen of clubs and the non-blitzed
+        /// key 14, so the blitzed card outranks its partner; queen of clubs and the non-blitzed
         /// pair cards stay unchanged.
         /// </summary>
         public static void ChangeCardOrder(SHEnums.BlitzType pBlitzType)
@@ -613,8 +613,9 @@ namespace GameLogic
                 });
             foreach (Card c in Cards)
                 {
-                // Keys above 16 are sorted after all lower keys, so the loop can stop there.
-                if (c.CardKey > 16)
+                // Keys above 14 are not trump and are sorted after all lower keys, so the loop can
+                // stop there.
+                if (c.CardKey > 14)
                     {
                     return;
                     }

@@ -2333,15 +2333,13 @@ namespace GameLogic
                             this.BuryHighestCard(SHEnums.CardType.Spades);
                             pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                             lowestCard = CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards);
-                            // SuitCount, a card count, is compared with HeartPoints, a point
-                            // total, in this branch.
-                            if (this.Player.SuitCount > this.Player.HeartPoints)
+                            if (this.Player.SuitPoints > this.Player.SpadePoints)
                             {
                                 this.BuryHighestCard(SHEnums.CardType.Suit);
                             }
                             else
                             {
-                                this.BuryHighestCard(SHEnums.CardType.Hearts);
+                                this.BuryHighestCard(SHEnums.CardType.Spades);
                             }
                             this.DeclarePartner(pCard);
                         }

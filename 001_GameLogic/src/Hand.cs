@@ -921,8 +921,9 @@ namespace GameLogic
                     if (oCard.PlayerNumber != Picker)
                         Players.PlayerList[oCard.PlayerNumber - 1].SetPlayerProbabilityModeOfPlay(SHEnums.PartnerProbability.High, true);
 
-                    if(CardUtility.GetLowestCard(SHEnums.CardType.Trump, Deck.GetTrickCards(TrickNumber)).PlayerNumber != Picker)
-                        Players.PlayerList[oCard.PlayerNumber - 1].SetPlayerProbabilityModeOfPlay(SHEnums.PartnerProbability.High, true);
+                    Card oLowCard = CardUtility.GetLowestCard(SHEnums.CardType.Trump, Deck.GetTrickCards(TrickNumber));
+                    if(oLowCard.PlayerNumber != Picker)
+                        Players.PlayerList[oLowCard.PlayerNumber - 1].SetPlayerProbabilityModeOfPlay(SHEnums.PartnerProbability.High, true);
                 }
 
                 return oTrumpCard.PlayerNumber;
@@ -1022,8 +1023,9 @@ namespace GameLogic
 
         /// <summary>
         /// Normalises each card's type from its key before copying it into PlayedCards. Keys 1 to
-        /// 14 become Trump, 15 to 20 Hearts, 21 to 26 Suit and 27 to 32 Spades. The copy is a new
-        /// Card, so later changes to Type or Order on the hand card are not seen in PlayedCards.
+        /// 14 become Trump, 15 to 20 Hearts, 21 to 26 Suit and 27 to 32 Spades. The copy takes the
+        /// dealt Order of its key (14 down to 1 for trump, 6 down to 1 in each suit), so a blitz,
+        /// an in-the-hole card or a called ten does not carry into the next deal.
         /// </summary>
         private void AddCardsToPlayedCards(List<Card> pCards)
         {
@@ -1037,7 +1039,8 @@ namespace GameLogic
                     card.Type = (int)SHEnums.CardType.Suit;
                 if (card.CardKey >= 27 && card.CardKey <= 32 && card.Type != (int)SHEnums.CardType.Spades)
                     card.Type = (int)SHEnums.CardType.Spades;
-                Deck.PlayedCards.Add(new Card(card.CardKey, card.Name, card.DisplayName, card.Type, card.Order,
+                Deck.PlayedCards.Add(new Card(card.CardKey, card.Name, card.DisplayName, card.Type,
+                    card.CardKey <= 14 ? 15 - card.CardKey : 6 - (card.CardKey - 15) % 6,
                     card.TrumpValue, card.PointValue, card.ImageKey));
             }
         }

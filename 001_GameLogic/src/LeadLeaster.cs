@@ -57,10 +57,10 @@ namespace GameLogic
             Card medCard = null;
             Card longestCard = null;
 
-            // Starts at 7 so that any real Order passes the first "< shortestOrder" test; medOrder
-            // starts at 0, so "< medOrder" stays false until a med card has been set.
+            // Both start at 7 so that any real Order passes the first "<" test; once a med card
+            // has been set, medOrder is 1 and no long card is taken after it.
             var shortestOrder = 7;
-            var medOrder = 0;
+            var medOrder = 7;
 
             if (lowestHeart != null)
             {
@@ -101,8 +101,6 @@ namespace GameLogic
                     medOrder = lowestSpade.Order;
                 }
 
-                // This can only pass when medOrder is above 2. Since a med card always has Order
-                // 1, it never passes once a med card exists.
                 if (spadeCount > 2 && playedSpadeCount == 0 && lowestSpade.Order == 2 && lowestSpade.Order < medOrder)
                 {
                     longestCard = lowestSpade;

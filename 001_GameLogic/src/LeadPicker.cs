@@ -542,13 +542,14 @@ namespace GameLogic
         private Card LeadTrick5()
         {
             // Holding no trump in called-ace mode, a non-partner leads the called suit while the
-            // called ace is still unplayed.
+            // called ace is still unplayed and a card of that suit is held.
             if (this.Player.TrumpCount == 0)
             {
+                Card calledSuitCard = CardUtility.GetHighestCard((SHEnums.CardType)this.Player.Hand.CalledAceType, this.Player.Cards);
                 if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce
-                    && !this.Player.Hand.CalledAceBeenPlayed && this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
+                    && !this.Player.Hand.CalledAceBeenPlayed && this.Player.Hand.Picker != this.Player.Hand.InternalPartner && calledSuitCard != null)
                 {
-                    return CardUtility.GetHighestCard((SHEnums.CardType)this.Player.Hand.CalledAceType, this.Player.Cards);
+                    return calledSuitCard;
                 }
 
                 // With no trump left anywhere, the highest suit card leads only when it cannot be

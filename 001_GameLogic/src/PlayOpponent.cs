@@ -155,9 +155,9 @@ namespace GameLogic
                 return CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
             }
 
-            // Fifth trick, JackOfDiamonds partner method, picker not playing with an internal
+            // Fifth trick, called-ace partner method, picker not playing with an internal
             // partner, called ace still out, and two trumps left. Of the two trumps, the code
-            // returns whichever carries more points.
+            // returns whichever carries fewer points.
             if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce
                     && Player.Hand.TrickNumber == 5 && Player.Hand.Picker != Player.Hand.InternalPartner
                         && !Player.Hand.CalledAceBeenPlayed && Player.TrumpCount == 2)
@@ -166,9 +166,9 @@ namespace GameLogic
                 Card lowestCard = CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
                 Card highestTrump1 = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
 
-                // lowestCard and highestTrump1 are the two trumps held. The one with the larger
-                // PointValue is played, so points go to the trick. Example: values 0 and 10 give
-                // the 10-point card.
+                // lowestCard and highestTrump1 are the two trumps held. The one with the smaller
+                // PointValue is played, the higher trump on a tie. Example: values 0 and 10 give
+                // the 0-point card.
                 if (lowestCard.PointValue < highestTrump1.PointValue)
                 {
                     return lowestCard;
@@ -1928,11 +1928,11 @@ namespace GameLogic
                         {
                             if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Player.Hand.Picker != Player.Hand.InternalPartner)
                             {
-                                Player.PlayLowSuitCA(SHEnums.PlayType.Play, trickOwner.CardKey);
+                                return Player.PlayLowSuitCA(SHEnums.PlayType.Play, trickOwner.CardKey);
                             }
                             else
                             {
-                                Player.PlayLowSuit();
+                                return Player.PlayLowSuit();
                             }
                         }
                         else
@@ -2389,9 +2389,7 @@ namespace GameLogic
                     {
                         if (Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]) == true)
                         {
-                            // The PlayAceTen result is not returned here, so play continues to the
-                            // seat checks below.
-                            Player.PlayAceTen();
+                            return Player.PlayAceTen();
                         }
                         else
                         {

@@ -1128,7 +1128,8 @@ namespace GameLogic
             Card pCard = GetBuryCardByPosition(pIndex);
             if (DeclaringUnburyCard != null)
                 DeclaringUnburyCard(this, new CardEventArgs(pCard));
-            pCard.BuriedPosition = (int)SHEnums.BurningPosition.None;
+            if (pCard != null)
+                pCard.BuriedPosition = (int)SHEnums.BurningPosition.None;
         }
 
         /// <summary>

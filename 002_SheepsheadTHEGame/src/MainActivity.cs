@@ -382,8 +382,7 @@ namespace SheepsheadTHEGame
 
         private void DiscardTapped(int pSlot)
         {
-            if (mHuman.GetBuryCardByPosition(pSlot) != null)
-                mHuman.UnburyCard(pSlot);
+            mHuman.UnburyCard(pSlot);
             ShowTable();
         }
 

@@ -107,8 +107,9 @@ namespace SheepsheadTHEGame
             // it.
             pGameProperties.NoPicker = System.Convert.ToInt32(mySharedPreferences.GetString("NoPicker", "0"));
             pGameProperties.ViewInTheHoleCard = System.Convert.ToInt32(mySharedPreferences.GetString("ShowInTheHoleCard", "0"));
-            // Parsed as decimal rather than int, so fractional speeds such as "1.5" are accepted.
-            pGameProperties.VoiceSpeedAndroid = System.Convert.ToDecimal(mySharedPreferences.GetString("VoiceSpeed", "1"));
+            // Parsed as decimal rather than int, so fractional speeds such as "1.5" are accepted,
+            // with the dot of the stored values whatever the device's language.
+            pGameProperties.VoiceSpeedAndroid = System.Convert.ToDecimal(mySharedPreferences.GetString("VoiceSpeed", "1"), System.Globalization.CultureInfo.InvariantCulture);
             pGameProperties.PlaySixthTrickCard = mySharedPreferences.GetBoolean("PlaySixthTrick", true);
             pGameProperties.ScoringMethod = System.Convert.ToInt32(mySharedPreferences.GetString("ScoringMethod", "1"));
             pGameProperties.CallUpPartner = System.Convert.ToInt32(mySharedPreferences.GetString("CallUpPartner", "0"));
