@@ -98,6 +98,21 @@ namespace Tests
             Assert.NotEqual(jackOfHearts.TrickNumber, CardUtility.GetCard(SHEnums.Card.JD, Deck.Cards).TrickNumber);
         }
 
+        // Each seed leads a computer player into a rule that once chose another card: a trump-in that swaps to the
+        // neighbouring trump with fewer points (1008: 9D over KD on the 7C lead), a picker who cannot overtake on
+        // trick 5 and plays the trump that PlayCard chooses (86: QH, keeping JS), a leaster fifth seat with no trick
+        // yet that takes the trick with the next higher trump (2: QC over QH).
+        [Theory]
+        [InlineData(1008, 0, 0, 0, SHEnums.Card.NT, 1)]
+        [InlineData(86, 2, 0, 0, SHEnums.Card.QH, 5)]
+        [InlineData(2, 2, 0, (int)SHEnums.NoPicker.Leaster, SHEnums.Card.QC, 2)]
+        public void ComputerPlaysTheCardItsRuleChooses(int seed, int partnerMethod, int modeOfPlay, int noPicker, SHEnums.Card card, int trick)
+        {
+            new Table(Table.Props(partnerMethod, modeOfPlay, noPicker), seed).PlayHand();
+
+            Assert.Equal(trick, CardUtility.GetCard(card, Deck.Cards).TrickNumber);
+        }
+
         [Fact]
         public void MultiDeviceHandIsPlayedAndScored()
         {
