@@ -545,11 +545,12 @@ namespace GameLogic
             // called ace is still unplayed and a card of that suit is held.
             if (this.Player.TrumpCount == 0)
             {
-                Card calledSuitCard = CardUtility.GetHighestCard((SHEnums.CardType)this.Player.Hand.CalledAceType, this.Player.Cards);
                 if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce
-                    && !this.Player.Hand.CalledAceBeenPlayed && this.Player.Hand.Picker != this.Player.Hand.InternalPartner && calledSuitCard != null)
+                    && !this.Player.Hand.CalledAceBeenPlayed && this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {
-                    return calledSuitCard;
+                    Card calledSuitCard = CardUtility.GetHighestCard((SHEnums.CardType)this.Player.Hand.CalledAceType, this.Player.Cards);
+                    if (calledSuitCard != null)
+                        return calledSuitCard;
                 }
 
                 // With no trump left anywhere, the highest suit card leads only when it cannot be
