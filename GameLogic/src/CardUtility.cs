@@ -113,7 +113,7 @@ namespace GameLogic {
             Card vHighestCard = null;
 
             foreach(Card vTempCard in Deck.ActiveCards) {
-                if(vTempCard.Status != 2) {
+                if(vTempCard.Status != (int)SHEnums.CardStatus.Blind) {
                     if(pCard.Type == vTempCard.Type && vTempCard.InTheHoleCard == true) {
                         vHighestCard = vTempCard;
                     }else if((vTempCard.Type == pCard.Type) && (vHighestCard == null)) {
@@ -258,8 +258,8 @@ namespace GameLogic {
             int vCount = 0;
 
             foreach(Card vTempCard in Cards) {
-                if((vTempCard.CardKey == 5) || (vTempCard.CardKey == 6) || 
-                    (vTempCard.CardKey == 7) || (vTempCard.CardKey == 8)) {
+                if((vTempCard.CardKey == (int)SHEnums.Card.JC) || (vTempCard.CardKey == (int)SHEnums.Card.JS) || 
+                    (vTempCard.CardKey == (int)SHEnums.Card.JH) || (vTempCard.CardKey == (int)SHEnums.Card.JD)) {
                     if(vTempCard.PlayerNumber == pPlayer ||
                         vTempCard.PlayerNumber == 6) { //6 = Blind
                         vCount += 1;
@@ -328,8 +328,8 @@ namespace GameLogic {
             foreach(Card vTempCard in Cards) {
                 // Keys 1–4 are the queens counted here; each occurrence is counted, including
                 // duplicates.
-                if((vTempCard.CardKey == 1) || (vTempCard.CardKey == 2) || 
-                    (vTempCard.CardKey == 3) || (vTempCard.CardKey == 4)) {
+                if((vTempCard.CardKey == (int)SHEnums.Card.QC) || (vTempCard.CardKey == (int)SHEnums.Card.QS) || 
+                    (vTempCard.CardKey == (int)SHEnums.Card.QH) || (vTempCard.CardKey == (int)SHEnums.Card.QD)) {
                     vCount += 1;
                 }
             }
@@ -341,7 +341,7 @@ namespace GameLogic {
             int vCount = 0;
             foreach(Card vTempCard in Cards) {
                 // Only keys 15, 21 and 27 are counted.
-                if(vTempCard.CardKey == 21 || vTempCard.CardKey == 27 || vTempCard.CardKey == 15) {              
+                if(vTempCard.CardKey == (int)SHEnums.Card.AX || vTempCard.CardKey == (int)SHEnums.Card.AS || vTempCard.CardKey == (int)SHEnums.Card.AH) {              
                     vCount += 1;
                 }
             }
@@ -353,9 +353,9 @@ namespace GameLogic {
             int vCount = 0;
             foreach(Card vTempCard in Cards) {
                 // Adds the three tens' keys, 16, 22 and 28, to the three ace keys.
-                if((vTempCard.CardKey == 21) || (vTempCard.CardKey == 27) || 
-                    (vTempCard.CardKey == 15) || (vTempCard.CardKey == 22) || 
-                    (vTempCard.CardKey == 28) || (vTempCard.CardKey == 16)) {
+                if((vTempCard.CardKey == (int)SHEnums.Card.AX) || (vTempCard.CardKey == (int)SHEnums.Card.AS) || 
+                    (vTempCard.CardKey == (int)SHEnums.Card.AH) || (vTempCard.CardKey == (int)SHEnums.Card.TX) || 
+                    (vTempCard.CardKey == (int)SHEnums.Card.TS) || (vTempCard.CardKey == (int)SHEnums.Card.TH)) {
                     vCount += 1;
                 }
             }
@@ -365,8 +365,8 @@ namespace GameLogic {
         public static int HowManyJacks(List<Card> Cards) {
             int vCount = 0;
             foreach(Card vTempCard in Cards) {
-                if((vTempCard.CardKey == 5) || (vTempCard.CardKey == 6) || 
-                    (vTempCard.CardKey == 7) || (vTempCard.CardKey == 8)) {
+                if((vTempCard.CardKey == (int)SHEnums.Card.JC) || (vTempCard.CardKey == (int)SHEnums.Card.JS) || 
+                    (vTempCard.CardKey == (int)SHEnums.Card.JH) || (vTempCard.CardKey == (int)SHEnums.Card.JD)) {
                     vCount += 1;
                 }
             }
@@ -379,7 +379,7 @@ namespace GameLogic {
             if(vHoldCard == null) { return false; }
 
             // A card counts as played if its Status is 1 or it has been assigned to any trick.
-            if(vHoldCard.Status == 1 || vHoldCard.TrickNumber != 0) {
+            if(vHoldCard.Status == (int)SHEnums.CardStatus.OutOfPlay || vHoldCard.TrickNumber != 0) {
                 return true;
             }
             return false;
@@ -389,7 +389,7 @@ namespace GameLogic {
             Card vHoldCard = GetCard(pCardKey, Cards);
             if(vHoldCard == null) { return false; }
 
-            if(vHoldCard.Status == 1 || vHoldCard.TrickNumber != 0) {
+            if(vHoldCard.Status == (int)SHEnums.CardStatus.OutOfPlay || vHoldCard.TrickNumber != 0) {
                 return true;
             }
             return false;
@@ -409,7 +409,7 @@ namespace GameLogic {
             int vCount = 0;
 
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Status == 1 && vTempCard.Type == (int)pCardType) {
+                if(vTempCard.Status == (int)SHEnums.CardStatus.OutOfPlay && vTempCard.Type == (int)pCardType) {
                     vCount += 1;
                 }
             }
@@ -434,7 +434,7 @@ namespace GameLogic {
         public static int GetLeadCount(SHEnums.CardType pCardType, List<Card> Cards) {
             int vCount = 0;
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Status == 1 && vTempCard.PlayedPosition == 1
+                if(vTempCard.Status == (int)SHEnums.CardStatus.OutOfPlay && vTempCard.PlayedPosition == 1
                     && vTempCard.Type == (int)pCardType) {
                     vCount += 1;
                 }
@@ -451,8 +451,8 @@ namespace GameLogic {
         /// </summary>
         public static bool HasPlayerPlayedNonTrump(int pPlayerNumber, List<Card> Cards, Card pCardLed) {
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Status == 1 && vTempCard.PlayerNumber == pPlayerNumber && 
-                    vTempCard.Type != 0 && vTempCard.Type != pCardLed.Type) {               
+                if(vTempCard.Status == (int)SHEnums.CardStatus.OutOfPlay && vTempCard.PlayerNumber == pPlayerNumber && 
+                    vTempCard.Type != (int)SHEnums.CardType.Trump && vTempCard.Type != pCardLed.Type) {               
                     return true;
                 }
             }
@@ -461,7 +461,7 @@ namespace GameLogic {
 
         public static Card GetNonTrumpCard(List<Card> Cards) {
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Type != 0) {               
+                if(vTempCard.Type != (int)SHEnums.CardType.Trump) {               
                     return vTempCard;
                 }
             }
@@ -471,7 +471,7 @@ namespace GameLogic {
 
         public static bool HasSuitBeenLed(SHEnums.CardType pCardType, List<Card> Cards) {
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Status == 1 && vTempCard.PlayedPosition == 1
+                if(vTempCard.Status == (int)SHEnums.CardStatus.OutOfPlay && vTempCard.PlayedPosition == 1
                         && vTempCard.Type == (int)pCardType) {
                     return true;
                 }
@@ -517,7 +517,7 @@ namespace GameLogic {
         public static int TimesSuitLead(int pCardType, List<Card> Cards) {
             int vTimes = 0;
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Status == 1 && vTempCard.PlayedPosition == 1 
+                if(vTempCard.Status == (int)SHEnums.CardStatus.OutOfPlay && vTempCard.PlayedPosition == 1 
                      && vTempCard.Type  == pCardType) {
                     vTimes += 1;
                 }
@@ -580,7 +580,7 @@ namespace GameLogic {
 
             foreach(Card vTempCard in Deck.Cards) {
                 // Status 2 marks discards, the same status IsHighestCard skips.
-                if(vTempCard.Status == 2) {
+                if(vTempCard.Status == (int)SHEnums.CardStatus.Blind) {
                     vDiscardCards.Add(vTempCard);
                 }
             }
@@ -591,7 +591,7 @@ namespace GameLogic {
             int vTotalDiscardValue = 0;
 
             foreach(Card vTempCard in Deck.Cards) {
-                if(vTempCard.Status == 2) {
+                if(vTempCard.Status == (int)SHEnums.CardStatus.Blind) {
                     vTotalDiscardValue += vTempCard.PointValue;
                 }
             }
@@ -622,8 +622,8 @@ namespace GameLogic {
 
         public static Card GetAce(List<Card> Cards) {
             foreach(Card vTempCard in Cards) {
-                if((vTempCard.CardKey == 15) || (vTempCard.CardKey == 21) 
-                        || (vTempCard.CardKey == 27)) {
+                if((vTempCard.CardKey == (int)SHEnums.Card.AH) || (vTempCard.CardKey == (int)SHEnums.Card.AX) 
+                        || (vTempCard.CardKey == (int)SHEnums.Card.AS)) {
                     return vTempCard;
                 }
             }
@@ -632,8 +632,8 @@ namespace GameLogic {
 
         public static Card GetTen(List<Card> Cards) {
             foreach(Card vTempCard in Cards) {
-				if((vTempCard.CardKey == 16) || (vTempCard.CardKey == 22)
-                        || (vTempCard.CardKey == 28)) {
+				if((vTempCard.CardKey == (int)SHEnums.Card.TH) || (vTempCard.CardKey == (int)SHEnums.Card.TX)
+                        || (vTempCard.CardKey == (int)SHEnums.Card.TS)) {
                     return vTempCard;
                 }
             }
@@ -643,8 +643,8 @@ namespace GameLogic {
         public static int GetAcesCount(List<Card> Cards) {
             int vCount = 0;
             foreach(Card vTempCard in Cards) {
-                if((vTempCard.CardKey == 15) || (vTempCard.CardKey == 21) 
-                        || (vTempCard.CardKey == 27)) {
+                if((vTempCard.CardKey == (int)SHEnums.Card.AH) || (vTempCard.CardKey == (int)SHEnums.Card.AX) 
+                        || (vTempCard.CardKey == (int)SHEnums.Card.AS)) {
                     vCount += 1;
                 }
             }
@@ -680,7 +680,7 @@ namespace GameLogic {
             Card vTheCard = null;
 
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Type == 1 || vTempCard.Type == 2 || vTempCard.Type == 3) {
+                if(vTempCard.Type == (int)SHEnums.CardType.Hearts || vTempCard.Type == (int)SHEnums.CardType.Suit || vTempCard.Type == (int)SHEnums.CardType.Spades) {
                     if(vTempCard.PointValue > vPointValue) {
                         vPointValue = vTempCard.PointValue;
                         vTheCard = vTempCard;
@@ -699,7 +699,7 @@ namespace GameLogic {
             Card vTheCard = null;
 
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Type == 1 || vTempCard.Type == 2 || vTempCard.Type == 3) {
+                if(vTempCard.Type == (int)SHEnums.CardType.Hearts || vTempCard.Type == (int)SHEnums.CardType.Suit || vTempCard.Type == (int)SHEnums.CardType.Spades) {
                     if(vTempCard.PointValue < vPointValue) {
                         vPointValue = vTempCard.PointValue;
                         vTheCard = vTempCard;
@@ -776,7 +776,7 @@ namespace GameLogic {
             int vCount = 0;
             foreach(Card vTempCard in Deck.ActiveCards) {
                 // Counts type-0 cards that have not yet been put in any trick.
-                if(vTempCard.TrickNumber == 0 && vTempCard.Type == 0) {
+                if(vTempCard.TrickNumber == 0 && vTempCard.Type == (int)SHEnums.CardType.Trump) {
                     vCount += 1;
                 }
             }
@@ -785,7 +785,7 @@ namespace GameLogic {
 
         public static bool HasNonSuitBeenPlayed(int pTrickNumber, int pCardType) {
             foreach(Card vTempCard in Deck.Cards) {
-                if(vTempCard.TrickNumber == pTrickNumber && vTempCard.Type != 0 && vTempCard.Type != pCardType) {
+                if(vTempCard.TrickNumber == pTrickNumber && vTempCard.Type != (int)SHEnums.CardType.Trump && vTempCard.Type != pCardType) {
                     return true;
                 }
             }

@@ -91,7 +91,7 @@ namespace GameLogic
             IndexCards();
             foreach (Player p in Players.PlayerList)
                 {
-                if (p.State == 1)
+                if (p.State == (int)SHEnums.PlayerState.Human)
                     {
                     PositionPlayerCards(p.PlayerNumber);
                     }
@@ -270,7 +270,7 @@ namespace GameLogic
                 }
             foreach (Player p in Players.PlayerList)
                 {
-                if (p.State == 1)
+                if (p.State == (int)SHEnums.PlayerState.Human)
                     {
                     PositionPlayerCards(p.PlayerNumber);
                     }
@@ -353,7 +353,7 @@ namespace GameLogic
 
             foreach (Card c in Cards)
                 {
-                if (c.Status != 1)
+                if (c.Status != (int)SHEnums.CardStatus.OutOfPlay)
                     {
                     MyList.Add(c);
                     }
@@ -374,7 +374,7 @@ namespace GameLogic
 
             foreach (Card c in Cards)
                 {
-                if (c.Status == 0)
+                if (c.Status == (int)SHEnums.CardStatus.InPlay)
                     {
                     MyList.Add(c);
                     }
@@ -396,7 +396,7 @@ namespace GameLogic
 
             foreach (Card c in Cards)
                 {
-                if (c.PlayerNumber == pPlayerNumber && c.Status == 0)
+                if (c.PlayerNumber == pPlayerNumber && c.Status == (int)SHEnums.CardStatus.InPlay)
                     {
                     MyList.Add(c);
                     }
@@ -619,7 +619,7 @@ namespace GameLogic
                     {
                     return;
                     }
-                if (c.CardKey == 1)
+                if (c.CardKey == (int)SHEnums.Card.QC)
                     {
                     continue;
                     }
@@ -628,37 +628,37 @@ namespace GameLogic
                     c.Order = c.Order + 1;
                     continue;
                     }
-                if (pBlitzType == SHEnums.BlitzType.BlackQueens && c.CardKey == 2)
+                if (pBlitzType == SHEnums.BlitzType.BlackQueens && c.CardKey == (int)SHEnums.Card.QS)
                     {
                     PastCard = true;
                     c.Order = c.Order + 1;
                     continue;
                     }
-                if (c.CardKey == 3)
+                if (c.CardKey == (int)SHEnums.Card.QH)
                     {
                     continue;
                     }
-                if (pBlitzType == SHEnums.BlitzType.RedQueens && c.CardKey == 4)
-                    {
-                    PastCard = true;
-                    c.Order = c.Order + 1;
-                    continue;
-                    }
-                if (c.CardKey == 5)
-                    {
-                    continue;
-                    }
-                if (pBlitzType == SHEnums.BlitzType.BlackJacks && c.CardKey == 6)
+                if (pBlitzType == SHEnums.BlitzType.RedQueens && c.CardKey == (int)SHEnums.Card.QD)
                     {
                     PastCard = true;
                     c.Order = c.Order + 1;
                     continue;
                     }
-                if (c.CardKey == 7)
+                if (c.CardKey == (int)SHEnums.Card.JC)
                     {
                     continue;
                     }
-                if (pBlitzType == SHEnums.BlitzType.RedJacks && c.CardKey == 8)
+                if (pBlitzType == SHEnums.BlitzType.BlackJacks && c.CardKey == (int)SHEnums.Card.JS)
+                    {
+                    PastCard = true;
+                    c.Order = c.Order + 1;
+                    continue;
+                    }
+                if (c.CardKey == (int)SHEnums.Card.JH)
+                    {
+                    continue;
+                    }
+                if (pBlitzType == SHEnums.BlitzType.RedJacks && c.CardKey == (int)SHEnums.Card.JD)
                     {
                     PastCard = true;
                     c.Order = c.Order + 1;
@@ -696,7 +696,7 @@ namespace GameLogic
                 }
             foreach (Player p in Players.PlayerList)
                 {
-                if (p.State == 1)
+                if (p.State == (int)SHEnums.PlayerState.Human)
                     {
                     PositionPlayerCards(p.PlayerNumber);
                     }

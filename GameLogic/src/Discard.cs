@@ -61,7 +61,7 @@ namespace GameLogic
             {
                 // The event check sits inside the loop, so with no subscriber nothing is buried,
                 // but the hand is still walked.
-                if (((card.Type != 0) && (card.Type != (int)pCardType)) && (this.DeclaringBuryCard != null))
+                if (((card.Type != (int)SHEnums.CardType.Trump) && (card.Type != (int)pCardType)) && (this.DeclaringBuryCard != null))
                 {
                     this.DeclaringBuryCard(this, new CardEventArgs(card));
                 }
@@ -93,7 +93,7 @@ namespace GameLogic
             Card card = null;
             foreach (Card suitCard in this.Player.Cards)
             {
-                if ((suitCard.Type == 3) || ((suitCard.Type == 2) || (suitCard.Type == 1)))
+                if ((suitCard.Type == (int)SHEnums.CardType.Spades) || ((suitCard.Type == (int)SHEnums.CardType.Suit) || (suitCard.Type == (int)SHEnums.CardType.Hearts)))
                 {
                     // Strict greater-than means the first card in hand order wins a tie. For
                     // example, two 10-point cards: the earlier one is buried.
@@ -163,7 +163,7 @@ namespace GameLogic
         /// </summary>
         private void DeclarePartner(Card pCard)
         {
-            if ((this.Player.State != 1) && (this.DeclaringPartner != null))
+            if ((this.Player.State != (int)SHEnums.PlayerState.Human) && (this.DeclaringPartner != null))
             {
                 this.DeclaringPartner(this, new CardEventArgs(pCard));
             }
@@ -178,7 +178,7 @@ namespace GameLogic
             // Cards with PlayerNumber 6 are the ones not yet owned by a seat. They are reassigned
             // to the picker before any counts are taken, so the trump and suit counts below
             // include them.
-            if (this.Player.State != 1)
+            if (this.Player.State != (int)SHEnums.PlayerState.Human)
             {
                 foreach (Card card in Deck.Cards)
                 {
@@ -191,7 +191,7 @@ namespace GameLogic
             // The called-ace path runs only when the partner method is 3 and the picker is not
             // also the internal partner. Every other case, including method 3 with the picker as
             // internal partner, uses the jack-of-diamonds logic.
-            if ((this.GameProperties.PartnerMethod == 3) && (this.Player.Hand.Picker != this.Player.Hand.InternalPartner))
+            if ((this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce) && (this.Player.Hand.Picker != this.Player.Hand.InternalPartner))
             {
                 this.DetermineCalledAceDiscard();
             }
@@ -245,7 +245,7 @@ namespace GameLogic
             }
             // Under method 3 the called-ace wrapper has already asked about going alone, so asking
             // again here would raise a second partner event.
-            if (this.GameProperties.PartnerMethod != 3)
+            if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
             {
                 this.DetermineGoingAlone();
             }
@@ -319,7 +319,7 @@ namespace GameLogic
                 num++;
             }
             this.BuryHighestSuit();
-            if (this.GameProperties.PartnerMethod != 3)
+            if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
             {
                 this.DetermineGoingAlone();
             }
@@ -354,19 +354,19 @@ namespace GameLogic
                     // Type 2 maps to hearts, 1 to spades and 3 to Suit here. This mapping differs
                     // from the one implied elsewhere, so it must not be copied between branches
                     // without checking.
-                    if (nonTrumpCard.Type == 2)
+                    if (nonTrumpCard.Type == (int)SHEnums.CardType.Suit)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                         this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Hearts);
                         this.DeclarePartner(pCard);
                     }
-                    else if (nonTrumpCard.Type == 1)
+                    else if (nonTrumpCard.Type == (int)SHEnums.CardType.Hearts)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
                         this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Spades);
                         this.DeclarePartner(pCard);
                     }
-                    else if (nonTrumpCard.Type == 3)
+                    else if (nonTrumpCard.Type == (int)SHEnums.CardType.Spades)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                         this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Suit);
@@ -405,7 +405,7 @@ namespace GameLogic
         {
             this.BuryHighestSuit();
             this.BuryHighestSuit();
-            if (this.GameProperties.PartnerMethod != 3)
+            if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
             {
                 this.DetermineGoingAlone();
             }
@@ -488,7 +488,7 @@ namespace GameLogic
                     this.BuryThisCard(aceOfSuit);
                     this.BuryLowTrump();
                     lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                    if (lowTrump.Type == 1)
+                    if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
                     {
                         // The card numbers 15, 21 and 27 select the called card by CardKey. They
                         // are chosen from the suit type of the card kept.
@@ -505,7 +505,7 @@ namespace GameLogic
                     this.BuryThisCard(aceOfHearts);
                     this.BuryLowTrump();
                     lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                    if (lowTrump.Type == 2)
+                    if (lowTrump.Type == (int)SHEnums.CardType.Suit)
                     {
                         pCard = CardUtility.GetCard(21, Deck.Cards);
                     }
@@ -520,7 +520,7 @@ namespace GameLogic
                     this.BuryThisCard(aceOfSpades);
                     this.BuryLowTrump();
                     lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                    if (lowTrump.Type == 1)
+                    if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
                     {
                         pCard = CardUtility.GetCard(15, Deck.Cards);
                     }
@@ -562,15 +562,15 @@ namespace GameLogic
                 lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
                 // These are separate ifs, not an else chain. If the kept card's Type is none of 1,
                 // 2 or 3, pCard stays null and null is declared.
-                if (lowTrump.Type == 1)
+                if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
                 {
                     pCard = CardUtility.GetCard(15, Deck.Cards);
                 }
-                if (lowTrump.Type == 3)
+                if (lowTrump.Type == (int)SHEnums.CardType.Spades)
                 {
                     pCard = CardUtility.GetCard(27, Deck.Cards);
                 }
-                if (lowTrump.Type == 2)
+                if (lowTrump.Type == (int)SHEnums.CardType.Suit)
                 {
                     pCard = CardUtility.GetCard(21, Deck.Cards);
                 }
@@ -601,12 +601,12 @@ namespace GameLogic
                     // off-suit cards that is two cards, provided only the ace is worth 11.
                     foreach (Card card in this.Player.Cards)
                     {
-                        if ((card.Type != 0) && (card.PointValue != 11))
+                        if ((card.Type != (int)SHEnums.CardType.Trump) && (card.PointValue != 11))
                         {
                             this.BuryThisCard(card);
                         }
                     }
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
@@ -623,7 +623,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards));
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards));
-                            if (this.GameProperties.PartnerMethod != 3)
+                            if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                             {
                                 this.DetermineGoingAlone();
                             }
@@ -633,7 +633,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards));
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards));
-                            if (this.GameProperties.PartnerMethod != 3)
+                            if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                             {
                                 this.DetermineGoingAlone();
                             }
@@ -646,7 +646,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards));
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards));
-                            if (this.GameProperties.PartnerMethod != 3)
+                            if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                             {
                                 this.DetermineGoingAlone();
                             }
@@ -656,7 +656,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards));
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards));
-                            if (this.GameProperties.PartnerMethod != 3)
+                            if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                             {
                                 this.DetermineGoingAlone();
                             }
@@ -669,7 +669,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards));
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards));
-                            if (this.GameProperties.PartnerMethod != 3)
+                            if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                             {
                                 this.DetermineGoingAlone();
                             }
@@ -679,7 +679,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards));
                             this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards));
-                            if (this.GameProperties.PartnerMethod != 3)
+                            if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                             {
                                 this.DetermineGoingAlone();
                             }
@@ -704,7 +704,7 @@ namespace GameLogic
                         this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards));
                         this.BuryThisCard(CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards));
                     }
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
@@ -715,7 +715,7 @@ namespace GameLogic
                 {
                     this.BuryThisCard(aceOfHearts);
                     this.BuryThisCard(aceOfSpades);
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
@@ -728,7 +728,7 @@ namespace GameLogic
             {
                 this.BuryHighestSuit();
                 this.BuryHighestSuit();
-                if (this.GameProperties.PartnerMethod != 3)
+                if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                 {
                     this.DetermineGoingAlone();
                 }
@@ -740,7 +740,7 @@ namespace GameLogic
                 {
                     this.BuryHighestSuit();
                     this.BuryHighestSuit();
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
@@ -761,7 +761,7 @@ namespace GameLogic
                         {
                             this.BuryLowestCard(SHEnums.CardType.Suit);
                         }
-                        if (this.GameProperties.PartnerMethod != 3)
+                        if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                         {
                             this.DetermineGoingAlone();
                         }
@@ -778,7 +778,7 @@ namespace GameLogic
                         {
                             this.BuryLowestCard(SHEnums.CardType.Suit);
                         }
-                        if (this.GameProperties.PartnerMethod != 3)
+                        if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                         {
                             this.DetermineGoingAlone();
                         }
@@ -795,7 +795,7 @@ namespace GameLogic
                         {
                             this.BuryLowestCard(SHEnums.CardType.Spades);
                         }
-                        if (this.GameProperties.PartnerMethod != 3)
+                        if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                         {
                             this.DetermineGoingAlone();
                         }
@@ -811,7 +811,7 @@ namespace GameLogic
                 if (heartCount == 2)
                 {
                     this.BuryHighestCard(SHEnums.CardType.Hearts);
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
@@ -819,7 +819,7 @@ namespace GameLogic
                 else if (spadeCount == 2)
                 {
                     this.BuryHighestCard(SHEnums.CardType.Spades);
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
@@ -827,31 +827,31 @@ namespace GameLogic
                 else if (suitCount == 2)
                 {
                     this.BuryHighestCard(SHEnums.CardType.Suit);
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
                 }
-                else if (buriedCard.Type == 1)
+                else if (buriedCard.Type == (int)SHEnums.CardType.Hearts)
                 {
                     this.BuryAllExcept(SHEnums.CardType.Hearts);
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
                 }
-                else if (buriedCard.Type == 3)
+                else if (buriedCard.Type == (int)SHEnums.CardType.Spades)
                 {
                     this.BuryAllExcept(SHEnums.CardType.Spades);
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
                 }
-                else if (buriedCard.Type == 2)
+                else if (buriedCard.Type == (int)SHEnums.CardType.Suit)
                 {
                     this.BuryAllExcept(SHEnums.CardType.Suit);
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
@@ -914,7 +914,7 @@ namespace GameLogic
                         this.BuryThisCard(aceOfHearts);
                         pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                         lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                        if (lowTrump.Type != 2)
+                        if (lowTrump.Type != (int)SHEnums.CardType.Suit)
                         {
                             this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Suit);
                         }
@@ -926,7 +926,7 @@ namespace GameLogic
                         this.BuryThisCard(aceOfSuit);
                         pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
                         lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                        if (lowTrump.Type != 3)
+                        if (lowTrump.Type != (int)SHEnums.CardType.Spades)
                         {
                             this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Spades);
                         }
@@ -938,7 +938,7 @@ namespace GameLogic
                         this.BuryThisCard(aceOfSuit);
                         pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                         lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                        if (lowTrump.Type != 1)
+                        if (lowTrump.Type != (int)SHEnums.CardType.Hearts)
                         {
                             this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Hearts);
                         }
@@ -958,11 +958,11 @@ namespace GameLogic
                             this.BuryLowestCard(SHEnums.CardType.Hearts);
                             lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
                             // Separate type checks. A kept card of type 1 leaves pAce at 0.
-                            if (lowTrump.Type == 3)
+                            if (lowTrump.Type == (int)SHEnums.CardType.Spades)
                             {
                                 pAce = SHEnums.Card.AS;
                             }
-                            if (lowTrump.Type == 2)
+                            if (lowTrump.Type == (int)SHEnums.CardType.Suit)
                             {
                                 pAce = SHEnums.Card.AX;
                             }
@@ -993,11 +993,11 @@ namespace GameLogic
                             this.BuryLowestCard(SHEnums.CardType.Suit);
                             this.BuryLowestCard(SHEnums.CardType.Suit);
                             lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                            if (lowTrump.Type == 3)
+                            if (lowTrump.Type == (int)SHEnums.CardType.Spades)
                             {
                                 pAce = SHEnums.Card.AS;
                             }
-                            if (lowTrump.Type == 1)
+                            if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
                             {
                                 pAce = SHEnums.Card.AH;
                             }
@@ -1028,11 +1028,11 @@ namespace GameLogic
                             this.BuryLowestCard(SHEnums.CardType.Spades);
                             this.BuryLowestCard(SHEnums.CardType.Spades);
                             lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                            if (lowTrump.Type == 1)
+                            if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
                             {
                                 pAce = SHEnums.Card.AH;
                             }
-                            if (lowTrump.Type == 2)
+                            if (lowTrump.Type == (int)SHEnums.CardType.Suit)
                             {
                                 pAce = SHEnums.Card.AX;
                             }
@@ -1061,15 +1061,15 @@ namespace GameLogic
                         this.BuryHighestSuit();
                         this.BuryHighestSuit();
                         lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                        if (lowTrump.Type == 1)
+                        if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
                         {
                             pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                         }
-                        if (lowTrump.Type == 3)
+                        if (lowTrump.Type == (int)SHEnums.CardType.Spades)
                         {
                             pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
                         }
-                        if (lowTrump.Type == 2)
+                        if (lowTrump.Type == (int)SHEnums.CardType.Suit)
                         {
                             pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                         }
@@ -1099,15 +1099,15 @@ namespace GameLogic
                         this.BuryHighestCard(SHEnums.CardType.Hearts);
                     }
                     lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                    if (lowTrump.Type == 1)
+                    if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                     }
-                    if (lowTrump.Type == 3)
+                    if (lowTrump.Type == (int)SHEnums.CardType.Spades)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
                     }
-                    if (lowTrump.Type == 2)
+                    if (lowTrump.Type == (int)SHEnums.CardType.Suit)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                     }
@@ -1118,15 +1118,15 @@ namespace GameLogic
                     this.BuryHighestSuit();
                     this.BuryHighestSuit();
                     lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                    if (lowTrump.Type == 1)
+                    if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                     }
-                    if (lowTrump.Type == 3)
+                    if (lowTrump.Type == (int)SHEnums.CardType.Spades)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
                     }
-                    if (lowTrump.Type == 2)
+                    if (lowTrump.Type == (int)SHEnums.CardType.Suit)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                     }
@@ -1149,7 +1149,7 @@ namespace GameLogic
             {
                 this.BuryHighestSuit();
                 this.BuryHighestSuit();
-                if (this.GameProperties.PartnerMethod != 3)
+                if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                 {
                     this.DetermineGoingAlone();
                 }
@@ -1158,7 +1158,7 @@ namespace GameLogic
             {
                 this.BuryAllExcept(SHEnums.CardType.Hearts);
                 this.BuryHighestCard(SHEnums.CardType.Hearts);
-                if (this.GameProperties.PartnerMethod != 3)
+                if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                 {
                     this.DetermineGoingAlone();
                 }
@@ -1167,7 +1167,7 @@ namespace GameLogic
             {
                 this.BuryAllExcept(SHEnums.CardType.Suit);
                 this.BuryHighestCard(SHEnums.CardType.Suit);
-                if (this.GameProperties.PartnerMethod != 3)
+                if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                 {
                     this.DetermineGoingAlone();
                 }
@@ -1176,7 +1176,7 @@ namespace GameLogic
             {
                 this.BuryAllExcept(SHEnums.CardType.Spades);
                 this.BuryHighestCard(SHEnums.CardType.Spades);
-                if (this.GameProperties.PartnerMethod != 3)
+                if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                 {
                     this.DetermineGoingAlone();
                 }
@@ -1194,7 +1194,7 @@ namespace GameLogic
                     {
                         this.BuryHighestCard(SHEnums.CardType.Spades);
                         this.BuryHighestCard(SHEnums.CardType.Spades);
-                        if (this.GameProperties.PartnerMethod != 3)
+                        if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                         {
                             this.DetermineGoingAlone();
                         }
@@ -1203,7 +1203,7 @@ namespace GameLogic
                     {
                         this.BuryHighestCard(SHEnums.CardType.Hearts);
                         this.BuryHighestCard(SHEnums.CardType.Hearts);
-                        if (this.GameProperties.PartnerMethod != 3)
+                        if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                         {
                             this.DetermineGoingAlone();
                         }
@@ -1215,7 +1215,7 @@ namespace GameLogic
                     {
                         this.BuryHighestCard(SHEnums.CardType.Spades);
                         this.BuryHighestCard(SHEnums.CardType.Spades);
-                        if (this.GameProperties.PartnerMethod != 3)
+                        if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                         {
                             this.DetermineGoingAlone();
                         }
@@ -1224,7 +1224,7 @@ namespace GameLogic
                     {
                         this.BuryHighestCard(SHEnums.CardType.Suit);
                         this.BuryHighestCard(SHEnums.CardType.Suit);
-                        if (this.GameProperties.PartnerMethod != 3)
+                        if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                         {
                             this.DetermineGoingAlone();
                         }
@@ -1236,7 +1236,7 @@ namespace GameLogic
                     {
                         this.BuryHighestCard(SHEnums.CardType.Hearts);
                         this.BuryHighestCard(SHEnums.CardType.Hearts);
-                        if (this.GameProperties.PartnerMethod != 3)
+                        if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                         {
                             this.DetermineGoingAlone();
                         }
@@ -1245,7 +1245,7 @@ namespace GameLogic
                     {
                         this.BuryHighestCard(SHEnums.CardType.Suit);
                         this.BuryHighestCard(SHEnums.CardType.Suit);
-                        if (this.GameProperties.PartnerMethod != 3)
+                        if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                         {
                             this.DetermineGoingAlone();
                         }
@@ -1254,7 +1254,7 @@ namespace GameLogic
                 else if (heartCount == 2)
                 {
                     this.BuryAllExcept(SHEnums.CardType.Hearts);
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
@@ -1262,7 +1262,7 @@ namespace GameLogic
                 else if (spadeCount == 2)
                 {
                     this.BuryAllExcept(SHEnums.CardType.Spades);
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
@@ -1270,7 +1270,7 @@ namespace GameLogic
                 else if (suitCount == 2)
                 {
                     this.BuryAllExcept(SHEnums.CardType.Suit);
-                    if (this.GameProperties.PartnerMethod != 3)
+                    if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
                     {
                         this.DetermineGoingAlone();
                     }
@@ -3108,7 +3108,7 @@ namespace GameLogic
             {
                 this.GoingAlone = false;
             }
-            else if (this.GameProperties.PartnerMethod == 0)
+            else if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsComputed)
             {
                 Partner partner = new Partner(this.Player);
                 Card pCard = partner.ChoosePartnerCompute();
@@ -3124,7 +3124,7 @@ namespace GameLogic
         {
             foreach (Card card in Deck.Cards)
             {
-                if (card.Status == 2)
+                if (card.Status == (int)SHEnums.CardStatus.Blind)
                 {
                     return card;
                 }
@@ -3139,12 +3139,12 @@ namespace GameLogic
         private Card GetLowTrump()
         {
             Card lowestCard = CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
-            if ((lowestCard.CardKey == 9) || (lowestCard.CardKey == 10))
+            if ((lowestCard.CardKey == (int)SHEnums.Card.AT) || (lowestCard.CardKey == (int)SHEnums.Card.TT))
             {
                 // Keys 9 and 10 can be adjacent, so a second step is taken when the first lands on
                 // 9.
                 lowestCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, lowestCard.CardKey);
-                if (lowestCard.CardKey == 9)
+                if (lowestCard.CardKey == (int)SHEnums.Card.AT)
                 {
                     lowestCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, lowestCard.CardKey);
                 }
@@ -3184,7 +3184,7 @@ namespace GameLogic
         private void GoAlone()
         {
             this.GoingAlone = true;
-            if ((this.GameProperties.PartnerMethod == 2) || (this.GameProperties.PartnerMethod == 1))
+            if ((this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsCallUp) || (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsNoCall))
             {
                 if (this.DeclaringCallOffPartner != null)
                 {
@@ -3203,7 +3203,7 @@ namespace GameLogic
         /// </summary>
         private void SetSuitCard(Card pAceCard, Card pSuitCard, SHEnums.CardType pCardType)
         {
-            if ((this.Player.State != 1) && (this.DeclaringInTheHoleCard != null))
+            if ((this.Player.State != (int)SHEnums.PlayerState.Human) && (this.DeclaringInTheHoleCard != null))
             {
                 this.DeclaringInTheHoleCard(this, new InTheHoleCardEventArgs(pSuitCard, pCardType));
             }

@@ -383,7 +383,7 @@ namespace GameLogic
             }
 
             //determine pciker
-            if (Hand.Picker == 0 && Hand.HandType == 0)
+            if (Hand.Picker == 0 && Hand.HandType == (int)SHEnums.HandType.Standard)
             {
                 // Position 6 means all five positions have passed. Position is reset to 1 for the
                 // redeal or leaster.
@@ -408,7 +408,7 @@ namespace GameLogic
 
                 // A State 1 player stops the loop for input. Position is moved past them so the
                 // next call carries on with the following seat.
-                if (Players.GetPlayerByPosition(CurrentPlayerPosition).State == 1)
+                if (Players.GetPlayerByPosition(CurrentPlayerPosition).State == (int)SHEnums.PlayerState.Human)
                 {
                     CurrentPlayerPosition = CurrentPlayerPosition + 1;
                     mHumanPlayerHasToPlay = true;
@@ -429,7 +429,7 @@ namespace GameLogic
 
             // Runs only for a normal hand (HandType 0; a leaster sets 1). CanBlitzCrack is cleared
             // at the end, so the round runs once per hand.
-            if (CanBlitzCrack && AllowBlitzCrack && Hand.HandType == 0)
+            if (CanBlitzCrack && AllowBlitzCrack && Hand.HandType == (int)SHEnums.HandType.Standard)
             {
                 if (CurrentPlayerPosition != 6)
                 {
@@ -438,7 +438,7 @@ namespace GameLogic
                     // play resumes at the seat after them.
                     if (player != 6)
                     {
-                        if (Players.GetPlayerByPosition(player).State == 1)
+                        if (Players.GetPlayerByPosition(player).State == (int)SHEnums.PlayerState.Human)
                         {
                             CurrentPlayerPosition = player + 1;
                             mHumanPlayerHasToPlay = true;
@@ -452,7 +452,7 @@ namespace GameLogic
                 CurrentPlayerPosition = 1;
             }
 
-            if (CanCrackBack && AllowBlitzCrack && Hand.HandType == 0)
+            if (CanCrackBack && AllowBlitzCrack && Hand.HandType == (int)SHEnums.HandType.Standard)
             {
                 // The partner answers a crack first; the picker decides only if the partner does
                 // not crack back.
@@ -507,12 +507,12 @@ namespace GameLogic
                     // A State 1 leader holding a single card, with PlaySixthTrickCard on, plays it
                     // automatically. No leader event is raised, and setFlag is cleared so play
                     // runs straight on to the next card.
-                    if (leadPlayer.State == 1 && leadPlayer.Cards.Count == 1 && GameProperties.PlaySixthTrickCard == true)
+                    if (leadPlayer.State == (int)SHEnums.PlayerState.Human && leadPlayer.Cards.Count == 1 && GameProperties.PlaySixthTrickCard == true)
                     {
                         CreatePlayMessage(1);
                         setFlag = false;
                     }
-                    else if (leadPlayer.State == 1)
+                    else if (leadPlayer.State == (int)SHEnums.PlayerState.Human)
                     {
                         if (DeclaringLeader != null)
                         {
@@ -811,13 +811,13 @@ namespace GameLogic
         {
             // NoPicker 1 adds a doubler and redeals. 2 plays a leaster with the cards already
             // dealt, so CardsDealt stays true. Any other value redeals without a doubler.
-            if (GameProperties.NoPicker == 1)
+            if (GameProperties.NoPicker == (int)SHEnums.NoPicker.Doubler)
             {
                 GameProperties.Doublers = GameProperties.Doublers + 1;
                 DoublersChanged();
             }
 
-            if (GameProperties.NoPicker != 2)
+            if (GameProperties.NoPicker != (int)SHEnums.NoPicker.Leaster)
             {
                 CardsDealt = false;
             }
@@ -826,9 +826,9 @@ namespace GameLogic
             {
                 SendMessage(this, new SendMessageEventArgs("All players pass", 3, 0));
             }
-            if (GameProperties.NoPicker == 2)
+            if (GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster)
             {
-                Hand.HandType = 1;
+                Hand.HandType = (int)SHEnums.HandType.Leaster;
                 if (SendMessage != null)
                 {
                     SendMessage(this, new SendMessageEventArgs(
@@ -1060,7 +1060,7 @@ namespace GameLogic
                 // CardsHaveBeenDealt event.
                 foreach (Player player in Players.PlayerList)
                 {
-                    if (player.State == 1)
+                    if (player.State == (int)SHEnums.PlayerState.Human)
                     {
                         if (CardsHaveBeenDealt != null)
                         {
@@ -1071,7 +1071,7 @@ namespace GameLogic
             }
 
             //determine pciker
-            if (Hand.Picker == 0 && Hand.HandType == 0)
+            if (Hand.Picker == 0 && Hand.HandType == (int)SHEnums.HandType.Standard)
             {
                 if (CurrentPlayerPosition == 6)
                 {
@@ -1092,7 +1092,7 @@ namespace GameLogic
                 }
 
                 // The position is not advanced on a human stop; play resumes at the same seat.
-                if (Players.GetPlayerByPosition(CurrentPlayerPosition).State == 1)
+                if (Players.GetPlayerByPosition(CurrentPlayerPosition).State == (int)SHEnums.PlayerState.Human)
                 {
                     mHumanPlayerHasToPlay = true;
                     return;
@@ -1107,7 +1107,7 @@ namespace GameLogic
             }
 
 
-            if (CanBlitzCrack && AllowBlitzCrack && Hand.HandType == 0)
+            if (CanBlitzCrack && AllowBlitzCrack && Hand.HandType == (int)SHEnums.HandType.Standard)
             {
                 if (CurrentPlayerPosition != 6)
                 {
@@ -1133,7 +1133,7 @@ namespace GameLogic
             }
 
 
-            if (CanCrackBack && AllowBlitzCrack && Hand.HandType == 0)
+            if (CanCrackBack && AllowBlitzCrack && Hand.HandType == (int)SHEnums.HandType.Standard)
             {
                 if (FirstPass)
                 {
@@ -1154,7 +1154,7 @@ namespace GameLogic
                     // ControlGame loop on.
                     foreach (Player player in Players.PlayerList)
                     {
-                        if (player.Type == 2 && player.State == 0)
+                        if (player.Type == (int)SHEnums.PlayerType.Partner && player.State == (int)SHEnums.PlayerState.Computer)
                         {
                             if (player.DetermineCrackBackPartner())
                             {
@@ -1168,7 +1168,7 @@ namespace GameLogic
                 {
                     foreach (Player player in Players.PlayerList)
                     {
-                        if (player.Type == 1 && player.State == 0)
+                        if (player.Type == (int)SHEnums.PlayerType.Picker && player.State == (int)SHEnums.PlayerState.Computer)
                         {
                             player.DetermineCrackBackPicker();
                         }
@@ -1183,7 +1183,7 @@ namespace GameLogic
             if (Hand.LeadCard)
             {
                 Hand.TrickNumber = Hand.TrickNumber + 1;
-                if ((Hand.Lead(1)).State == 1)
+                if ((Hand.Lead(1)).State == (int)SHEnums.PlayerState.Human)
                 {
                     if (DeclaringLeader != null)
                     {
@@ -1335,7 +1335,7 @@ namespace GameLogic
         {
             // No picker or opponent marks are queued in a leaster (HandType 1) or when the picker
             // is its own partner.
-            if (Hand.HandType == 1)
+            if (Hand.HandType == (int)SHEnums.HandType.Leaster)
             {
                 return;
             }

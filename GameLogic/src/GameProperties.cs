@@ -519,7 +519,7 @@ namespace GameLogic
             // next hand setup wraps 101 back to 1.
             HandsPerGame = 100;
             LicenseKey = 0;
-            PartnerMethod = 3;
+            PartnerMethod = (int)SHEnums.PartnerMethod.CalledAce;
             PlaySingleSuitCard = true;
             PlaySixthTrickCard = true;
             PlaySoundFlag = 0;
@@ -529,7 +529,7 @@ namespace GameLogic
             // True by default, so each computer card stops the game loop until the user continues.
             UsePlayButton = true;
             VAPFlag = false;
-            VoiceSpeed = 1;
+            VoiceSpeed = (int)SHEnums.VoiceSpeed.Medium;
             // Taken from the local date whenever a new instance is built.
             TrialBeginDate = DateTime.Today;
             // Colors are kept as "#rrggbb" hex strings.
@@ -546,15 +546,15 @@ namespace GameLogic
             CrackWavFileName = string.Empty;
             ClubsTrump = false;
             ProbabilityColorName = "#ff00ff"; //Fuchsia - Majenta
-            ShowPartner = 0;
-            ModeOfPlay = 1;
-            ViewInTheHoleCard = 0;
+            ShowPartner = (int)SHEnums.ShowPartner.Never;
+            ModeOfPlay = (int)SHEnums.ModeOfPlay.Professional;
+            ViewInTheHoleCard = (int)SHEnums.ViewInTheHoleCard.Never;
             BlitzColorName = "#ffA500"; //Orange-X11-web
             CrackColorName = "#ff0000"; //Red
             NumericColorName = "#7fff00"; //Chartreuse-X11-web
             PlayerColorName = "#ffffff"; //White
             SuggestCard = false;
-            DeviceSize = 0;
+            DeviceSize = (int)SHEnums.DeviceSize.Phone;
             // SetDealer increments before the first deal, so dealer 1 here means seat 2 deals the
             // first hand.
             Dealer = 1;
@@ -565,11 +565,11 @@ namespace GameLogic
             WasHandScored = true;
             // With 0, SetDoubler adds no doubler and redeals, the same as for any value other than
             // 1 or 2.
-            NoPicker = 0;
+            NoPicker = (int)SHEnums.NoPicker.ReDeal;
             DisplayBlind = false;
             PeekAtDiscard = false;
-            ScoringMethod = 1;
-            CallUpPartner = 0;
+            ScoringMethod = (int)SHEnums.ScoringMethod.DoubleOnTheBump;
+            CallUpPartner = (int)SHEnums.CallUpPartner.JackOfClubs;
         }
 
         /// <summary>

@@ -1257,7 +1257,7 @@ namespace GameLogic
 
 
             //track for pairout play
-            if (pRow.PlayedPosition == 1 && pRow.PlayerNumber == Picker && PickerFirstPlay == 0)
+            if (pRow.PlayedPosition == 1 && pRow.PlayerNumber == Picker && PickerFirstPlay == (int)SHEnums.PickerFirstPlay.NoPlay)
             {
                 if (pRow.Type == (int)SHEnums.CardType.Trump)
                     PickerFirstPlay = (int)SHEnums.PickerFirstPlay.Trump;
@@ -1819,7 +1819,7 @@ namespace GameLogic
             BlitzCount = 0;
             CrackCount = 0;
             OpponentPointsWon = 0;
-            PickerFirstPlay = 0;
+            PickerFirstPlay = (int)SHEnums.PickerFirstPlay.NoPlay;
             PickingTeamPointsWon = 0;
             PickTeamPointsWon = 0;
             TrumpLeadCount = 0;
@@ -1840,7 +1840,7 @@ namespace GameLogic
             BlitzBlackJacks = false;
             BlitzRedQueens = false;
             BlitzBlackQueens = false;
-            HandType = 0;
+            HandType = (int)SHEnums.HandType.Standard;
             PickingTeamLedTrumpTwiceAndThenFailSuit = false;
             PickingTeamLedTrumpCount = 0;
         }

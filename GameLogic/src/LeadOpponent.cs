@@ -41,7 +41,7 @@ namespace GameLogic
             // Under partner method 3 with a called ace type set, the called suit is led first
             // while fewer than 14 trump have been played. This takes priority over every per-trick
             // rule.
-            if (GameProperties.PartnerMethod == 3 && Player.Hand.Picker != Player.Hand.InternalPartner && Player.Hand.Picker != Player.Hand.InternalPartner && (SHEnums.CardType)Player.Hand.CalledAceType != SHEnums.CardType.Trump &&
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Player.Hand.Picker != Player.Hand.InternalPartner && Player.Hand.Picker != Player.Hand.InternalPartner && (SHEnums.CardType)Player.Hand.CalledAceType != SHEnums.CardType.Trump &&
                 CardUtility.GetPlayedCount(SHEnums.CardType.Trump, Deck.Cards) < 14)
             {
                 bCard = CardUtility.GetCalledAceSuitCard(Player.Hand.CalledAceType, Player.Cards);
@@ -126,7 +126,7 @@ namespace GameLogic
             // QS is led alone only with exactly one trump, a computer picker in position 1 to 3,
             // no partner, no blitz, a partner method other than 3, and a subscribed CardPlayed. It
             // also sets QueenSpadesOnlyLed as a side effect.
-            if (pCard != null && Player.TrumpCount == 1 && Player.Hand.PickerPosition < 4 && Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer && Player.Hand.Partner == 0 & Player.Hand.BlitzCount == 0 && GameProperties.PartnerMethod != 3 && CardPlayed != null)
+            if (pCard != null && Player.TrumpCount == 1 && Player.Hand.PickerPosition < 4 && Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer && Player.Hand.Partner == 0 & Player.Hand.BlitzCount == 0 && GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce && CardPlayed != null)
             {
                 Player.Hand.QueenSpadesOnlyLed = true;
                 return pCard;
@@ -226,7 +226,7 @@ namespace GameLogic
 
             if (!Player.Hand.OpponentsHaveTrump(Player))
             {
-                if (GameProperties.PartnerMethod == 3 &&
+                if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     Player.Hand.Picker != Player.Hand.InternalPartner)
                 {
                     if (fHighestDeckTrump != null && fHighTrump != null && fHighTrump == fHighestDeckTrump && fMax != null && fMax2 != null && fMax2 == fMax) return fHighTrump;
@@ -288,7 +288,7 @@ namespace GameLogic
 
             // Partner method 3: an opponent holding the highest active trump, with none of the
             // called suit and no known partner, leads that trump.
-            if (GameProperties.PartnerMethod == 3 && this.HighCard1 == fHighestDeckTrump && Player.Hand.Picker != Player.Hand.InternalPartner && CardUtility.GetTypeCount((SHEnums.CardType)Player.Hand.CalledAceType, Player.Cards) == 0 && Player.Hand.Partner == 0 && this.HighCard1 != null) return this.HighCard1;
+            if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && this.HighCard1 == fHighestDeckTrump && Player.Hand.Picker != Player.Hand.InternalPartner && CardUtility.GetTypeCount((SHEnums.CardType)Player.Hand.CalledAceType, Player.Cards) == 0 && Player.Hand.Partner == 0 && this.HighCard1 != null) return this.HighCard1;
             
             var playedTrump = CardUtility.GetPlayedCount(SHEnums.CardType.Trump, Deck.Cards);
 
@@ -303,7 +303,7 @@ namespace GameLogic
 
             // When fewer than 2 trump remain outside play and this player has none, a high suit
             // card is led.
-            if (trumpRemaining < 2 && GameProperties.PartnerMethod != 3 && Player.TrumpCount == 0) return Player.PlayHighSuit();
+            if (trumpRemaining < 2 && GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce && Player.TrumpCount == 0) return Player.PlayHighSuit();
 
             if (Player.TrumpCount == 2)
             {

@@ -91,7 +91,7 @@ namespace GameLogic
 
             // When the two best trumps held are keys 3 and 4, a lead without an ace or ten is
             // preferred over the high-bias lead.
-            if (highestCard.CardKey == 3 && card.CardKey == 4)
+            if (highestCard.CardKey == (int)SHEnums.Card.QH && card.CardKey == (int)SHEnums.Card.QD)
             {
                 return this.Player.PlayNoAceTen();
             }

@@ -77,13 +77,13 @@ namespace GameLogic
         {
             // Settings 0 and 3 share the computed rules, 2 is call up and 1 is no call. Mode 3
             // only differs inside the computed rules.
-            if (Player.GameProperties.PartnerMethod == 0)//Computer Decides
+            if (Player.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsComputed)//Computer Decides
                 return DeterminePickerJDComputed();
-            else if (Player.GameProperties.PartnerMethod == 2)//Call Up
+            else if (Player.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsCallUp)//Call Up
                 return DeterminePickerJDCallUp();
-            else if (Player.GameProperties.PartnerMethod == 1)//No Call
+            else if (Player.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsNoCall)//No Call
                 return DeterminePickerJDNoCall();
-            else if (Player.GameProperties.PartnerMethod == 3)//CJD Computed
+            else if (Player.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce)//CJD Computed
                 return DeterminePickerJDComputed();
 
             // A setting outside 0 to 3 picks nothing and raises no event.
@@ -115,7 +115,7 @@ namespace GameLogic
 
             // These seat 5 rules apply only when NoPicker is 2. They come first so they win over
             // all later rules.
-            if ((Player.Position == 5) && GameProperties.NoPicker == 2 && CardUtility.HowManyQueens(Player.Cards) > 1
+            if ((Player.Position == 5) && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && CardUtility.HowManyQueens(Player.Cards) > 1
                 && Player.TrumpCount > 2)
             {
                 // Every branch returns right after PlayerPicked, so events are raised at most once
@@ -124,7 +124,7 @@ namespace GameLogic
                 return true;
             }
 
-            if ((Player.Position == 5) && GameProperties.NoPicker == 2 && CardUtility.HowManyQueens(Player.Cards) > 0
+            if ((Player.Position == 5) && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && CardUtility.HowManyQueens(Player.Cards) > 0
                 && Player.TrumpCount > 3)
             {
                 PlayerPicked();
@@ -160,7 +160,7 @@ namespace GameLogic
             #endregion
 
             // This rule applies only in seat 5 and only when the partner setting is 0.
-            if ((Player.Position == 5) && GameProperties.PartnerMethod == 0 && QC != null && QS != null)
+            if ((Player.Position == 5) && GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsComputed && QC != null && QS != null)
             {
                 PlayerPicked();
                 return true;
@@ -215,7 +215,7 @@ namespace GameLogic
             #region Computed game mode, player has QC and QS
             // In mode 3 the two black queens need only three trump. This is one fewer than most
             // rules here.
-            if (Player.GameProperties.PartnerMethod == 3 && QC != null && QS != null && Player.TrumpCount > 2)
+            if (Player.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && QC != null && QS != null && Player.TrumpCount > 2)
             {
                 PlayerPicked();
                 return true;
@@ -341,7 +341,7 @@ namespace GameLogic
             #region QH with QD and 2 Jacks
             if (Player.TrumpCount > 3 && CounterCount > -1 && QH != null)
             {
-                if (JC != null || JS != null && GameProperties.NoPicker == 2)
+                if (JC != null || JS != null && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster)
                 {
                     if (CounterCount > -1)
                     {
@@ -400,20 +400,20 @@ namespace GameLogic
             }
 
             // This is the NoPicker 2 fallback for seat 5, and it needs two jacks and five trump.
-            if (Player.Position == 5 && GameProperties.NoPicker == 2 && CardUtility.HowManyJacks(Player.Cards) > 1
+            if (Player.Position == 5 && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && CardUtility.HowManyJacks(Player.Cards) > 1
                 && Player.TrumpCount > 4)
             {
                 PlayerPicked();
                 return true;
             }
 
-            if (GameProperties.NoPicker == 2 && CardUtility.HowManyJacks(Player.Cards) > 2 && Player.TrumpCount > 4)
+            if (GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && CardUtility.HowManyJacks(Player.Cards) > 2 && Player.TrumpCount > 4)
             {
                 PlayerPicked();
                 return true;
             }
 
-            if (GameProperties.NoPicker == 2 && Player.Position == 5 && JC != null && Player.TrumpCount > 4
+            if (GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && Player.Position == 5 && JC != null && Player.TrumpCount > 4
                 && CounterCount > 0)
             {
                 PlayerPicked();
@@ -450,7 +450,7 @@ namespace GameLogic
 
             // In seat 5 with NoPicker 2, the two red queens and a black jack pick before any other
             // rule.
-            if ((Player.Position == 5) && GameProperties.NoPicker == 2 && QH != null && QD != null)
+            if ((Player.Position == 5) && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && QH != null && QD != null)
             {
                 if (JS != null || JC != null)
                 {
@@ -703,7 +703,7 @@ namespace GameLogic
 
             #region Call Up
             //Call up
-            if (Player.GameProperties.PartnerMethod == 2 && Player.State != (int)SHEnums.PlayerState.Blitz)
+            if (Player.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsCallUp && Player.State != (int)SHEnums.PlayerState.Blitz)
             {
                 Partner mPartner = new Partner(Player);
                 Card mCard = mPartner.ChoosePartnerCallUp();
@@ -722,7 +722,7 @@ namespace GameLogic
 
             #region No Call
             //No Call
-            if (Player.GameProperties.PartnerMethod == 1 && Player.State != (int)SHEnums.PlayerState.Blitz)
+            if (Player.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsNoCall && Player.State != (int)SHEnums.PlayerState.Blitz)
             {
                 Partner mPartner = new Partner(Player);
                 Card mCard = mPartner.ChoosePartnerNoCall();
@@ -792,7 +792,7 @@ namespace GameLogic
                 return;
 
             //Jack diamonds are kind of hard to blitz with no partners.
-            if (Player.GameProperties.PartnerMethod != 1 &&
+            if (Player.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.JackOfDiamondsNoCall &&
                 CardUtility.HasRedJacks(Player.Cards) && Player.GameProperties.AllowRJBlitzFlag && 
                 Player.TrumpCount > 3 && Player.State != (int)SHEnums.PlayerState.Blitz && DeclaringBlitz != null)
             {

@@ -292,13 +292,13 @@ namespace GameLogic
                 // Keys 10 and 9 get special treatment before the next-higher trump is given up.
                 // playCardHigh is assumed non-null here, since a trump follow with nothing lower
                 // must have something higher.
-                if (playCardHigh.CardKey == 10 ||
-                    playCardHigh.CardKey == 9)
+                if (playCardHigh.CardKey == (int)SHEnums.Card.TT ||
+                    playCardHigh.CardKey == (int)SHEnums.Card.AT)
                 {
-                    if (playCardHigh.CardKey == 10)
+                    if (playCardHigh.CardKey == (int)SHEnums.Card.TT)
                         playCardHigh = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, playCardHigh.CardKey);
 
-                    if (playCardHigh.CardKey == 9)
+                    if (playCardHigh.CardKey == (int)SHEnums.Card.AT)
                     {
                         playCardHigh = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Trump, Player.Cards, playCardHigh.CardKey);
                         if (playCardHigh == null)

@@ -736,7 +736,7 @@ namespace GameLogic
                                 Card tCard = Player.PlayLowSuit();
                                 // Keys 9 and 10 are never discarded here; a low trump goes
                                 // instead.
-                                if (tCard.CardKey == 9 || tCard.CardKey == 10)
+                                if (tCard.CardKey == (int)SHEnums.Card.AT || tCard.CardKey == (int)SHEnums.Card.TT)
                                 {
                                     return PlayLowTrumpCard(pCardLeadRow);
                                 }
@@ -923,7 +923,7 @@ namespace GameLogic
                                     {
                                         // Compares only the first card in Player.Cards against key
                                         // 9.
-                                        if (Player.Cards[0].CardKey == 9)
+                                        if (Player.Cards[0].CardKey == (int)SHEnums.Card.AT)
                                         {
                                             return CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
                                         }
@@ -946,7 +946,7 @@ namespace GameLogic
                         return PlayLowTrumpCard(pCardLeadRow);
                     }
 
-                    if (lowSuitCard.CardKey == 9 || lowSuitCard.CardKey == 10)
+                    if (lowSuitCard.CardKey == (int)SHEnums.Card.AT || lowSuitCard.CardKey == (int)SHEnums.Card.TT)
                     {
                         return PlayLowTrumpCard(pCardLeadRow);
                     }
@@ -1497,9 +1497,9 @@ namespace GameLogic
                 {
                     // Leader holds the first trump lead with keys 3, 4 or 5: the player overtakes
                     // when able.
-                    if (trickOwner.CardKey == 3 ||
-                            trickOwner.CardKey == 4 ||
-                            trickOwner.CardKey == 5)
+                    if (trickOwner.CardKey == (int)SHEnums.Card.QH ||
+                            trickOwner.CardKey == (int)SHEnums.Card.QD ||
+                            trickOwner.CardKey == (int)SHEnums.Card.JC)
                     {
                         Card nextHighest = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                         if (nextHighest != null)
@@ -1849,7 +1849,7 @@ namespace GameLogic
 
                         // keys 9 and 10 are not discarded; a low trump goes instead.
                         Card notHigh = Player.PlayLowSuit();
-                        if (notHigh.CardKey == 9 || notHigh.CardKey == 10)
+                        if (notHigh.CardKey == (int)SHEnums.Card.AT || notHigh.CardKey == (int)SHEnums.Card.TT)
                         {
                             return PlayLowTrumpCard(pCardLeadRow);
                         }
@@ -1910,7 +1910,7 @@ namespace GameLogic
                                                             SHEnums.PointValue.Low, SHEnums.RankCardType.Played);
 
                         // If that card is key 9 or 10, the lowest trump goes instead.
-                        if (opponentNextHighest.CardKey == 9 || opponentNextHighest.CardKey == 10)
+                        if (opponentNextHighest.CardKey == (int)SHEnums.Card.AT || opponentNextHighest.CardKey == (int)SHEnums.Card.TT)
                         {
                             return CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
                         }
@@ -1951,7 +1951,7 @@ namespace GameLogic
                         {
                             if (pickerPosition > 0)
                             {
-                                if (lowSuit.CardKey == 9 || lowSuit.CardKey == 10)
+                                if (lowSuit.CardKey == (int)SHEnums.Card.AT || lowSuit.CardKey == (int)SHEnums.Card.TT)
                                 {
                                     return PlayLowTrumpCard(pCardLeadRow);
                                 }
@@ -1960,7 +1960,7 @@ namespace GameLogic
                             }
 
                             Card highestTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
-                            if (highestTrump.CardKey == 9 || highestTrump.CardKey == 10)
+                            if (highestTrump.CardKey == (int)SHEnums.Card.AT || highestTrump.CardKey == (int)SHEnums.Card.TT)
                             {
                                 return lowSuit;
                             }
@@ -1968,7 +1968,7 @@ namespace GameLogic
                             return highestTrump;
                         }
 
-                        if (lowSuit.CardKey == 9 || lowSuit.CardKey == 10)
+                        if (lowSuit.CardKey == (int)SHEnums.Card.AT || lowSuit.CardKey == (int)SHEnums.Card.TT)
                         {
                             return PlayLowTrumpCard(pCardLeadRow);
                         }
@@ -2052,7 +2052,7 @@ namespace GameLogic
                         }
                         else
                         {
-                            if (notOpponentNextHighest.CardKey == 9 || notOpponentNextHighest.CardKey == 10)
+                            if (notOpponentNextHighest.CardKey == (int)SHEnums.Card.AT || notOpponentNextHighest.CardKey == (int)SHEnums.Card.TT)
                             {
                                 return CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
                             }
@@ -2099,7 +2099,7 @@ namespace GameLogic
                             if (Player.TrumpCount == 1)
                             {
                                 Card notOpponentLowPointValue = Player.PlayLowSuit();
-                                if (notOpponentLowPointValue.CardKey == 9 || notOpponentLowPointValue.CardKey == 10)
+                                if (notOpponentLowPointValue.CardKey == (int)SHEnums.Card.AT || notOpponentLowPointValue.CardKey == (int)SHEnums.Card.TT)
                                 {
                                     return PlayLowTrumpCard(pCardLeadRow);
                                 }
@@ -2138,7 +2138,7 @@ namespace GameLogic
                             }
 
                             Card lowPointValue = Player.PlayLowSuit();
-                            if (lowPointValue.CardKey == 9 || lowPointValue.CardKey == 10)
+                            if (lowPointValue.CardKey == (int)SHEnums.Card.AT || lowPointValue.CardKey == (int)SHEnums.Card.TT)
                             {
                                 return PlayLowTrumpCard(pCardLeadRow);
                             }
@@ -2219,7 +2219,7 @@ namespace GameLogic
                         }
 
                         Card notOpponentLowPointValue = Player.PlayLowSuit();
-                        if (notOpponentLowPointValue.CardKey == 9 || notOpponentLowPointValue.CardKey == 10)
+                        if (notOpponentLowPointValue.CardKey == (int)SHEnums.Card.AT || notOpponentLowPointValue.CardKey == (int)SHEnums.Card.TT)
                         {
                             return PlayLowTrumpCard(pCardLeadRow);
                         }
@@ -2246,7 +2246,7 @@ namespace GameLogic
                         }
 
                         Card tNotOpponentLowPoint = Player.PlayLowSuit();
-                        if (tNotOpponentLowPoint.CardKey == 9 || tNotOpponentLowPoint.CardKey == 10)
+                        if (tNotOpponentLowPoint.CardKey == (int)SHEnums.Card.AT || tNotOpponentLowPoint.CardKey == (int)SHEnums.Card.TT)
                         {
                             return PlayLowTrumpCard(pCardLeadRow);
                         }
@@ -2280,7 +2280,7 @@ namespace GameLogic
                             else
                             {
                                 tCard = Player.PlayLowSuit();
-                                if (tCard.CardKey == 9 || tCard.CardKey == 10)
+                                if (tCard.CardKey == (int)SHEnums.Card.AT || tCard.CardKey == (int)SHEnums.Card.TT)
                                 {
                                     return PlayLowTrumpCard(pCardLeadRow);
                                 }
@@ -2302,7 +2302,7 @@ namespace GameLogic
                         else
                         {
                             tCard = Player.PlayLowSuit();
-                            if (tCard.CardKey == 9 || tCard.CardKey == 10)
+                            if (tCard.CardKey == (int)SHEnums.Card.AT || tCard.CardKey == (int)SHEnums.Card.TT)
                             {
                                 return PlayLowTrumpCard(pCardLeadRow);
                             }
@@ -2317,7 +2317,7 @@ namespace GameLogic
 
             // Fallback discard, avoiding keys 9 and 10.
             Card tNotHigh = Player.PlayLowSuit();
-            if (tNotHigh.CardKey == 9 || tNotHigh.CardKey == 10)
+            if (tNotHigh.CardKey == (int)SHEnums.Card.AT || tNotHigh.CardKey == (int)SHEnums.Card.TT)
             {
                 return PlayLowTrumpCard(pCardLeadRow);
             }
@@ -2427,9 +2427,9 @@ namespace GameLogic
                         if (pCardLeadRow != trickOwner)
                         {
                             // Keys 2, 3 or 4 overtaking the lead: points are thrown instead.
-                            if (trickOwner.CardKey == 2 || 
-                                trickOwner.CardKey == 3 || 
-                                    trickOwner.CardKey == 4)
+                            if (trickOwner.CardKey == (int)SHEnums.Card.QS || 
+                                trickOwner.CardKey == (int)SHEnums.Card.QH || 
+                                    trickOwner.CardKey == (int)SHEnums.Card.QD)
                             {
                                 return Player.PlayAceTen();
                             }
@@ -2470,9 +2470,9 @@ namespace GameLogic
                 if(Player.Hand.Partner == 0)
                 {
                     // return ace, nine if in hand. not blind hole.
-                    if (((pCardLeadRow.CardKey == 2 || pCardLeadRow.CardKey == 3) && trickOwner == pCardLeadRow) ||
+                    if (((pCardLeadRow.CardKey == (int)SHEnums.Card.QS || pCardLeadRow.CardKey == (int)SHEnums.Card.QH) && trickOwner == pCardLeadRow) ||
                             (((trickOwner.PlayerNumber == Player.Hand.Picker || trickOwner.PlayerNumber == Player.Hand.Partner)) &&
-                                    (trickOwner.CardKey == 2 || trickOwner.CardKey == 3) &&
+                                    (trickOwner.CardKey == (int)SHEnums.Card.QS || trickOwner.CardKey == (int)SHEnums.Card.QH) &&
                                         pCardLeadRow.CardKey == trickOwner.CardKey))
                     {
                         return highestTrump;
@@ -2484,7 +2484,7 @@ namespace GameLogic
             {
                 if(Player.Hand.Partner != 0)
                 {
-                    if (trickOwner.CardKey == 2 || trickOwner.CardKey == 3)
+                    if (trickOwner.CardKey == (int)SHEnums.Card.QS || trickOwner.CardKey == (int)SHEnums.Card.QH)
                     {
                         if (trickOwner.PlayerNumber == Player.Hand.Picker)
                         {
@@ -2496,11 +2496,11 @@ namespace GameLogic
 
             // The picker led key 2 on the first trump lead: if a key 9 or 10 was already dropped,
             // the top trump goes.
-            if(Player.Hand.TrumpLeadCount == 1 && pCardLeadRow.PlayerNumber == Player.Hand.Picker && pCardLeadRow.CardKey == 2)
+            if(Player.Hand.TrumpLeadCount == 1 && pCardLeadRow.PlayerNumber == Player.Hand.Picker && pCardLeadRow.CardKey == (int)SHEnums.Card.QS)
             {
                 foreach (Card tCard in Deck.GetTrickCards(Player.Hand.TrickNumber))
                 {
-                    if (tCard.CardKey == 9 || tCard.CardKey == 10)
+                    if (tCard.CardKey == (int)SHEnums.Card.AT || tCard.CardKey == (int)SHEnums.Card.TT)
                     {
                         return highestTrump;
                     }
@@ -2723,11 +2723,11 @@ namespace GameLogic
             {
                 if (picker < 1 && Player.Hand.TrumpLeadCount == 1)
                 {
-                    if (trickOwner.CardKey != 2 || trickOwner.PlayedPosition == (int)SHEnums.Position.First)
+                    if (trickOwner.CardKey != (int)SHEnums.Card.QS || trickOwner.PlayedPosition == (int)SHEnums.Position.First)
                     {
                         if (picker < 1 && pCardLeadRow.Type == (int)SHEnums.CardType.Trump)
                         {
-                            if(trickOwner.CardKey == 3)
+                            if(trickOwner.CardKey == (int)SHEnums.Card.QH)
                             { 
                                 return Player.PlayNoAceTen();
                             }
@@ -3309,7 +3309,7 @@ namespace GameLogic
             Card lowestTrump = CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
 
             // Any lowest trump other than key 9 or 10 is played directly.
-            if (lowestTrump.CardKey != 9 && lowestTrump.CardKey != 10)
+            if (lowestTrump.CardKey != (int)SHEnums.Card.AT && lowestTrump.CardKey != (int)SHEnums.Card.TT)
             {
                 return lowestTrump;
             }
@@ -3323,7 +3323,7 @@ namespace GameLogic
             }
 
             // If the next trump up is key 9, it is skipped as well.
-            if(nextHighest.CardKey == 9)
+            if(nextHighest.CardKey == (int)SHEnums.Card.AT)
             {
                 tCard = nextHighest;
                 nextHighest = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, nextHighest.CardKey);

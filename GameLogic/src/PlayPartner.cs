@@ -152,7 +152,7 @@ namespace GameLogic
       // Both keys are treated as a cautious trump opener from the leader; the special case holds
       // only on trick one, only when the leader is not the picker and only when this seat sits
       // before the picker.
-      if (oTrickTopCard.CardKey == 2 || oTrickTopCard.CardKey == 3)
+      if (oTrickTopCard.CardKey == (int)SHEnums.Card.QS || oTrickTopCard.CardKey == (int)SHEnums.Card.QH)
       {
         //The lead opens with one of these cards, dont play a high card but only when its the first trick
         if (oTrickTopCard.PlayedPosition == 1 && this.Player.Hand.TrickNumber == 1 && oTrickTopCard.PlayerNumber != this.Player.Hand.Picker && this.Player.Hand.GetRelativePositionPicker(this.Player.PlayerNumber) < 0)
@@ -222,7 +222,7 @@ namespace GameLogic
               {
                 // Key 9 or 10 is treated as a trump worth keeping back here, so a low trump goes
                 // instead.
-                if(oHighestCard.CardKey == 9 || oHighestCard.CardKey == 10)
+                if(oHighestCard.CardKey == (int)SHEnums.Card.AT || oHighestCard.CardKey == (int)SHEnums.Card.TT)
                 {
                   return PlayLowTrumpCard();
                 }
@@ -403,7 +403,7 @@ namespace GameLogic
               Card oLowCard = PlayLowSuit(oTrickTopCard.CardKey);
 
               // Key 9 or 10 is kept back; PlayLowTrumpCard picks a lower-value trump instead.
-              if (oLowCard.CardKey == 9 || oLowCard.CardKey == 10)
+              if (oLowCard.CardKey == (int)SHEnums.Card.AT || oLowCard.CardKey == (int)SHEnums.Card.TT)
               {
                 return PlayLowTrumpCard();
               }
@@ -641,7 +641,7 @@ namespace GameLogic
 
               Card oLowCard = PlayLowSuit(oTrickTopCard.CardKey);
 
-              if (oLowCard.CardKey == 9 || oLowCard.CardKey == 10)
+              if (oLowCard.CardKey == (int)SHEnums.Card.AT || oLowCard.CardKey == (int)SHEnums.Card.TT)
               {
                 return PlayLowTrumpCard();
               }
@@ -725,7 +725,7 @@ namespace GameLogic
       // No trump beats the winner: discard low, but keep key 9 or 10 trumps.
       Card oLowCard2 = PlayLowSuit(oTrickTopCard.CardKey);
 
-      if (oLowCard2.CardKey == 9 || oLowCard2.CardKey == 10)
+      if (oLowCard2.CardKey == (int)SHEnums.Card.AT || oLowCard2.CardKey == (int)SHEnums.Card.TT)
       {
         return PlayLowTrumpCard();
       }
@@ -1162,7 +1162,7 @@ namespace GameLogic
 
       Card oLowCard = CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
 
-      if (oLowCard.CardKey != 9 && oLowCard.CardKey != 10)
+      if (oLowCard.CardKey != (int)SHEnums.Card.AT && oLowCard.CardKey != (int)SHEnums.Card.TT)
       {
         return oLowCard;
       }
@@ -1202,7 +1202,7 @@ namespace GameLogic
 
           if (Math.Abs(this.Player.Hand.CompareRankOfCards(oHighestCard, oLowCard, SHEnums.RankCardType.NotYetPlayed)) > 1)
           {	//high card is far away from low card
-            if (oLowCard.CardKey == 9 || oLowCard.CardKey == 10)
+            if (oLowCard.CardKey == (int)SHEnums.Card.AT || oLowCard.CardKey == (int)SHEnums.Card.TT)
             {
               //Dont lose the high points well in advance
               return oHighestCard;
@@ -1225,7 +1225,7 @@ namespace GameLogic
 
       // A next-higher card with key 9 is skipped once more; the existing comment notes this is not
       // exact.
-      if (oMyHighestCard.CardKey == 9)
+      if (oMyHighestCard.CardKey == (int)SHEnums.Card.AT)
       {
         //Dont play empty, not a perfect test, just a protection to not play the empty first
         oMyHighestCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, this.Player.Cards, oMyHighestCard.CardKey);

@@ -210,7 +210,7 @@ namespace SheepsheadTHEGame
                 Show(SeatId(i, DiscardSlots), mBurying);
                 FindViewById<ImageView>(SeatId(i, DiscardSlots)).SetImageDrawable(pCard == null ? null : CardImages.Images[pCard.ImageKey - 1]);
             }
-            bool pBlind = mGame.CardsDealt && mGame.Hand.Picker == 0 && mGame.Hand.HandType == 0;
+            bool pBlind = mGame.CardsDealt && mGame.Hand.Picker == 0 && mGame.Hand.HandType == (int)SHEnums.HandType.Standard;
             ShowCard(Resource.Id.imgBlind1, pBlind ? CardUtility.GetCardByIndex(SHGlobals.BLINDKEY1, Deck.Cards) : null, mGameProperties.DisplayBlind);
             ShowCard(Resource.Id.imgBlind2, pBlind ? CardUtility.GetCardByIndex(SHGlobals.BLINDKEY2, Deck.Cards) : null, mGameProperties.DisplayBlind);
         }
