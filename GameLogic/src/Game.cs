@@ -824,7 +824,7 @@ namespace GameLogic
 
             if (SendMessage != null)
             {
-                SendMessage(this, new SendMessageEventArgs("All players pass", 3, 0));
+                SendMessage(this, new SendMessageEventArgs("All players pass", (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.None));
             }
             if (GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster)
             {

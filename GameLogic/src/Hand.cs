@@ -355,7 +355,7 @@ namespace GameLogic
                 {
                     if (SendingMessage != null)
                         SendingMessage(this, new SendMessageEventArgs(APlayer.Name + " leads",
-                            (int)SHEnums.PlayerType.Picker, (int)SHEnums.MessageSoundType.None));
+                            (int)SHEnums.ColorIndicator.Picker, (int)SHEnums.MessageSoundType.None));
                 }
 
                 if (GameProperties.PlaySixthTrickCard && TrickNumber == 6)
@@ -572,7 +572,7 @@ namespace GameLogic
 
             if (SendingPlayMessage != null)
                 SendingPlayMessage(this, new SendMessageEventArgs("Score for hand " 
-                    + GameProperties.HandNumber.ToString(), (int)SHEnums.PlayerType.Opponent,
+                    + GameProperties.HandNumber.ToString(), (int)SHEnums.ColorIndicator.Opponent,
                     (int)SHEnums.MessageSoundType.Results));
 
             iPickingTeamPoints += CardUtility.GetBuryPointValue(Deck.Cards);
@@ -580,7 +580,7 @@ namespace GameLogic
 
             if(SendingPlayMessage != null)
                 SendingPlayMessage(this, new SendMessageEventArgs(Players.PlayerList[Picker - 1].Name + " wins "
-                    + iPickingTeamPoints.ToString() + " points", (int)SHEnums.PlayerType.PickerAndPartner,
+                    + iPickingTeamPoints.ToString() + " points", (int)SHEnums.ColorIndicator.Player,
                     (int)SHEnums.MessageSoundType.Results));
 
 
@@ -590,14 +590,14 @@ namespace GameLogic
                 {
                     Players.PlayerList[Picker - 1].Type = (int)SHEnums.PlayerType.PickerAndPartner;
                     SendingPlayMessage(this, new SendMessageEventArgs(Players.PlayerList[Picker - 1].Name + " went alone",
-                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                        (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
                 }
             }
             else
             {
                 if (SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs(Players.PlayerList[Partner - 1].Name + " was partner",
-                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                        (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
             }
 
 
@@ -614,7 +614,7 @@ namespace GameLogic
 
                 if (SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs("Lost with no tricks, " + iPointValue + " points",
-                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                        (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
 
             }
             else if (iPickingTeamPoints < 31)
@@ -626,7 +626,7 @@ namespace GameLogic
 
                 if(SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs("Lost with no schneider, " + iPointValue + " points",
-                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                        (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
 
             }
             else if (iPickingTeamPoints < 61)
@@ -638,7 +638,7 @@ namespace GameLogic
 
                 if (SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs("Lost with schneider, " + iPointValue + " points",
-                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                        (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
 
             }
             else if (iPickingTeamPoints < 91)
@@ -650,13 +650,13 @@ namespace GameLogic
                 {
                     if (SendingPlayMessage != null)
                         SendingPlayMessage(this, new SendMessageEventArgs("Win with schneider, " + iPointValue + " point",
-                            (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                            (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
                 }
                 else
                 {
                     if (SendingPlayMessage != null)
                         SendingPlayMessage(this, new SendMessageEventArgs("Win with schneider, " + iPointValue + " points",
-                            (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                            (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
                 }
 
             }
@@ -666,7 +666,7 @@ namespace GameLogic
 
                 if(SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs("Win with no tricks, " + iPointValue + " points",
-                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                        (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
             }
             else
             {
@@ -674,7 +674,7 @@ namespace GameLogic
 
                 if(SendingPlayMessage != null)
                     SendingPlayMessage(this, new SendMessageEventArgs("Win with no schneider, " + iPointValue + " points",
-                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                        (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
             }
 
 
@@ -777,13 +777,13 @@ namespace GameLogic
 
             if (SendingPlayMessage != null)
                 SendingPlayMessage(this, new SendMessageEventArgs("Score for hand " 
-                    + GameProperties.HandNumber.ToString(), (int)SHEnums.PlayerType.Opponent,
+                    + GameProperties.HandNumber.ToString(), (int)SHEnums.ColorIndicator.Opponent,
                     (int)SHEnums.MessageSoundType.Results));
 
             foreach (Player player in oLeasterList)
             {
                 SendingPlayMessage(this, new SendMessageEventArgs(player.Name + " wins " + player.TrickPoints.ToString()
-                    + " points", (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.None));
+                    + " points", (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.None));
             }
 
             if (SendingPlayMessage != null)
@@ -792,17 +792,17 @@ namespace GameLogic
                 {
                     SendingPlayMessage(this, new SendMessageEventArgs("There was a tie for the winner of the hand at "
                         + oLeasterWinner.TrickPoints.ToString()
-                        + " points", (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                        + " points", (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
                     SendingPlayMessage(this, new SendMessageEventArgs("Two tie, all tie.  There is no winner", 
-                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                        (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
                 }
                 else
                 {
                     SendingPlayMessage(this, new SendMessageEventArgs(oLeasterWinner.Name + " wins the leaster with "
-                        + oLeasterWinner.TrickPoints.ToString() + " points", (int)SHEnums.PlayerType.PickerAndPartner,
+                        + oLeasterWinner.TrickPoints.ToString() + " points", (int)SHEnums.ColorIndicator.Player,
                         (int)SHEnums.MessageSoundType.Results));
                     SendingPlayMessage(this, new SendMessageEventArgs(oLeasterWinner.Name + " wins 1 point", 
-                        (int)SHEnums.PlayerType.PickerAndPartner, (int)SHEnums.MessageSoundType.Results));
+                        (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.Results));
                 }
             }
 

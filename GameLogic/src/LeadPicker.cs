@@ -36,11 +36,11 @@ namespace GameLogic
             // All five ranks are refreshed before any trick rule runs, because every LeadTrick
             // method reads them and a stale value from an earlier trick would steer the lead
             // wrongly.
-            HighCard1 = this.Player.Hand.GetCardByRank((int)(int)SHEnums.CardRank.First, this.Player); 
-            HighCard2 = this.Player.Hand.GetCardByRank((int)(int)SHEnums.CardRank.Second, this.Player);
-            HighCard3 = this.Player.Hand.GetCardByRank((int)(int)SHEnums.CardRank.Third, this.Player);
-            HighCard4 = this.Player.Hand.GetCardByRank((int)(int)SHEnums.CardRank.Fourth, this.Player);
-            HighCard5 = this.Player.Hand.GetCardByRank((int)(int)SHEnums.CardRank.Fifth, this.Player);
+            HighCard1 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.First, this.Player); 
+            HighCard2 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Second, this.Player);
+            HighCard3 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Third, this.Player);
+            HighCard4 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Fourth, this.Player);
+            HighCard5 = this.Player.Hand.GetCardByRank((int)SHEnums.CardRank.Fifth, this.Player);
              
             // Exactly one branch matches for trick numbers 1 to 6; any other number leaves card
             // null and PlayCard still raises the event with a null card.

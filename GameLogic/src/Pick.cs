@@ -751,7 +751,7 @@ namespace GameLogic
             #region Any communication with the client needs to be guarded by checking whether the state is set to Blitz.
             // Blitzing is considered only when the key of the highest trump is 4 or below.
             // Otherwise nothing is raised.
-            if ((int)CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards).CardKey > 4)
+            if (CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards).CardKey > 4)
                 return;
 
             #region Black Queens

@@ -1132,7 +1132,7 @@ namespace GameLogic
           if (CardUtility.HasPlayerPlayedNonTrump(this.Player.Hand.Picker, Deck.Cards, CardUtility.GetCardLead(this.Player.Hand.TrickNumber, Deck.Cards)) == true)
           {
             // PlayerNumber values are taken to start at 1, matching the zero-based list index.
-            if (Players.PlayerList[(int)this.Player.Hand.Picker - 1].Position == 5)
+            if (Players.PlayerList[this.Player.Hand.Picker - 1].Position == 5)
             {
               return PlayHighSuit();
             }

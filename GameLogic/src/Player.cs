@@ -3172,7 +3172,7 @@ namespace GameLogic
                     pCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Cards, (int)SHEnums.Card.JC);
                     if (pCard != null)
                     {
-                        if (CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Cards, (int)pCard.CardKey) != null)
+                        if (CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Cards, pCard.CardKey) != null)
                         {
                             return pCard;
                         }
