@@ -213,7 +213,7 @@ namespace GameLogic {
             int vIndex = 0;
 
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Index != 16 && vTempCard.Index != 17) {
+                if(vTempCard.Index != SHGlobals.BLINDKEY1 && vTempCard.Index != SHGlobals.BLINDKEY2) {
                     vIndex += 1;
                     if(vTempCard.Index == pIndex) {
                         return vIndex;

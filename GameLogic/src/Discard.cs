@@ -89,7 +89,7 @@ namespace GameLogic
         {
             // Starts at -1 so that even a zero-point card is chosen. With no off-suit card at all,
             // card stays null and null is both buried and returned.
-            int num = -1;
+            int highestPoints = -1;
             Card card = null;
             foreach (Card suitCard in this.Player.Cards)
             {
@@ -97,9 +97,9 @@ namespace GameLogic
                 {
                     // Strict greater-than means the first card in hand order wins a tie. For
                     // example, two 10-point cards: the earlier one is buried.
-                    if (suitCard.PointValue > num)
+                    if (suitCard.PointValue > highestPoints)
                     {
-                        num = suitCard.PointValue;
+                        highestPoints = suitCard.PointValue;
                         card = suitCard;
                     }
                 }
@@ -207,12 +207,12 @@ namespace GameLogic
         /// </summary>
         private void DetermineBury0Suit()
         {
-            int num = 0;
+            int buriedCount = 0;
             Card card = CardUtility.GetCard(SHEnums.Card.AT, this.Player.Cards);
             if (card != null)
             {
                 this.BuryThisCard(card);
-                num++;
+                buriedCount++;
             }
             // TT is tried even if AT was already buried, because two cards must go. KT is only
             // tried while fewer than two have gone.
@@ -220,28 +220,28 @@ namespace GameLogic
             if (card != null)
             {
                 this.BuryThisCard(card);
-                num++;
+                buriedCount++;
             }
-            if (num < 2)
+            if (buriedCount < 2)
             {
                 card = CardUtility.GetCard(SHEnums.Card.KT, this.Player.Cards);
                 if (card != null)
                 {
                     this.BuryThisCard(card);
-                    num++;
+                    buriedCount++;
                 }
             }
             // The two lowest-trump steps fill whatever is still short. For example, holding only
             // KT of the three named cards gives KT plus one lowest trump.
-            if (num < 2)
+            if (buriedCount < 2)
             {
                 this.BuryLowestCard(SHEnums.CardType.Trump);
-                num++;
+                buriedCount++;
             }
-            if (num < 2)
+            if (buriedCount < 2)
             {
                 this.BuryLowestCard(SHEnums.CardType.Trump);
-                num++;
+                buriedCount++;
             }
             // Under method 3 the called-ace wrapper has already asked about going alone, so asking
             // again here would raise a second partner event.
@@ -287,36 +287,36 @@ namespace GameLogic
         /// </summary>
         private void DetermineBury1Suit()
         {
-            int num = 0;
+            int buriedCount = 0;
             Card card = CardUtility.GetCard(SHEnums.Card.AT, this.Player.Cards);
             if (card != null)
             {
                 this.BuryThisCard(card);
-                num++;
+                buriedCount++;
             }
-            // num caps the trump bury at one, so only the first of AT, TT and KT found is buried.
-            if (num < 1)
+            // buriedCount caps the trump bury at one, so only the first of AT, TT and KT found is buried.
+            if (buriedCount < 1)
             {
                 card = CardUtility.GetCard(SHEnums.Card.TT, this.Player.Cards);
                 if (card != null)
                 {
                     this.BuryThisCard(card);
-                    num++;
+                    buriedCount++;
                 }
             }
-            if (num < 1)
+            if (buriedCount < 1)
             {
                 card = CardUtility.GetCard(SHEnums.Card.KT, this.Player.Cards);
                 if (card != null)
                 {
                     this.BuryThisCard(card);
-                    num++;
+                    buriedCount++;
                 }
             }
-            if (num < 1)
+            if (buriedCount < 1)
             {
                 this.BuryLowestCard(SHEnums.CardType.Trump);
-                num++;
+                buriedCount++;
             }
             this.BuryHighestSuit();
             if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
@@ -2931,32 +2931,32 @@ namespace GameLogic
         private void DetermineCalledAceDiscard()
         {
             // For example, TrumpCount 5 gives 3, which routes to DetermineBury3SuitCA.
-            int num = 8 - this.Player.TrumpCount;
-            if (num == 0)
+            int suitCount = 8 - this.Player.TrumpCount;
+            if (suitCount == 0)
             {
                 this.DetermineBury0SuitCA();
             }
-            if (num == 1)
+            if (suitCount == 1)
             {
                 this.DetermineBury1SuitCA();
             }
-            if (num == 2)
+            if (suitCount == 2)
             {
                 this.DetermineBury2SuitCA();
             }
-            if (num == 3)
+            if (suitCount == 3)
             {
                 this.DetermineBury3SuitCA();
             }
-            if (num == 4)
+            if (suitCount == 4)
             {
                 this.DetermineBury4SuitCA();
             }
-            if (num == 5)
+            if (suitCount == 5)
             {
                 this.DetermineBury5SuitCA();
             }
-            if (num == 6)
+            if (suitCount == 6)
             {
                 this.DetermineBury6Suit();
             }
@@ -3071,34 +3071,34 @@ namespace GameLogic
         /// </summary>
         private void DetermineJackOfDiamondDiscard()
         {
-            // num is the off-suit count. For example, TrumpCount 3 gives 5, which routes to
+            // suitCount is the off-suit count. For example, TrumpCount 3 gives 5, which routes to
             // DetermineBury5Suit.
-            int num = 8 - this.Player.TrumpCount;
-            if (num == 0)
+            int suitCount = 8 - this.Player.TrumpCount;
+            if (suitCount == 0)
             {
                 this.DetermineBury0Suit();
             }
-            if (num == 1)
+            if (suitCount == 1)
             {
                 this.DetermineBury1Suit();
             }
-            if (num == 2)
+            if (suitCount == 2)
             {
                 this.DetermineBury2Suit();
             }
-            if (num == 3)
+            if (suitCount == 3)
             {
                 this.DetermineBury3Suit();
             }
-            if (num == 4)
+            if (suitCount == 4)
             {
                 this.DetermineBury4Suit();
             }
-            if (num == 5)
+            if (suitCount == 5)
             {
                 this.DetermineBury5Suit();
             }
-            if (num == 6)
+            if (suitCount == 6)
             {
                 this.DetermineBury6Suit();
             }

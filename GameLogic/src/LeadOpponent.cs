@@ -205,23 +205,23 @@ namespace GameLogic
         {
             Card pCard = null;
 
-            Card fMax = null;
-            Card fMax2 = null;
+            Card fNextDeckTrump = null;
+            Card fNextHandTrump = null;
 
             var fHighestDeckTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Deck.ActiveCards);
 
             if (fHighestDeckTrump != null)
             {
-                // fMax is the next trump below the highest active trump, and fMax2 is the same for
-                // the hand. When they match, the hand holds the top two trump.
-                fMax = CardUtility.GetNextLowestCard(0, Deck.ActiveCards, fHighestDeckTrump.CardKey);
+                // fNextDeckTrump is the next trump below the highest active trump, and fNextHandTrump
+                // is the same for the hand. When they match, the hand holds the top two trump.
+                fNextDeckTrump = CardUtility.GetNextLowestCard(0, Deck.ActiveCards, fHighestDeckTrump.CardKey);
             }
 
             var fHighTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
 
             if (fHighTrump != null)
             {
-                fMax2 = CardUtility.GetNextLowestCard(0, Player.Cards, fHighTrump.CardKey);
+                fNextHandTrump = CardUtility.GetNextLowestCard(0, Player.Cards, fHighTrump.CardKey);
             }
 
             if (!Player.Hand.OpponentsHaveTrump(Player))
@@ -229,7 +229,7 @@ namespace GameLogic
                 if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     Player.Hand.Picker != Player.Hand.InternalPartner)
                 {
-                    if (fHighestDeckTrump != null && fHighTrump != null && fHighTrump == fHighestDeckTrump && fMax != null && fMax2 != null && fMax2 == fMax) return fHighTrump;
+                    if (fHighestDeckTrump != null && fHighTrump != null && fHighTrump == fHighestDeckTrump && fNextDeckTrump != null && fNextHandTrump != null && fNextHandTrump == fNextDeckTrump) return fHighTrump;
                     // A second case leads the top trump: the hand reports 3 trump and the player
                     // has exactly 2.
                     if (fHighestDeckTrump != null && fHighTrump != null && fHighTrump == fHighestDeckTrump && Player.Hand.TrumpCount == 3 && Player.TrumpCount == 2) return fHighTrump;

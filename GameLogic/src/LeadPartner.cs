@@ -241,10 +241,10 @@ namespace GameLogic
             {
                 return BQ;
             }
-            // This counts trumps in Deck.Cards as reported by GetLeadCount. Trump is led only
-            // while more than four trumps remain in the hand and this count is below 3.
-            int Trumps2AndAboveInDeck = CardUtility.GetLeadCount(SHEnums.CardType.Trump, Deck.Cards);
-            if (Player.TrumpCount > 0 && Player.Hand.RemainingTrumpCards > 4 && Trumps2AndAboveInDeck < 3)
+            // GetLeadCount counts the tricks led with trump so far. Trump is led only while more
+            // than four trumps remain in the hand and trump was led fewer than three times.
+            int trumpLeadCount = CardUtility.GetLeadCount(SHEnums.CardType.Trump, Deck.Cards);
+            if (Player.TrumpCount > 0 && Player.Hand.RemainingTrumpCards > 4 && trumpLeadCount < 3)
             {
                 if (HighCard1 != null)
                 {
@@ -282,9 +282,9 @@ namespace GameLogic
                     }
                 }
             }
-            // When the count equals 3 and the called-ace method is not in use, an ace in hand is
-            // led before any short suit.
-            if (Trumps2AndAboveInDeck == 3 && GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
+            // When trump was led three times and the called-ace method is not in use, an ace in
+            // hand is led before any short suit.
+            if (trumpLeadCount == 3 && GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
             {
                 Card Ace = CardUtility.GetAce(Player.Cards);
                 if (Ace != null)

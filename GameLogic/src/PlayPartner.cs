@@ -441,7 +441,7 @@ namespace GameLogic
             if (CardUtility.TimesSuitLead(pCardLeadRow.Type, Deck.Cards) == 0)
             {
               // A winning card worth 11 points is taken to be an ace on the first lead of its
-              // suit, so more points are added; the existing comment notes this is not certain.
+              // suit, so more points are added, though the ace may still be trumped.
               if (oTrickTopCard.PointValue == 11)
               {
                 //Not a fail-safe
@@ -617,24 +617,24 @@ namespace GameLogic
 
                 Card oHighestCard = CardUtility.GetHighestCard(SHEnums.CardType.Trump, this.Player.Cards);
                 // The hand's other card; on trick five only two remain.
-                Card oHCNBE = CardUtility.GetCardNotEqualThisCard(oHighestCard.CardKey, this.Player.Cards);
+                Card oOtherCard = CardUtility.GetCardNotEqualThisCard(oHighestCard.CardKey, this.Player.Cards);
 
-                int iTrumpRankOfHC = this.Player.Hand.GetRankOfCard(oHighestCard, Deck.ActiveCards, SHEnums.RankCardType.NotYetPlayed);
+                int iTrumpRankOfHighest = this.Player.Hand.GetRankOfCard(oHighestCard, Deck.ActiveCards, SHEnums.RankCardType.NotYetPlayed);
 
-                int iTrumpRankOfHCNBE = this.Player.Hand.GetRankOfCard(oHCNBE, Deck.ActiveCards, SHEnums.RankCardType.NotYetPlayed);
+                int iTrumpRankOfOther = this.Player.Hand.GetRankOfCard(oOtherCard, Deck.ActiveCards, SHEnums.RankCardType.NotYetPlayed);
 
                 // A difference of -1 means the two cards are adjacent among those not yet played,
                 // so they are equal in strength and the lower-point card is given up.
-                if ((iTrumpRankOfHC - iTrumpRankOfHCNBE) == -1)
+                if ((iTrumpRankOfHighest - iTrumpRankOfOther) == -1)
                 {
                   //Play the card with the lower points
-                  if (oHighestCard.PointValue < oHCNBE.PointValue)
+                  if (oHighestCard.PointValue < oOtherCard.PointValue)
                   {
                     return oHighestCard;
                   }
                   else
                   {
-                    return oHCNBE;
+                    return oOtherCard;
                   }
                 }
               }

@@ -1065,10 +1065,10 @@ namespace GameLogic
         {
             Card pFirstCard = CardUtility.GetCardByIndex(SHGlobals.BLINDKEY1, Deck.Cards);
             pFirstCard.PlayerNumber = PlayerNumber;
-            pFirstCard.Player3Position = (int)SHEnums.player3Position.Seven;
+            pFirstCard.Player3Position = (int)SHEnums.Player3Position.Seven;
             Card pSecondCard = CardUtility.GetCardByIndex(SHGlobals.BLINDKEY2, Deck.Cards);
             pSecondCard.PlayerNumber = PlayerNumber;
-            pSecondCard.Player3Position = (int)SHEnums.player3Position.Eight;
+            pSecondCard.Player3Position = (int)SHEnums.Player3Position.Eight;
         }
 
 
@@ -1105,13 +1105,13 @@ namespace GameLogic
         public void MoveCardToBury(Card pCard)
         {
             //We move from the first bury position to the second bury position
-            if (GetBuryCardByPosition((int)SHEnums.BurningPosition.First) == null)
+            if (GetBuryCardByPosition((int)SHEnums.BuriedPosition.First) == null)
             {
-                pCard.BuriedPosition = (int)SHEnums.BurningPosition.First;
+                pCard.BuriedPosition = (int)SHEnums.BuriedPosition.First;
             }
             else
             {
-                pCard.BuriedPosition = (int)SHEnums.BurningPosition.Second;
+                pCard.BuriedPosition = (int)SHEnums.BuriedPosition.Second;
             }
 
             if (DeclaringMoveCardToBury != null)
@@ -1129,7 +1129,7 @@ namespace GameLogic
             if (DeclaringUnburyCard != null)
                 DeclaringUnburyCard(this, new CardEventArgs(pCard));
             if (pCard != null)
-                pCard.BuriedPosition = (int)SHEnums.BurningPosition.None;
+                pCard.BuriedPosition = (int)SHEnums.BuriedPosition.None;
         }
 
         /// <summary>
@@ -3391,8 +3391,8 @@ namespace GameLogic
         /// </summary>
         public string ValidateBury()
         {
-            Card pBuryCard1 = GetBuryCardByPosition((int)SHEnums.BurningPosition.First);
-            Card pBuryCard2 = GetBuryCardByPosition((int)SHEnums.BurningPosition.Second);
+            Card pBuryCard1 = GetBuryCardByPosition((int)SHEnums.BuriedPosition.First);
+            Card pBuryCard2 = GetBuryCardByPosition((int)SHEnums.BuriedPosition.Second);
 
             // An unknown partner may bury anything.
             if(Type == (int)SHEnums.PlayerType.PickerAndPartner){

@@ -87,9 +87,8 @@ namespace GameLogic
 
             foreach (Card lCard in PriorHand.Cards)
             {
-                // Cards with Index 16 or 17 are left out, so the player's hand excludes those two
-                // positions.
-                if (((lCard.PlayerNumber == pPlayerNumber)) && (lCard.Index != 16 && lCard.Index != 17))
+                // The blind cards are left out, so the player's hand excludes those two positions.
+                if (((lCard.PlayerNumber == pPlayerNumber)) && (lCard.Index != SHGlobals.BLINDKEY1 && lCard.Index != SHGlobals.BLINDKEY2))
                 {
                     lCards.Add(lCard);
                 }

@@ -35,7 +35,7 @@ namespace GameLogic
         /// <summary>
         /// Burying slots of a card: 0 is not buried.
         /// </summary>
-        public enum BurningPosition
+        public enum BuriedPosition
         {
             None,
             First,
@@ -289,7 +289,7 @@ namespace GameLogic
             Blitz
         }
 
-        public enum player3Position
+        public enum Player3Position
         {
             Seven = 7,
             Eight = 8

@@ -363,7 +363,7 @@ namespace SheepsheadTHEGame
             Card pCard = mHuman.GetCardByPosition(pPosition);
             if (mBurying)
             {
-                if (mHuman.GetBuryCardByPosition((int)SHEnums.BurningPosition.Second) == null)
+                if (mHuman.GetBuryCardByPosition((int)SHEnums.BuriedPosition.Second) == null)
                     mHuman.MoveCardToBury(pCard);
             }
             else if (mLastIndicator == (int)SHEnums.ButtonIndicator.Player3Play && pCard.Player3PlayableCard)
@@ -391,8 +391,8 @@ namespace SheepsheadTHEGame
         /// </summary>
         private void Bury()
         {
-            Card pCard1 = mHuman.GetBuryCardByPosition((int)SHEnums.BurningPosition.First);
-            Card pCard2 = mHuman.GetBuryCardByPosition((int)SHEnums.BurningPosition.Second);
+            Card pCard1 = mHuman.GetBuryCardByPosition((int)SHEnums.BuriedPosition.First);
+            Card pCard2 = mHuman.GetBuryCardByPosition((int)SHEnums.BuriedPosition.Second);
             if (pCard1 == null || pCard2 == null)
             {
                 Log("Choose two cards to bury");

@@ -317,7 +317,7 @@ namespace SheepsheadTHEGame
                 // still to be checked.
                 for (int i = (pCards.Count - 1); i > -1; i--)
                 {
-                    if (pCards[i].Index == 16 || pCards[i].Index == 17)
+                    if (pCards[i].Index == SHGlobals.BLINDKEY1 || pCards[i].Index == SHGlobals.BLINDKEY2)
                         pCards.Remove(pCards[i]);
                 }
             }
