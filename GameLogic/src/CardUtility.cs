@@ -150,7 +150,7 @@ namespace GameLogic {
             return null;
         }
 
-        public static Card GetIntheHoleCard(List<Card> Cards){
+        public static Card GetInTheHoleCard(List<Card> Cards){
             foreach(Card vTempCard in Cards) {
                 if(vTempCard.InTheHoleCard == true) {
                     return vTempCard;

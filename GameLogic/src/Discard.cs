@@ -2960,7 +2960,7 @@ namespace GameLogic
             {
                 this.DetermineBury6Suit();
             }
-            this.Player.SetOrignalTrumpCount();
+            this.Player.SetOriginalTrumpCount();
         }
 
         /// <summary>
@@ -3114,7 +3114,7 @@ namespace GameLogic
                 Card pCard = partner.ChoosePartnerCompute();
                 this.DeclarePartner(pCard);
             }
-            this.Player.SetOrignalTrumpCount();
+            this.Player.SetOriginalTrumpCount();
         }
 
         /// <summary>

@@ -20,11 +20,11 @@ namespace GameLogic
         {
             Card bCard = null;
 
-            if (Player.Hand.TrickNumber == 1) bCard = DetemineLeasterLead();
-            if (Player.Hand.TrickNumber == 2) bCard = DetemineLeasterLead();
-            if (Player.Hand.TrickNumber == 3) bCard = DetemineLeasterLead();
-            if (Player.Hand.TrickNumber == 4) bCard = DetemineLeasterLead();
-            if (Player.Hand.TrickNumber == 5) bCard = DetemineLeasterLead();
+            if (Player.Hand.TrickNumber == 1) bCard = DetermineLeasterLead();
+            if (Player.Hand.TrickNumber == 2) bCard = DetermineLeasterLead();
+            if (Player.Hand.TrickNumber == 3) bCard = DetermineLeasterLead();
+            if (Player.Hand.TrickNumber == 4) bCard = DetermineLeasterLead();
+            if (Player.Hand.TrickNumber == 5) bCard = DetermineLeasterLead();
             if (Player.Hand.TrickNumber == 6) bCard = Player.Cards[0];
 
             PlayCard(bCard);
@@ -36,7 +36,7 @@ namespace GameLogic
         /// unled suit, then a high trump if no trump has been led, then trump or the lowest suit
         /// card.
         /// </summary>
-        private Card DetemineLeasterLead()
+        private Card DetermineLeasterLead()
         {
             var lowestHeart = CardUtility.GetLowestCard(SHEnums.CardType.Hearts, Player.Cards);
             var lowestSpade = CardUtility.GetLowestCard(SHEnums.CardType.Spades, Player.Cards);

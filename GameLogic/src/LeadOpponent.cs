@@ -116,15 +116,14 @@ namespace GameLogic
             // If you have all trump, play the lowest
             if (Player.TrumpCount == 6)
             {
-                pCard = CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
-                return pCard;
+                return CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
             }
 
             // Check for Queen of Spades being lead
             pCard = CardUtility.GetCard(SHEnums.Card.QS, Player.Cards);
 
             // QS is led alone only with exactly one trump, a computer picker in position 1 to 3,
-            // no partner, no blitz, a partner method other than 3, and a subscribed CardPlayed. It
+            // no partner, no blitz, a partner method other than called ace, and a subscribed CardPlayed. It
             // also sets QueenSpadesOnlyLed as a side effect.
             if (pCard != null && Player.TrumpCount == 1 && Player.Hand.PickerPosition < 4 && Players.PlayerList[Player.Hand.Picker - 1].State == (int)SHEnums.PlayerState.Computer && Player.Hand.Partner == 0 & Player.Hand.BlitzCount == 0 && GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce && CardPlayed != null)
             {
@@ -132,8 +131,7 @@ namespace GameLogic
                 return pCard;
             }
 
-            pCard = LeadShort();
-            return pCard;
+            return LeadShort();
         }
 
         private Card LeadTrick2()
@@ -141,8 +139,7 @@ namespace GameLogic
             // If you have all trump, play the lowest
             if (Player.TrumpCount == 5)
             {
-                var pCard = CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
-                return pCard;
+                return CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
             }
 
             var leaderCard = CardUtility.GetLeader(1, Deck.Cards);
@@ -165,8 +162,7 @@ namespace GameLogic
             // If you have all trump, play the lowest
             if (Player.TrumpCount == 4)
             {
-                pCard = CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
-                return pCard;
+                return CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
             }
 
             // When opponents hold no trump and this player holds the highest active trump, that
@@ -196,9 +192,7 @@ namespace GameLogic
                 if (card != null) return card;
             }
 
-            pCard = LeadShort();
-
-            return pCard;
+            return LeadShort();
         }
 
         private Card LeadTrick4()

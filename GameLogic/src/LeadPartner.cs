@@ -149,8 +149,7 @@ namespace GameLogic
                         return HighTrump;
                     }
                 }
-                Card LowestTrump = CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
-                return LowestTrump;
+                return CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
             }
             else
             {

@@ -43,27 +43,27 @@ namespace GameLogic
 
             if (Player.Hand.TrickNumber == 1)
             {
-                pRow = DetemineLeasterPlay();
+                pRow = DetermineLeasterPlay();
             }
 
             if (Player.Hand.TrickNumber == 2)
             {
-                pRow = DetemineLeasterPlay();    
+                pRow = DetermineLeasterPlay();    
             }
 
             if (Player.Hand.TrickNumber == 3)
             {
-                pRow = DetemineLeasterPlay();   
+                pRow = DetermineLeasterPlay();   
             }
 
             if (Player.Hand.TrickNumber == 4)
             {
-                pRow = DetemineLeasterPlay();  
+                pRow = DetermineLeasterPlay();  
             }
 
             if (Player.Hand.TrickNumber == 5)
             {
-                pRow = DetemineLeasterPlay();   
+                pRow = DetermineLeasterPlay();   
             }
 
             if (Player.Hand.TrickNumber == 6)
@@ -78,7 +78,7 @@ namespace GameLogic
         /// Follows the led type when the player holds that type. Otherwise tries to trump in, and
         /// falls back to discarding.
         /// </summary>
-        private Card DetemineLeasterPlay()
+        private Card DetermineLeasterPlay()
         {
             // The lead card is taken from the shared Deck, not from this player's hand.
             Card cardLeadRow = CardUtility.GetCardLead(Player.Hand.TrickNumber, Deck.Cards);

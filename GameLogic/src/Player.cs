@@ -539,7 +539,7 @@ namespace GameLogic
             }
         }
 
-        public void SetOrignalTrumpCount()
+        public void SetOriginalTrumpCount()
         {
             OriginalTrumpCount = TrumpCount;
         }

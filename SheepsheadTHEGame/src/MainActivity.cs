@@ -406,7 +406,7 @@ namespace SheepsheadTHEGame
             }
             mHuman.BuryCard(pCard1);
             mHuman.BuryCard(pCard2);
-            mHuman.SetOrignalTrumpCount();
+            mHuman.SetOriginalTrumpCount();
             mHuman.RepositionCards();
             mBurying = false;
             ShowTable();
