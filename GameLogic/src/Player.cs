@@ -211,7 +211,7 @@ namespace GameLogic
 
         /// <summary>
         /// Player numbers are 1-based; DeclarePartner indexes Players.PlayerList with PlayerNumber
-        /// - 1. Points start at zero and state at Available.
+        /// - 1. Points start at zero and state at Computer.
         /// </summary>
         public Player(int pPlayerNumber, string pName)
         {
@@ -220,8 +220,7 @@ namespace GameLogic
             Name = pName;
             GamePoints = 0;
             State = (int)SHEnums.PlayerState.Computer;
-            PlayerStats pPlayerStats = new PlayerStats(pPlayerNumber, pName);
-            PlayerStats = pPlayerStats;
+            PlayerStats = new PlayerStats(pPlayerNumber, pName);
         }
         /// <summary>
         /// GameProperties must be set before this runs, because every helper is built with it.
@@ -381,7 +380,7 @@ namespace GameLogic
         /// <summary>
         /// In a one-hand game the score is overwritten; otherwise it accumulates and is copied into
         /// PlayerStats. Worked example with oPointsWon = 3: opponent -3, picker +6, partner +3,
-        /// unknown partner +12. A negative oPointsWon flips each sign.
+        /// picker alone +12. A negative oPointsWon flips each sign.
         /// </summary>
         public void UpdatePlayerPoints(int oPointsWon)
         {
@@ -489,7 +488,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// A leaster takes priority over role. Picker and unknown partner share the picker logic.
+        /// A leaster takes priority over role. Picker and picker alone share the picker logic.
         /// The internal partner is checked before Opponent because it still has Type Opponent until
         /// revealed. A player matching no branch plays nothing.
         /// </summary>
@@ -546,7 +545,7 @@ namespace GameLogic
 
         /// <summary>
         /// Swaps the chosen card for its trump neighbour when the two sit next to each other in the
-        /// live ranking and the neighbour fits the point goal better. With PointsMaximum it looks
+        /// live ranking and the neighbour fits the point goal better. With PointValue.High it looks
         /// upward; otherwise it looks downward. If there is no neighbour, pCard is returned
         /// unchanged.
         /// </summary>
@@ -683,7 +682,7 @@ namespace GameLogic
         {
             bool pFound = false;
 
-            BlitzCrackMessage pBlitzCrackMessage = (CanHumanPlayerBlitzCrack(pCanCrackBack));
+            BlitzCrackMessage pBlitzCrackMessage = CanHumanPlayerBlitzCrack(pCanCrackBack);
             if (pBlitzCrackMessage.BlitzBlackQueens || pBlitzCrackMessage.BlitzBlackJacks || pBlitzCrackMessage.BlitzRedJacks || pBlitzCrackMessage.BlitzRedQueens || pBlitzCrackMessage.Crack || pBlitzCrackMessage.Crackback)
             {
                 if (ShowBlitzCrack != null)
@@ -1021,8 +1020,8 @@ namespace GameLogic
             }
         }
         /// <summary>
-        /// Suggest mode works in pairs. The first call parks the card with Bury status. The second
-        /// resets the first to NotInGame and reports both as one suggestion. mDiscard1 must be null
+        /// Suggest mode works in pairs. The first call parks the card with Blind status. The second
+        /// resets the first to InPlay and reports both as one suggestion. mDiscard1 must be null
         /// at the start of each pair.
         /// </summary>
         public void BuryCard(Card pCard)
