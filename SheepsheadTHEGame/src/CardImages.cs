@@ -28,7 +28,7 @@ namespace SheepsheadTHEGame
             Images = new List<Drawable>();
             // The three branches are independent ifs, not an else chain, but each tests a
             // different value, so at most one of them adds cards and the list never mixes sets.
-            if (pDeviceSize==2)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.MediumTablet)
             {
                 // Each set holds 33 drawables in the same order, so a position in Images picks the
                 // same card whatever the device size. For example, Images[0] is c101 when the size
@@ -73,7 +73,7 @@ namespace SheepsheadTHEGame
                 Images.Add(pContext.Resources.GetDrawable(Resource.Drawable.c132));
                 Images.Add(pContext.Resources.GetDrawable(Resource.Drawable.c133));
             }
-            if (pDeviceSize==1)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.SmallTablet)
             {
                 Images.Add(pContext.Resources.GetDrawable(Resource.Drawable.c201));
                 Images.Add(pContext.Resources.GetDrawable(Resource.Drawable.c202));
@@ -115,7 +115,7 @@ namespace SheepsheadTHEGame
             // Any pDeviceSize other than 0, 1 or 2 matches none of the branches and leaves Images
             // as an empty list, not null, so callers that index into it fail only when they read a
             // card.
-            if (pDeviceSize == 0)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.Phone)
             {
                 // The unnumbered set uses names without a leading digit, so c1 to c9 here are
                 // single-digit names, while c10 to c33 follow in the groups below.

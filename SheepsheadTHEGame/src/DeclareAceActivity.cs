@@ -51,19 +51,19 @@ namespace SheepsheadTHEGame
 
 		private void DetermineScreen(int pDeviceSize)
         {
-            if (pDeviceSize == 0)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.Phone)
             {
 				SetContentView(Resource.Layout.DeclareAce);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
             }
 
-            if (pDeviceSize == 1)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.SmallTablet)
             {
 				SetContentView(Resource.Layout.DeclareAceTablet);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
             }
 
-            if (pDeviceSize == 2)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.MediumTablet)
             {
 				SetContentView(Resource.Layout.DeclareAceLarge);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;

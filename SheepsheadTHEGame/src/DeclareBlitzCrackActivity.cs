@@ -66,19 +66,19 @@ namespace SheepsheadTHEGame
         /// </summary>
         private void DetermineScreen(int pDeviceSize)
         {
-            if (pDeviceSize == 0)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.Phone)
             {
 				SetContentView(Resource.Layout.BlitzCracks);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
             }
 
-            if (pDeviceSize == 1)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.SmallTablet)
             {
 				SetContentView(Resource.Layout.BlitzCracksTablet);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
             }
 
-            if (pDeviceSize == 2)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.MediumTablet)
             {
 				SetContentView(Resource.Layout.BlitzCracksLarge);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;

@@ -44,19 +44,19 @@ namespace SheepsheadTHEGame
 
 		private void DetermineScreen(int pDeviceSize)
         {
-            if (pDeviceSize == 0)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.Phone)
             {
 				SetContentView(Resource.Layout.InTheHole);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
             }
 
-            if (pDeviceSize == 1)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.SmallTablet)
             {
 				SetContentView(Resource.Layout.InTheHoleTablet);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
             }
 
-            if (pDeviceSize == 2)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.MediumTablet)
             {
 				SetContentView(Resource.Layout.InTheHoleLarge);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;

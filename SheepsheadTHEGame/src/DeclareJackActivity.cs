@@ -43,17 +43,17 @@ namespace SheepsheadTHEGame
         {
             // Only the values 0, 1 and 2 load a layout; any other size leaves no content view, and
             // the later FindViewById calls return null.
-            if (pDeviceSize == 0)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.Phone)
             {
                 SetContentView(Resource.Layout.ChooseJackPhone);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
             }
-            if (pDeviceSize == 1)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.SmallTablet)
             {
                 SetContentView(Resource.Layout.ChooseJackTablet7);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
             }
-            if (pDeviceSize == 2)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.MediumTablet)
             {
                 SetContentView(Resource.Layout.ChooseJackTablet10);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
@@ -110,7 +110,7 @@ namespace SheepsheadTHEGame
                 FindViewById<ImageButton>(Resource.Id.ButtonQS).Visibility = ViewStates.Visible;
         }
         /// <summary>
-        /// The chosen card code is returned to the caller under "Card": 8 for JD down to 2 for QS,
+        /// The chosen card key is returned to the caller under "Card": JD (8) down to QS (2),
         /// matching the thresholds used in LoadImages.
         /// </summary>
         private void SelectJack(int pJack)
@@ -123,31 +123,31 @@ namespace SheepsheadTHEGame
         }
         private void SelectJD(object sender, EventArgs e)
         {
-            SelectJack(8);
+            SelectJack((int)GameLogic.SHEnums.Card.JD);
         }
         private void SelectJH(object sender, EventArgs e)
         {
-            SelectJack(7);
+            SelectJack((int)GameLogic.SHEnums.Card.JH);
         }
         private void SelectJS(object sender, EventArgs e)
         {
-            SelectJack(6);
+            SelectJack((int)GameLogic.SHEnums.Card.JS);
         }
         private void SelectJC(object sender, EventArgs e)
         {
-            SelectJack(5);
+            SelectJack((int)GameLogic.SHEnums.Card.JC);
         }
         private void SelectQD(object sender, EventArgs e)
         {
-            SelectJack(4);
+            SelectJack((int)GameLogic.SHEnums.Card.QD);
         }
         private void SelectQH(object sender, EventArgs e)
         {
-            SelectJack(3);
+            SelectJack((int)GameLogic.SHEnums.Card.QH);
         }
         private void SelectQS(object sender, EventArgs e)
         {
-            SelectJack(2);
+            SelectJack((int)GameLogic.SHEnums.Card.QS);
         }
     }
 }

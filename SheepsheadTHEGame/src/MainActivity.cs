@@ -41,7 +41,7 @@ namespace SheepsheadTHEGame
             base.OnCreate(bundle);
 
             int pDeviceSize = GameApplication.DeviceSize;
-            SetContentView(pDeviceSize == 2 ? Resource.Layout.main_mtab : pDeviceSize == 1 ? Resource.Layout.main_stab : Resource.Layout.main_phone);
+            SetContentView(pDeviceSize == (int)SHEnums.DeviceSize.MediumTablet ? Resource.Layout.main_mtab : pDeviceSize == (int)SHEnums.DeviceSize.SmallTablet ? Resource.Layout.main_stab : Resource.Layout.main_phone);
 
             Players.Add();
             mGameProperties = new GameProperties((int)SHEnums.DeviceType.Android);

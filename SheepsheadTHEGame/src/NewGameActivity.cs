@@ -23,17 +23,17 @@ namespace SheepsheadTHEGame
         }
         private void DetermineScreen(int pDeviceSize)
         {
-            if (pDeviceSize == 0)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.Phone)
             {
                 SetContentView(Resource.Layout.NewGamePhone);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
             }
-            if (pDeviceSize == 1)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.SmallTablet)
             {
                 SetContentView(Resource.Layout.NewGameTablet7);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
             }
-            if (pDeviceSize == 2)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.MediumTablet)
             {
                 SetContentView(Resource.Layout.NewGameTablet10);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;

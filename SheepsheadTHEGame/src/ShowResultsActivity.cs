@@ -37,17 +37,17 @@ namespace SheepsheadTHEGame
 
         private void DetermineScreen(int pDeviceSize)
         {
-            if (pDeviceSize == 0)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.Phone)
             {
                 SetContentView(Resource.Layout.ShowResultsPhone);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
             }
-            if (pDeviceSize == 1)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.SmallTablet)
             {
                 SetContentView(Resource.Layout.ShowResultsTablet7);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
             }
-            if (pDeviceSize == 2)
+            if (pDeviceSize == (int)SHEnums.DeviceSize.MediumTablet)
             {
                 SetContentView(Resource.Layout.ShowResultsTablet10);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;

@@ -25,17 +25,17 @@ namespace SheepsheadTHEGame
 
         private void DetermineScreen(int pDeviceSize)
         {
-            if (pDeviceSize == 0)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.Phone)
             {
                 SetContentView(Resource.Layout.StatsPhone);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
             }
-            if (pDeviceSize == 1)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.SmallTablet)
             {
                 SetContentView(Resource.Layout.StatsTablet7);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
             }
-            if (pDeviceSize == 2)
+            if (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.MediumTablet)
             {
                 SetContentView(Resource.Layout.StatsTablet10);
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
@@ -78,7 +78,7 @@ namespace SheepsheadTHEGame
 
             // A second set of name labels exists only in the phone and 10-inch layouts; on the
             // 7-inch layout these IDs would not be found.
-            if ((pDeviceSize == 0) || (pDeviceSize == 2))
+            if ((pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.Phone) || (pDeviceSize == (int)GameLogic.SHEnums.DeviceSize.MediumTablet))
             {
                 FindViewById<TextView>(Resource.Id.PlayerOne2).Text = GameLogic.Players.PlayerList[0].Name;
                 FindViewById<TextView>(Resource.Id.PlayerTwo2).Text = GameLogic.Players.PlayerList[1].Name;
