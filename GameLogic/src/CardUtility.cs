@@ -418,12 +418,12 @@ namespace GameLogic {
         }
 
         /// <summary>
-        /// Returns the first card of the type other than PHighestCard, so it relies on
-        /// highest-first order. PHighestCard must not be null.
+        /// Returns the first card of the type other than pHighestCard, so it relies on
+        /// highest-first order. pHighestCard must not be null.
         /// </summary>
-        public static Card GetSecondHighestCard(SHEnums.CardType pCardType, List<Card> Cards, Card PHighestCard) {
+        public static Card GetSecondHighestCard(SHEnums.CardType pCardType, List<Card> Cards, Card pHighestCard) {
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.CardKey != PHighestCard.CardKey && vTempCard.Type == (int)pCardType) {
+                if(vTempCard.CardKey != pHighestCard.CardKey && vTempCard.Type == (int)pCardType) {
                     return vTempCard;
                 }
             }

@@ -29,9 +29,8 @@ namespace GameLogic
             Cards = new List<Card>();
             PriorHandCards = new List<Card>();
             PlayedCards = new List<Card>();
-            // The seed is the month, day, hour, minute and second concatenated as digits; for
-            // example December 31 23:59:59 gives "1231235959", which exceeds int.MaxValue and
-            // makes Convert.ToInt32 throw.
+            // The seed is the month, day, hour, minute and second concatenated as digits; the
+            // largest, December 31 23:59:59, gives "1231235959", which still fits an int.
             mRandom = new Random(Convert.ToInt32(
                 System.DateTime.Now.Month.ToString()
                 + System.DateTime.Now.Day.ToString()
@@ -292,21 +291,20 @@ namespace GameLogic
             return NextPlayer;
             }
         /// <summary>
-        /// Draws keys 1 to 32 until an unassigned card is found; the loop flag is set when a free
-        /// card turns up, despite its name.
+        /// Draws keys 1 to 32 until an unassigned card is found.
         /// </summary>
         private static int GetRandomNumber(Random pRandom)
             {
             int key = 0;
-            bool invalid = false;
+            bool found = false;
 
-            while (!invalid)
+            while (!found)
                 {
                 key = pRandom.Next(1, 33);
 
-                if (GetCardKey(key) == 0)
+                if (GetDealtFlag(key) == 0)
                     {
-                    invalid = true;
+                    found = true;
                     }
                 }
             return key;
@@ -315,7 +313,7 @@ namespace GameLogic
         /// Returns 1 when the card at that key is already dealt and 0 otherwise, assuming Cards is
         /// sorted so key k is at index k-1.
         /// </summary>
-        private static int GetCardKey(int oCardKey)
+        private static int GetDealtFlag(int oCardKey)
             {
             if (Cards[oCardKey - 1].PlayerNumber != 0)
                 {
