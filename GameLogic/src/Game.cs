@@ -382,7 +382,7 @@ namespace GameLogic
                 }
             }
 
-            //determine pciker
+            //determine picker
             if (Hand.Picker == 0 && Hand.HandType == (int)SHEnums.HandType.Standard)
             {
                 // Position 6 means all five positions have passed. Position is reset to 1 for the
@@ -406,7 +406,7 @@ namespace GameLogic
                     return;
                 }
 
-                // A State 1 player stops the loop for input. Position is moved past them so the
+                // A human player stops the loop for input. Position is moved past them so the
                 // next call carries on with the following seat.
                 if (Players.GetPlayerByPosition(CurrentPlayerPosition).State == (int)SHEnums.PlayerState.Human)
                 {
@@ -434,7 +434,7 @@ namespace GameLogic
                 if (CurrentPlayerPosition != 6)
                 {
                     int player = Hand.DetermineCrack(CurrentPlayerPosition);
-                    // A result of 6 never pauses. Otherwise a State 1 player stops the loop, and
+                    // A result of 6 never pauses. Otherwise a human player stops the loop, and
                     // play resumes at the seat after them.
                     if (player != 6)
                     {
@@ -489,10 +489,10 @@ namespace GameLogic
 
             // With the Play button on, each computer card stops the loop, so one card is shown per
             // step.
-            bool setFlag = false;
+            bool stopAfterCard = false;
             if (GameProperties.UsePlayButton)
             {
-                setFlag = true;
+                stopAfterCard = true;
             }
             if (Hand.LeadCard)
             {
@@ -504,13 +504,13 @@ namespace GameLogic
                     var leadPlayer = Hand.Lead(CurrentPlayerPosition);
                     // After any lead, play continues from position 2.
                     CurrentPlayerPosition = 2;
-                    // A State 1 leader holding a single card, with PlaySixthTrickCard on, plays it
-                    // automatically. No leader event is raised, and setFlag is cleared so play
+                    // A human leader holding a single card, with PlaySixthTrickCard on, plays it
+                    // automatically. No leader event is raised, and stopAfterCard is cleared so play
                     // runs straight on to the next card.
                     if (leadPlayer.State == (int)SHEnums.PlayerState.Human && leadPlayer.Cards.Count == 1 && GameProperties.PlaySixthTrickCard == true)
                     {
                         CreatePlayMessage(1);
-                        setFlag = false;
+                        stopAfterCard = false;
                     }
                     else if (leadPlayer.State == (int)SHEnums.PlayerState.Human)
                     {
@@ -554,7 +554,7 @@ namespace GameLogic
             }
 
             // Applied after Play, so with the Play button on exactly one card is played per call.
-            if (setFlag == true)
+            if (stopAfterCard == true)
             {
                 mHumanPlayerHasToPlay = true;
             }
@@ -742,7 +742,7 @@ namespace GameLogic
             {
                 // Dealer is 1 to 5 while PlayerList is zero-based, hence the - 1.
                 SendMessage(this, new SendMessageEventArgs(
-                                 Players.PlayerList[GameProperties.Dealer - 1].Name + " dealt", 3, 0));
+                                 Players.PlayerList[GameProperties.Dealer - 1].Name + " dealt", (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.None));
             }
             if (SaveRequested != null)
             {
@@ -771,7 +771,7 @@ namespace GameLogic
             if (SendMessage != null)
             {
                 SendMessage(this, new SendMessageEventArgs(
-                                 Players.PlayerList[GameProperties.Dealer - 1].Name + " dealt", 3, 0));
+                                 Players.PlayerList[GameProperties.Dealer - 1].Name + " dealt", (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.None));
             }
             if (SaveRequested != null)
             {
@@ -850,19 +850,19 @@ namespace GameLogic
                 if (DealCount == 1 && SendMessage != null)
                 {
                     SendMessage(this, new SendMessageEventArgs(
-                                        "Second deal for " + Players.PlayerList[GameProperties.Dealer - 1].Name, 3, 0));
+                                        "Second deal for " + Players.PlayerList[GameProperties.Dealer - 1].Name, (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.None));
                 }
 
                 if (DealCount == 2 && SendMessage != null)
                 {
                     SendMessage(this, new SendMessageEventArgs(
-                                        "Third deal for " + Players.PlayerList[GameProperties.Dealer - 1].Name, 3, 0));
+                                        "Third deal for " + Players.PlayerList[GameProperties.Dealer - 1].Name, (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.None));
                 }
 
                 if (DealCount == 3 && SendMessage != null)
                 {
                     SendMessage(this, new SendMessageEventArgs(
-                                        Players.PlayerList[GameProperties.Dealer - 1].Name + " loses the deal", 3, 0));
+                                        Players.PlayerList[GameProperties.Dealer - 1].Name + " loses the deal", (int)SHEnums.ColorIndicator.Player, (int)SHEnums.MessageSoundType.None));
                     Hand.ClearProperties();
                 }
             }
@@ -1056,7 +1056,7 @@ namespace GameLogic
                     DealCards();
                 }
 
-                // After every deal or redeal, each State 1 player gets a separate
+                // After every deal or redeal, each human player gets a separate
                 // CardsHaveBeenDealt event.
                 foreach (Player player in Players.PlayerList)
                 {
@@ -1070,7 +1070,7 @@ namespace GameLogic
                 }
             }
 
-            //determine pciker
+            //determine picker
             if (Hand.Picker == 0 && Hand.HandType == (int)SHEnums.HandType.Standard)
             {
                 if (CurrentPlayerPosition == 6)
