@@ -509,7 +509,7 @@ namespace GameLogic
                     // runs straight on to the next card.
                     if (leadPlayer.State == (int)SHEnums.PlayerState.Human && leadPlayer.Cards.Count == 1 && GameProperties.PlaySixthTrickCard == true)
                     {
-                        CreatePlayMessage(1);
+                        CreatePlayMessage((int)SHEnums.ButtonIndicator.Player3Play);
                         stopAfterCard = false;
                     }
                     else if (leadPlayer.State == (int)SHEnums.PlayerState.Human)
@@ -519,7 +519,7 @@ namespace GameLogic
                             DeclaringLeader(this, new EventArgs());
                         }
 
-                        CreatePlayMessage(1);
+                        CreatePlayMessage((int)SHEnums.ButtonIndicator.Player3Play);
                         mHumanPlayerHasToPlay = true;
                         if (PlayingCards != null && mPlayMessages.Count > 0)
                         {
@@ -561,7 +561,7 @@ namespace GameLogic
 
             if (localGameState == 1)
             {
-                CreatePlayMessage(1);
+                CreatePlayMessage((int)SHEnums.ButtonIndicator.Player3Play);
                 mHumanPlayerHasToPlay = true;
                 if (PlayingCards != null && mPlayMessages.Count > 0)
                 {
@@ -573,7 +573,7 @@ namespace GameLogic
             // the messages wait in the queue.
             if (localGameState == 2)
             {
-                CreatePlayMessage(2);
+                CreatePlayMessage((int)SHEnums.ButtonIndicator.TrickComplete);
                 if (GameProperties.UsePlayButton)
                 {
                     mHumanPlayerHasToPlay = true;
@@ -590,7 +590,7 @@ namespace GameLogic
             {
                 CardsDealt = false;
                 FirstDeal = true;
-                CreatePlayMessage(3);
+                CreatePlayMessage((int)SHEnums.ButtonIndicator.HandComplete);
                 DealCount = 0;
                 FirstCanBlitzCrack = true;
                 FirstCanCrackBack = true;
@@ -652,25 +652,25 @@ namespace GameLogic
 
             if (GameProperties.UsePlayButton == false)
             {
-                if (pButtonIndicator == 1)
+                if (pButtonIndicator == (int)SHEnums.ButtonIndicator.Player3Play)
                 {
                     localSpeed = GameProperties.CardPlayedSpeed;
                 }
-                if (pButtonIndicator == 2)
+                if (pButtonIndicator == (int)SHEnums.ButtonIndicator.TrickComplete)
                 {
                     localSpeed = GameProperties.TrickSpeed;
                 }
             }
 
             //Update stats and counters
-            if (pButtonIndicator == 2 || pButtonIndicator == 3)
+            if (pButtonIndicator == (int)SHEnums.ButtonIndicator.TrickComplete || pButtonIndicator == (int)SHEnums.ButtonIndicator.HandComplete)
             {
                 localTotalPickingPoints = Hand.PickingTeamPointsWon;
                 localTotalOpponentPoints = Hand.OpponentPointsWon;
                 localRemainingTrumpCards = Hand.RemainingTrumpCards;
             }
 
-            if (pButtonIndicator == 2)
+            if (pButtonIndicator == (int)SHEnums.ButtonIndicator.TrickComplete)
             {
                 if (GameProperties.UsePlayButton == false)
                 {
@@ -1190,7 +1190,7 @@ namespace GameLogic
                         DeclaringLeader(this, new EventArgs());
                     }
 
-                    CreatePlayMessage(1);
+                    CreatePlayMessage((int)SHEnums.ButtonIndicator.Player3Play);
                     mHumanPlayerHasToPlay = true;
 
                     if (PlayingCards != null && mPlayMessages.Count > 0)
@@ -1218,7 +1218,7 @@ namespace GameLogic
 
             if (localGameState == 1)
             {
-                CreatePlayMessage(1);
+                CreatePlayMessage((int)SHEnums.ButtonIndicator.Player3Play);
                 mHumanPlayerHasToPlay = true;
                 if (PlayingCards != null && mPlayMessages.Count > 0)
                 {
@@ -1227,7 +1227,7 @@ namespace GameLogic
             }
             if (localGameState == 2)
             {
-                CreatePlayMessage(2);
+                CreatePlayMessage((int)SHEnums.ButtonIndicator.TrickComplete);
                 // The multiplayer path always stops after a trick, whatever the Play button
                 // setting.
                 mHumanPlayerHasToPlay = true;
@@ -1241,7 +1241,7 @@ namespace GameLogic
                 // The first-challenge flags are not rearmed here, unlike the single-device path.
                 CardsDealt = false;
                 FirstDeal = true;
-                CreatePlayMessage(3);
+                CreatePlayMessage((int)SHEnums.ButtonIndicator.HandComplete);
                 DealCount = 0;
                 mHumanPlayerHasToPlay = true;
                 if (PlayingCards != null && mPlayMessages.Count > 0)
