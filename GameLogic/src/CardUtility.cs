@@ -261,7 +261,7 @@ namespace GameLogic {
                 if((vTempCard.CardKey == (int)SHEnums.Card.JC) || (vTempCard.CardKey == (int)SHEnums.Card.JS) || 
                     (vTempCard.CardKey == (int)SHEnums.Card.JH) || (vTempCard.CardKey == (int)SHEnums.Card.JD)) {
                     if(vTempCard.PlayerNumber == pPlayer ||
-                        vTempCard.PlayerNumber == 6) { //6 = Blind
+                        vTempCard.PlayerNumber == (int)SHEnums.HandOwner.Player6) { //6 = Blind
                         vCount += 1;
                     }
                 }
@@ -398,7 +398,7 @@ namespace GameLogic {
         public static Card GetLeader(int pTrickNumber, List<Card> Cards) {
             foreach(Card vTempCard in Cards) {
                 if((vTempCard.TrickNumber == pTrickNumber) &&
-                    (vTempCard.PlayedPosition == 1)) {
+                    (vTempCard.PlayedPosition == (int)SHEnums.Position.First)) {
                     return vTempCard;
                 }
             }
@@ -434,7 +434,7 @@ namespace GameLogic {
         public static int GetLeadCount(SHEnums.CardType pCardType, List<Card> Cards) {
             int vCount = 0;
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Status == (int)SHEnums.CardStatus.OutOfPlay && vTempCard.PlayedPosition == 1
+                if(vTempCard.Status == (int)SHEnums.CardStatus.OutOfPlay && vTempCard.PlayedPosition == (int)SHEnums.Position.First
                     && vTempCard.Type == (int)pCardType) {
                     vCount += 1;
                 }
@@ -471,7 +471,7 @@ namespace GameLogic {
 
         public static bool HasSuitBeenLed(SHEnums.CardType pCardType, List<Card> Cards) {
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Status == (int)SHEnums.CardStatus.OutOfPlay && vTempCard.PlayedPosition == 1
+                if(vTempCard.Status == (int)SHEnums.CardStatus.OutOfPlay && vTempCard.PlayedPosition == (int)SHEnums.Position.First
                         && vTempCard.Type == (int)pCardType) {
                     return true;
                 }
@@ -507,7 +507,7 @@ namespace GameLogic {
 
         public static Card GetCardLead(int pTrickNumber, List<Card> Cards) {
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.TrickNumber == pTrickNumber && vTempCard.PlayedPosition == 1) {
+                if(vTempCard.TrickNumber == pTrickNumber && vTempCard.PlayedPosition == (int)SHEnums.Position.First) {
                     return vTempCard;
                 }
             }
@@ -517,7 +517,7 @@ namespace GameLogic {
         public static int TimesSuitLead(int pCardType, List<Card> Cards) {
             int vTimes = 0;
             foreach(Card vTempCard in Cards) {
-                if(vTempCard.Status == (int)SHEnums.CardStatus.OutOfPlay && vTempCard.PlayedPosition == 1 
+                if(vTempCard.Status == (int)SHEnums.CardStatus.OutOfPlay && vTempCard.PlayedPosition == (int)SHEnums.Position.First 
                      && vTempCard.Type  == pCardType) {
                     vTimes += 1;
                 }
@@ -543,7 +543,7 @@ namespace GameLogic {
 
             foreach(Card vTempCard in Cards) {
                 // Player number 6 is the blind.
-                if(vTempCard.PlayerNumber == 6) {
+                if(vTempCard.PlayerNumber == (int)SHEnums.HandOwner.Player6) {
                     vTotalBlindValue += vTempCard.PointValue;
                 }
             }
@@ -553,7 +553,7 @@ namespace GameLogic {
         public static List<Card> GetBlindCards() {
             List<Card> vBlindCards = new List<Card>();
             foreach(Card vTempCard in Deck.Cards) {
-                if(vTempCard.PlayerNumber == 6) {
+                if(vTempCard.PlayerNumber == (int)SHEnums.HandOwner.Player6) {
                     vBlindCards.Add(vTempCard);
                 }
             }
@@ -795,7 +795,7 @@ namespace GameLogic {
         public static Card GetTrickLeader(int pTrickNumber) {
 
             foreach(Card vTempCard in Deck.GetTrickCards(pTrickNumber)) {
-                if(vTempCard.PlayedPosition == 1) {
+                if(vTempCard.PlayedPosition == (int)SHEnums.Position.First) {
                     return vTempCard;
                 }
             }

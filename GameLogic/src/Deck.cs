@@ -84,8 +84,8 @@ namespace GameLogic
             Cards[28].PlayerNumber = 4;
             Cards[29].PlayerNumber = 5;
 
-            Cards[30].PlayerNumber = 6;
-            Cards[31].PlayerNumber = 6;
+            Cards[30].PlayerNumber = (int)SHEnums.HandOwner.Player6;
+            Cards[31].PlayerNumber = (int)SHEnums.HandOwner.Player6;
 
             IndexCards();
             foreach (Player p in Players.PlayerList)
@@ -177,7 +177,7 @@ namespace GameLogic
             index = 16;
             foreach (Card c in Cards)
                 {
-                if (c.PlayerNumber == 6)
+                if (c.PlayerNumber == (int)SHEnums.HandOwner.Player6)
                     {
                     c.Index = index;
                     index = index + 1;

@@ -182,7 +182,7 @@ namespace GameLogic
             {
                 foreach (Card card in Deck.Cards)
                 {
-                    if (card.PlayerNumber == 6)
+                    if (card.PlayerNumber == (int)SHEnums.HandOwner.Player6)
                     {
                         card.PlayerNumber = this.Player.PlayerNumber;
                     }

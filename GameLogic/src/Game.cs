@@ -461,14 +461,14 @@ namespace GameLogic
                     Hand.PartnerCrackBack = false;
                     // Seat 3 is not decided by the computer here; the loop stops instead.
                     // PlayerList is zero-based, hence the - 1.
-                    if (Hand.InternalPartner == 3)
+                    if (Hand.InternalPartner == (int)SHEnums.HandOwner.Player3)
                     {
                         mHumanPlayerHasToPlay = true;
                         return;
                     }
                     if ((Players.PlayerList[Hand.InternalPartner - 1].DetermineCrackBackPartner()) == false)
                     {
-                        if (Hand.Picker == 3)
+                        if (Hand.Picker == (int)SHEnums.HandOwner.Player3)
                         {
                             mHumanPlayerHasToPlay = true;
                             return;
@@ -478,7 +478,7 @@ namespace GameLogic
                 }
                 else
                 {
-                    if (Hand.Picker != 3)
+                    if (Hand.Picker != (int)SHEnums.HandOwner.Player3)
                     {
                         Players.PlayerList[Hand.Picker - 1].DetermineCrackBackPicker();
                     }
@@ -936,35 +936,35 @@ namespace GameLogic
             // With dealer 4: seat 4 gets position 5, seat 5 gets 1, seat 1 gets 2, seat 2 gets 3,
             // seat 3 gets 4.
             int playerIndex = pStartingPlayer;
-            Players.PlayerList[playerIndex - 1].Position = 5;
+            Players.PlayerList[playerIndex - 1].Position = (int)SHEnums.Position.Dealer;
             Players.PlayerList[playerIndex - 1].OriginalPosition = 5;
             playerIndex = playerIndex + 1;
             if (playerIndex > 5)
             {
                 playerIndex = 1;
             }
-            Players.PlayerList[playerIndex - 1].Position = 1;
+            Players.PlayerList[playerIndex - 1].Position = (int)SHEnums.Position.First;
             Players.PlayerList[playerIndex - 1].OriginalPosition = 1;
             playerIndex = playerIndex + 1;
             if (playerIndex > 5)
             {
                 playerIndex = 1;
             }
-            Players.PlayerList[playerIndex - 1].Position = 2;
+            Players.PlayerList[playerIndex - 1].Position = (int)SHEnums.Position.Second;
             Players.PlayerList[playerIndex - 1].OriginalPosition = 2;
             playerIndex = playerIndex + 1;
             if (playerIndex > 5)
             {
                 playerIndex = 1;
             }
-            Players.PlayerList[playerIndex - 1].Position = 3;
+            Players.PlayerList[playerIndex - 1].Position = (int)SHEnums.Position.Third;
             Players.PlayerList[playerIndex - 1].OriginalPosition = 3;
             playerIndex = playerIndex + 1;
             if (playerIndex > 5)
             {
                 playerIndex = 1;
             }
-            Players.PlayerList[playerIndex - 1].Position = 4;
+            Players.PlayerList[playerIndex - 1].Position = (int)SHEnums.Position.Fourth;
             Players.PlayerList[playerIndex - 1].OriginalPosition = 4;
         }
 

@@ -494,27 +494,27 @@ namespace GameLogic
 
             //The next player is one more than the previous, or set to 1
             //when we hit the limit
-            Players.PlayerList[iNextPlayer - 1].Position = 1;
+            Players.PlayerList[iNextPlayer - 1].Position = (int)SHEnums.Position.First;
             iNextPlayer++;
             if (iNextPlayer > 5)
                 iNextPlayer = 1;
 
-            Players.PlayerList[iNextPlayer - 1].Position = 2;
+            Players.PlayerList[iNextPlayer - 1].Position = (int)SHEnums.Position.Second;
             iNextPlayer++;
             if (iNextPlayer > 5)
                 iNextPlayer = 1;
 
-            Players.PlayerList[iNextPlayer - 1].Position = 3;
+            Players.PlayerList[iNextPlayer - 1].Position = (int)SHEnums.Position.Third;
             iNextPlayer++;
             if (iNextPlayer > 5)
                 iNextPlayer = 1;
 
-            Players.PlayerList[iNextPlayer - 1].Position = 4;
+            Players.PlayerList[iNextPlayer - 1].Position = (int)SHEnums.Position.Fourth;
             iNextPlayer++;
             if (iNextPlayer > 5)
                 iNextPlayer = 1;
 
-            Players.PlayerList[iNextPlayer - 1].Position = 5;
+            Players.PlayerList[iNextPlayer - 1].Position = (int)SHEnums.Position.Dealer;
         }
 
         /// <summary>
@@ -551,7 +551,7 @@ namespace GameLogic
                     
                 // Clears QueenSpadesOnlyLed once, lowering whoever is in position 1 without
                 // notifying.
-                if (Players.PlayerList[i].Position == 1 && QueenSpadesOnlyLed == true)
+                if (Players.PlayerList[i].Position == (int)SHEnums.Position.First && QueenSpadesOnlyLed == true)
                 {
                     QueenSpadesOnlyLed = false;
 
@@ -1151,7 +1151,7 @@ namespace GameLogic
 
         public void AddCardToTrick(Card pRow)
         {
-            if (pRow.PlayedPosition == 1)
+            if (pRow.PlayedPosition == (int)SHEnums.Position.First)
             {
                 LeadCard = false;
                 PickerLedTrump = false;
@@ -1160,7 +1160,7 @@ namespace GameLogic
 
             // Lead-only bookkeeping. SuitLed and TrumpLed are set from the first card of each
             // trick and stay in force while the other four cards are added.
-            if (pRow.PlayedPosition == 1)
+            if (pRow.PlayedPosition == (int)SHEnums.Position.First)
             {
                 SuitLed = pRow.Type;
 
@@ -1257,7 +1257,7 @@ namespace GameLogic
 
 
             //track for pairout play
-            if (pRow.PlayedPosition == 1 && pRow.PlayerNumber == Picker && PickerFirstPlay == (int)SHEnums.PickerFirstPlay.NoPlay)
+            if (pRow.PlayedPosition == (int)SHEnums.Position.First && pRow.PlayerNumber == Picker && PickerFirstPlay == (int)SHEnums.PickerFirstPlay.NoPlay)
             {
                 if (pRow.Type == (int)SHEnums.CardType.Trump)
                     PickerFirstPlay = (int)SHEnums.PickerFirstPlay.Trump;
@@ -1328,7 +1328,7 @@ namespace GameLogic
 
                     if (oTrickOwnerCard.PlayerNumber == Picker && oTrickOwnerCard.Type == (int)SHEnums.CardType.Trump)
                         Players.PlayerList[pRow.PlayerNumber - 1].DidNotOverTrumpPickerCard = oTrickOwnerCard;
-                    else if (pRow.PlayedPosition == 5 && oTrickOwnerCard.PlayerNumber == Picker)
+                    else if (pRow.PlayedPosition == (int)SHEnums.Position.Dealer && oTrickOwnerCard.PlayerNumber == Picker)
                         Players.PlayerList[pRow.PlayerNumber - 1].DidNotOverTrumpPickerCard = oTrickOwnerCard;
                 }
             }
@@ -1551,7 +1551,7 @@ namespace GameLogic
         /// </summary>
         public int GetRelativePositionPicker(int pPlayerNumber)
         {
-            if (Players.PlayerList[pPlayerNumber - 1].Position == 5)
+            if (Players.PlayerList[pPlayerNumber - 1].Position == (int)SHEnums.Position.Dealer)
                 return 1;
             else
                 return (Players.PlayerList[pPlayerNumber - 1].Position - Players.PlayerList[Picker - 1].Position);
@@ -1564,7 +1564,7 @@ namespace GameLogic
         /// </summary>
         public int GetRelativePositionPartner(int pPlayerNumber)
         {
-            if (Players.PlayerList[pPlayerNumber - 1].Position == 5)
+            if (Players.PlayerList[pPlayerNumber - 1].Position == (int)SHEnums.Position.Dealer)
                 return 1;
 
             if (Partner != 0)

@@ -546,7 +546,7 @@ namespace GameLogic
 
             if (Player.HeartCount == 3)
             {
-                if (Players.PlayerList[Player.Hand.Picker - 1].Position != 4 && Players.PlayerList[Player.Hand.Picker - 1].Position != 5)
+                if (Players.PlayerList[Player.Hand.Picker - 1].Position != (int)SHEnums.Position.Fourth && Players.PlayerList[Player.Hand.Picker - 1].Position != (int)SHEnums.Position.Dealer)
                 {
                     return CardUtility.GetHighestCard(SHEnums.CardType.Hearts, Player.Cards);
                 }
@@ -556,7 +556,7 @@ namespace GameLogic
 
             if (Player.SpadeCount == 3)
             {
-                if (Players.PlayerList[Player.Hand.Picker - 1].Position != 4 && Players.PlayerList[Player.Hand.Picker - 1].Position != 5)
+                if (Players.PlayerList[Player.Hand.Picker - 1].Position != (int)SHEnums.Position.Fourth && Players.PlayerList[Player.Hand.Picker - 1].Position != (int)SHEnums.Position.Dealer)
                 {
                     return CardUtility.GetHighestCard(SHEnums.CardType.Spades, Player.Cards);
                 }

@@ -82,7 +82,7 @@ namespace GameLogic
             }
             // Picker is a 1-based seat number, so PlayerList is indexed with Picker - 1. A picker
             // at position 5 makes this player lead the highest trump instead of the lowest.
-            if (Players.PlayerList[Player.Hand.Picker - 1].Position == 5)
+            if (Players.PlayerList[Player.Hand.Picker - 1].Position == (int)SHEnums.Position.Dealer)
             {
                 Card HighTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
                 if (HighTrump != null)
@@ -141,7 +141,7 @@ namespace GameLogic
                 {
                     return HighCard2;
                 }
-                if (Players.PlayerList[Player.Hand.Picker - 1].Position == 5)
+                if (Players.PlayerList[Player.Hand.Picker - 1].Position == (int)SHEnums.Position.Dealer)
                 {
                     Card HighTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
                     if (HighTrump != null)

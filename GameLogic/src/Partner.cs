@@ -65,7 +65,7 @@ namespace GameLogic
             if (CardUtility.GetCard(SHEnums.Card.JD, this.Player.Cards) == null)
             {
                 Card card = CardUtility.GetCard(SHEnums.Card.JD, Deck.Cards);
-                if (card.PlayerNumber != 6)
+                if (card.PlayerNumber != (int)SHEnums.HandOwner.Player6)
                 {
                     return card;
                 }
@@ -73,7 +73,7 @@ namespace GameLogic
             if (CardUtility.GetCard(SHEnums.Card.JH, this.Player.Cards) == null)
             {
                 Card card = CardUtility.GetCard(SHEnums.Card.JH, Deck.Cards);
-                if (card.PlayerNumber != 6)
+                if (card.PlayerNumber != (int)SHEnums.HandOwner.Player6)
                 {
                     return card;
                 }
@@ -81,7 +81,7 @@ namespace GameLogic
             if (CardUtility.GetCard(SHEnums.Card.JS, this.Player.Cards) == null)
             {
                 Card card = CardUtility.GetCard(SHEnums.Card.JS, Deck.Cards);
-                if (card.PlayerNumber != 6)
+                if (card.PlayerNumber != (int)SHEnums.HandOwner.Player6)
                 {
                     return card;
                 }
@@ -89,7 +89,7 @@ namespace GameLogic
             if (CardUtility.GetCard(SHEnums.Card.JC, this.Player.Cards) == null)
             {
                 Card card = CardUtility.GetCard(SHEnums.Card.JC, Deck.Cards);
-                if (card.PlayerNumber != 6)
+                if (card.PlayerNumber != (int)SHEnums.HandOwner.Player6)
                 {
                     return card;
                 }
@@ -103,7 +103,7 @@ namespace GameLogic
             if (CardUtility.GetCard(SHEnums.Card.QD, this.Player.Cards) == null)
             {
                 Card card = CardUtility.GetCard(SHEnums.Card.QD, Deck.Cards);
-                if (card.PlayerNumber != 6)
+                if (card.PlayerNumber != (int)SHEnums.HandOwner.Player6)
                 {
                     return card;
                 }
@@ -111,7 +111,7 @@ namespace GameLogic
             if (CardUtility.GetCard(SHEnums.Card.QH, this.Player.Cards) == null)
             {
                 Card card = CardUtility.GetCard(SHEnums.Card.QH, Deck.Cards);
-                if (card.PlayerNumber != 6)
+                if (card.PlayerNumber != (int)SHEnums.HandOwner.Player6)
                 {
                     return card;
                 }

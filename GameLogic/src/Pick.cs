@@ -115,7 +115,7 @@ namespace GameLogic
 
             // These seat 5 rules apply only when NoPicker is 2. They come first so they win over
             // all later rules.
-            if ((Player.Position == 5) && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && CardUtility.HowManyQueens(Player.Cards) > 1
+            if ((Player.Position == (int)SHEnums.Position.Dealer) && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && CardUtility.HowManyQueens(Player.Cards) > 1
                 && Player.TrumpCount > 2)
             {
                 // Every branch returns right after PlayerPicked, so events are raised at most once
@@ -124,7 +124,7 @@ namespace GameLogic
                 return true;
             }
 
-            if ((Player.Position == 5) && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && CardUtility.HowManyQueens(Player.Cards) > 0
+            if ((Player.Position == (int)SHEnums.Position.Dealer) && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && CardUtility.HowManyQueens(Player.Cards) > 0
                 && Player.TrumpCount > 3)
             {
                 PlayerPicked();
@@ -160,7 +160,7 @@ namespace GameLogic
             #endregion
 
             // This rule applies only in seat 5 and only when the partner setting is 0.
-            if ((Player.Position == 5) && GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsComputed && QC != null && QS != null)
+            if ((Player.Position == (int)SHEnums.Position.Dealer) && GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsComputed && QC != null && QS != null)
             {
                 PlayerPicked();
                 return true;
@@ -174,7 +174,7 @@ namespace GameLogic
                 return true;
             }
 
-            if ((Player.Position == 5) && (QC != null || QS != null) && CardUtility.HowManyJacks(Player.Cards) > 0
+            if ((Player.Position == (int)SHEnums.Position.Dealer) && (QC != null || QS != null) && CardUtility.HowManyJacks(Player.Cards) > 0
                 && Player.TrumpCount > 3)
             {
                 PlayerPicked();
@@ -400,7 +400,7 @@ namespace GameLogic
             }
 
             // This is the NoPicker 2 fallback for seat 5, and it needs two jacks and five trump.
-            if (Player.Position == 5 && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && CardUtility.HowManyJacks(Player.Cards) > 1
+            if (Player.Position == (int)SHEnums.Position.Dealer && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && CardUtility.HowManyJacks(Player.Cards) > 1
                 && Player.TrumpCount > 4)
             {
                 PlayerPicked();
@@ -413,7 +413,7 @@ namespace GameLogic
                 return true;
             }
 
-            if (GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && Player.Position == 5 && JC != null && Player.TrumpCount > 4
+            if (GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && Player.Position == (int)SHEnums.Position.Dealer && JC != null && Player.TrumpCount > 4
                 && CounterCount > 0)
             {
                 PlayerPicked();
@@ -450,7 +450,7 @@ namespace GameLogic
 
             // In seat 5 with NoPicker 2, the two red queens and a black jack pick before any other
             // rule.
-            if ((Player.Position == 5) && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && QH != null && QD != null)
+            if ((Player.Position == (int)SHEnums.Position.Dealer) && GameProperties.NoPicker == (int)SHEnums.NoPicker.Leaster && QH != null && QD != null)
             {
                 if (JS != null || JC != null)
                 {
@@ -729,7 +729,7 @@ namespace GameLogic
 
                 // A player number of 6 marks that the computer chooses. The jack of diamonds is
                 // then named.
-                if (mCard.PlayerNumber == 6) //Computer picks a partner
+                if (mCard.PlayerNumber == (int)SHEnums.HandOwner.Player6) //Computer picks a partner
                     DeclarePartner(CardUtility.GetCard(SHEnums.Card.JD, Deck.Cards));
 
                 else

@@ -128,7 +128,7 @@ namespace GameLogic
                 return CardUtility.GetHighestCard(SHEnums.CardType.Hearts, Player.Cards);
 
             /* if positions 5th or highest regaurdless of teams */
-            if (Player.Position == 5)
+            if (Player.Position == (int)SHEnums.Position.Dealer)
             {
                 Card rowHighCardMine = CardUtility.GetNextHighestCard(SHEnums.CardType.Hearts, Player.Cards, rowHighCard.CardKey);
 
@@ -164,7 +164,7 @@ namespace GameLogic
                 return CardUtility.GetHighestCard(SHEnums.CardType.Suit, Player.Cards);
 
             /* if position 5th or highest, regaurdless of teammates */
-            if (Player.Position == 5)
+            if (Player.Position == (int)SHEnums.Position.Dealer)
             {
                 Card rowHighCardMine = CardUtility.GetNextHighestCard(SHEnums.CardType.Suit, Player.Cards, rowHighCard.CardKey);
                 if (rowHighCardMine != null)
@@ -198,7 +198,7 @@ namespace GameLogic
                 return CardUtility.GetHighestCard(SHEnums.CardType.Spades, Player.Cards);
 
             /* if position 5th or highest, regaurdless of teammates */
-            if (Player.Position == 5)
+            if (Player.Position == (int)SHEnums.Position.Dealer)
             {
                 Card rowHighCardMine = CardUtility.GetNextHighestCard(SHEnums.CardType.Spades, Player.Cards, rowHighCard.CardKey);
                 if (rowHighCardMine != null && rowHighCardMine != null &&
@@ -243,7 +243,7 @@ namespace GameLogic
             else
             {
                 /* play highest card plus position check if player number five */
-                if (Player.Position == 5 && Player.TrickWon == 0 &&
+                if (Player.Position == (int)SHEnums.Position.Dealer && Player.TrickWon == 0 &&
                     CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, rowHighCard.CardKey) != null &&
                     CardUtility.GetPointValue(Deck.GetTrickCards(Player.Hand.TrickNumber)) + CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, rowHighCard.CardKey).PointValue < 16)
                 {
@@ -321,7 +321,7 @@ namespace GameLogic
 
             // As fifth player, with no tricks won yet and a trick under 16 points, the player
             // considers taking it with the highest trump.
-            if (Player.TrickWon == 0 && Player.Position == 5 && trickPoints < 16)
+            if (Player.TrickWon == 0 && Player.Position == (int)SHEnums.Position.Dealer && trickPoints < 16)
             {
                 Card rowHighest = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
 

@@ -257,7 +257,7 @@ namespace GameLogic
                         // PlayAceTen instead of trumping.
                         if (Player.Hand.Partner != Player.Hand.Picker
                             && Player.Hand.Partner != 0
-                            && Player.Position != 5
+                            && Player.Position != (int)SHEnums.Position.Dealer
                             && Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]) == true)
                         {
                             return Player.PlayAceTen();
@@ -280,7 +280,7 @@ namespace GameLogic
 
                             // Position 5 plays last, so the cheapest trump that beats the owner is
                             // certain to take the trick.
-                            if (Player.Position == 5)
+                            if (Player.Position == (int)SHEnums.Position.Dealer)
                             {
                                 Card tCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                                 if (tCard != null)
@@ -381,7 +381,7 @@ namespace GameLogic
 
                         // Last to play: take the trick with the cheapest trump that wins, or go
                         // low when none does.
-                        if (Player.Position == 5)
+                        if (Player.Position == (int)SHEnums.Position.Dealer)
                         {
                             Card tCard = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
                             if (tCard != null)
@@ -457,7 +457,7 @@ namespace GameLogic
                             // it is before trick 4.
                             if (HandHighCard2 != null && tempCard == HandHighCard2 && pCardLeadRow.PlayerNumber == Player.Hand.Picker)
                             {
-                                if (Player.Position == 3 || Player.Position == 4)
+                                if (Player.Position == (int)SHEnums.Position.Third || Player.Position == (int)SHEnums.Position.Fourth)
                                 {
                                     if (Player.Hand.TrumpLeadCount == 1 || Player.Hand.TrumpLeadCount == 2)
                                     {
@@ -489,7 +489,7 @@ namespace GameLogic
                                 Player.CheckEqualHandHighCard(tCardTemp) && 
                                     pCardLeadRow.PlayerNumber == Player.Hand.Picker)
                             {
-                                if (Player.Position == 3 || Player.Position == 4)
+                                if (Player.Position == (int)SHEnums.Position.Third || Player.Position == (int)SHEnums.Position.Fourth)
                                 {
                                     if (Player.Hand.TrumpLeadCount == 1 || Player.Hand.TrumpLeadCount == 2)
                                     {
@@ -561,7 +561,7 @@ namespace GameLogic
                 int partnerPosition = Player.Hand.GetRelativePositionPartner(Player.PlayerNumber);
                 // Unlike PlayTrump, position 5 also enters this branch even when the partner is
                 // not after this player.
-                if (partnerPosition > 0 || Player.Position == 5)
+                if (partnerPosition > 0 || Player.Position == (int)SHEnums.Position.Dealer)
                 {
                     // The called-ace suit was led and this player is void in it.
                     if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
@@ -831,7 +831,7 @@ namespace GameLogic
                         // the player's full remaining card count on tricks 1-5. The player then
                         // discards high instead of ruffing.
                         if (trickOwner.Order < 4 && Player.Hand.TrickNumber != 1 
-                                && Player.Position != 5 && CardUtility.TimesSuitLead(pCardLeadRow.Type, Deck.Cards) == 0 &&
+                                && Player.Position != (int)SHEnums.Position.Dealer && CardUtility.TimesSuitLead(pCardLeadRow.Type, Deck.Cards) == 0 &&
                                     Player.TrumpCount != (7 - Player.Hand.TrickNumber))
                         {
                             return Player.PlayHighSuit();
@@ -879,7 +879,7 @@ namespace GameLogic
                             // Picker is not player 3.
                             if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                                 ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional ||
-                                GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur) && Player.Hand.Picker != 3))
+                                GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3))
                             {
                                 if (Player.Position == (int)SHEnums.Position.Dealer)
                                 {
@@ -1134,7 +1134,7 @@ namespace GameLogic
                     return Player.PlayHighSuit();
                 }
 
-                if (Player.Position == 3)
+                if (Player.Position == (int)SHEnums.Position.Third)
                 {
                     if (pickerPosition < 1 && trickOwner != Player.Hand.CalledAce)
                     {
@@ -1178,7 +1178,7 @@ namespace GameLogic
                             {
                                 if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
+                                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3))
                                 {
                                     if (!Player.CheckEqualHandHighCard(trickOwner) && Player.Hand.OpponentsHaveTrump(Player) &&
                                             pCardLeadRow.Type != (int)SHEnums.CardType.Trump &&
@@ -1244,7 +1244,7 @@ namespace GameLogic
                         return Player.PlayHighSuit();
                     }
 
-                    if (Player.Position == 4 || Player.Position == 5)
+                    if (Player.Position == (int)SHEnums.Position.Fourth || Player.Position == (int)SHEnums.Position.Dealer)
                     {
                         return Player.PlayLowSuit();
                     }
@@ -1257,7 +1257,7 @@ namespace GameLogic
 
                     if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                        ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                            GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
+                            GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3))
                     {
                         if (CardUtility.TimesSuitLead(pCardLeadRow.Type, Deck.Cards) > 1 && pCardLeadRow.Type != (int)SHEnums.CardType.Trump &&
                                 HandHighCard1 != null && Player.CheckEqualHandHighCard(trickOwner) && Player.Hand.OpponentsHaveTrump(Player))
@@ -1321,7 +1321,7 @@ namespace GameLogic
                 // the called ace has been seen, otherwise on the coin flip.
                 if (HandHighCard2 != null && playCard == HandHighCard2)
                 {
-                    if (Player.Position == 4 || Player.Position == 3)
+                    if (Player.Position == (int)SHEnums.Position.Fourth || Player.Position == (int)SHEnums.Position.Third)
                     {
                         if (Player.Hand.TrumpLeadCount == 2 && Player.Hand.TrickNumber < 4)
                         {
@@ -1349,7 +1349,7 @@ namespace GameLogic
                 // trick-number limit.
                 if (HandHighCard1 != null && playCard == HandHighCard1)
                 {
-                    if (Player.Position == 4 || Player.Position == 3)
+                    if (Player.Position == (int)SHEnums.Position.Fourth || Player.Position == (int)SHEnums.Position.Third)
                     {
                         if (Player.Hand.TrumpLeadCount == 2)
                         {
@@ -1478,7 +1478,7 @@ namespace GameLogic
                     // qualifies here, and only InternalPartner checks Picker.
                     if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                         GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                            (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional && Player.Hand.Picker != 3))
+                            (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3))
                     {
                         if (Players.PlayerList[Player.Hand.Partner - 1].HasTrump == false)
                         {
@@ -1564,7 +1564,7 @@ namespace GameLogic
                     }
                 }
 
-                if (Player.Position == 3 && Player.Hand.Partner != 0)
+                if (Player.Position == (int)SHEnums.Position.Third && Player.Hand.Partner != 0)
                 {
                     if (partnerPosition < 0 || pickerPosition < 1)
                     {
@@ -1583,7 +1583,7 @@ namespace GameLogic
                 // win instead of conceding more.
                 if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)) &&
+                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3)) &&
                             (tHighTrumpGuarded == 0 && Player.Hand.OpponentPointsWon > 29))
                 {
                     if (HighCard1 == HandHighCard1)
@@ -1615,7 +1615,7 @@ namespace GameLogic
 
                 if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)) &&
+                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3)) &&
                             (HandHighCard1 == HighCard1 &&  CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) > 13))
                 {
                     return HighCard1;
@@ -1625,7 +1625,7 @@ namespace GameLogic
                 if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
                         GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional)
-                            && Player.Hand.Picker != 3)) && (tHighTrumpGuarded == 0 && Player.Hand.OpponentPointsWon < 30))
+                            && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3)) && (tHighTrumpGuarded == 0 && Player.Hand.OpponentPointsWon < 30))
                 {
                     return PlayLowTrumpCard(pCardLeadRow);
                 }
@@ -1802,7 +1802,7 @@ namespace GameLogic
                         {
                             if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                                 ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
+                                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3))
                             {
                                 if (CardUtility.TimesSuitLead(pCardLeadRow.Type, Deck.Cards) == 0)
                                 {
@@ -1861,7 +1861,7 @@ namespace GameLogic
                 {
                     if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                         ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                            GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
+                            GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3))
                     {
                         // 60 is the winning threshold: if opponents' points plus this trick plus
                         // HighCard1 would pass 59, HighCard1 is played. Example: 40 won + 12 on
@@ -2029,7 +2029,7 @@ namespace GameLogic
 
                     if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                     ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
+                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3))
                     {
                         if (HighCard1 != null)
                         {
@@ -2063,7 +2063,7 @@ namespace GameLogic
 
                     if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                        ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
+                        GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3))
                     {
                         if (Player.Hand.TrickNumber == 5 && tHighTrumpGuarded == 0)
                         {
@@ -2601,7 +2601,7 @@ namespace GameLogic
 
             if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)) &&
+                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3)) &&
                         Player.Hand.TrickNumber != 5 && Player.Hand.TrumpLeadCount == 2)
             {
                 if ((HandHighCard2 != null && trickOwner == HandHighCard2) ||
@@ -2794,7 +2794,7 @@ namespace GameLogic
             //----------------
             if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
+                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3))
             {
                 // Same 59-point test as in TrumpInBefore, including the top trump's value.
                 if (Player.Hand.OpponentPointsWon + CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) + highestTrump.PointValue > 59)
@@ -2836,7 +2836,7 @@ namespace GameLogic
             //----------------
             if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)) && 
+                   GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3)) && 
                         (CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) + highestTrump.PointValue > 18))
             {
                 if(partner > 0 && picker > 0)
@@ -3019,7 +3019,7 @@ namespace GameLogic
             if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) 
-                            && Player.Hand.Picker != 3)) && (tPossiblePoints > 59))
+                            && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3)) && (tPossiblePoints > 59))
             {
                 if (Player.Hand.IsOpponent(Players.PlayerList[trickOwner.PlayerNumber - 1]))
                 {
@@ -3065,7 +3065,7 @@ namespace GameLogic
 
                     if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                        ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                       GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)))
+                       GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3)))
                     {
                         // One trump left active: HighCard1 goes once opponents pass 29.
                         if (CardUtility.GetTypeCount(SHEnums.CardType.Trump, Deck.ActiveCards) == 1)
@@ -3176,7 +3176,7 @@ namespace GameLogic
             //----------------
             if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3))
+                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3))
             {
                 if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner)
                 {
@@ -3215,7 +3215,7 @@ namespace GameLogic
             //----------------
             if ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                    ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur ||
-                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != 3)) && 
+                    GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3)) && 
                         (Player.Hand.TrickNumber < 5 && 
                             (CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) + highestTrump.PointValue > 18)))
             {

@@ -155,7 +155,7 @@ namespace GameLogic
       if (oTrickTopCard.CardKey == (int)SHEnums.Card.QS || oTrickTopCard.CardKey == (int)SHEnums.Card.QH)
       {
         //The lead opens with one of these cards, dont play a high card but only when its the first trick
-        if (oTrickTopCard.PlayedPosition == 1 && this.Player.Hand.TrickNumber == 1 && oTrickTopCard.PlayerNumber != this.Player.Hand.Picker && this.Player.Hand.GetRelativePositionPicker(this.Player.PlayerNumber) < 0)
+        if (oTrickTopCard.PlayedPosition == (int)SHEnums.Position.First && this.Player.Hand.TrickNumber == 1 && oTrickTopCard.PlayerNumber != this.Player.Hand.Picker && this.Player.Hand.GetRelativePositionPicker(this.Player.PlayerNumber) < 0)
         {
           // Tries to beat the opener with the next higher trump; null means the hand has nothing
           // higher.
@@ -187,7 +187,7 @@ namespace GameLogic
       {
         if (this.Player.Hand.Picker == oTrickTopCard.PlayerNumber)
         {
-          if (this.Player.Position == 5)
+          if (this.Player.Position == (int)SHEnums.Position.Dealer)
           {
             //As Last player in a trick, if the Picker is winning the play the Ace or 10 if possible 
             return this.Player.PlayAceTen();
@@ -247,7 +247,7 @@ namespace GameLogic
           //Trump card type is not with the Picker is winning
 
           //Only as last play in the Trick, execute this
-          if (this.Player.Position == 5)
+          if (this.Player.Position == (int)SHEnums.Position.Dealer)
           {
             // The last seat sees the whole trick, so the lowest trump that still wins is enough.
             Card oNextHighestCard;
@@ -351,7 +351,7 @@ namespace GameLogic
         if (oTrickTopCard.PlayerNumber == this.Player.Hand.Picker)
         {
           // Last seat with the picker winning: the trick is safe, so points are added.
-          if (this.Player.Position == 5)
+          if (this.Player.Position == (int)SHEnums.Position.Dealer)
           {
             
             return PlayHighSuit();
@@ -374,7 +374,7 @@ namespace GameLogic
                 if ((this.Player.TrumpCount == 2 && CardUtility.HowManyJacks(this.Player.Cards) == 2) ||
                   (this.Player.TrumpCount == 3 && CardUtility.HowManyJacks(this.Player.Cards) == 2 && CardUtility.HowManyQueens(this.Player.Cards) == 0))
                 {
-                  if (this.Player.Position == 3 || this.Player.Position == 4)
+                  if (this.Player.Position == (int)SHEnums.Position.Third || this.Player.Position == (int)SHEnums.Position.Fourth)
                   {
                     //Play high trump to get the trick if possible
                     Card oHighestCard = CardUtility.GetHighestCard(SHEnums.CardType.Trump, this.Player.Cards);
@@ -501,7 +501,7 @@ namespace GameLogic
 
           if (oTrickTopCard.Type != (int)SHEnums.CardType.Trump)
           {
-            if (this.Player.Position == 5)
+            if (this.Player.Position == (int)SHEnums.Position.Dealer)
             {
               return this.Player.PlayAceTen();
             }
@@ -525,7 +525,7 @@ namespace GameLogic
 
               if (oNextHighestCard != null)
               {
-                if (this.Player.Position == 5)
+                if (this.Player.Position == (int)SHEnums.Position.Dealer)
                 {
                   return oNextHighestCard;
                 }
@@ -676,7 +676,7 @@ namespace GameLogic
 
             // Fourth seat after the suit was already led: points are added, in the hope that the
             // picker overtakes last.
-            if (this.Player.Position == 4)
+            if (this.Player.Position == (int)SHEnums.Position.Fourth)
             {
               //Since someone else already played the same suit, best chance to win now, play Ace or Ten in 4th position
               return this.Player.PlayAceTen();
@@ -777,7 +777,7 @@ namespace GameLogic
           if (oTrickTopCard.PlayerNumber == this.Player.Hand.Picker)
           {
             //Picker is leading
-            if (this.Player.Position == 5)
+            if (this.Player.Position == (int)SHEnums.Position.Dealer)
             {
               //Player is in Position 5 (at the end)
               return CardUtility.GetHighestCard(SHEnums.CardType.Hearts, this.Player.Cards);
@@ -803,7 +803,7 @@ namespace GameLogic
         else
         {
 
-          if (this.Player.Position == 5)
+          if (this.Player.Position == (int)SHEnums.Position.Dealer)
           {
             //Player is in Position 5 (at the end)
             Card oHighestCard = CardUtility.GetHighestCard(SHEnums.CardType.Hearts, this.Player.Cards);
@@ -890,7 +890,7 @@ namespace GameLogic
           if (oTrickTopCard.PlayerNumber == this.Player.Hand.Picker)
           {
             //Picker is leading
-            if (this.Player.Position == 5)
+            if (this.Player.Position == (int)SHEnums.Position.Dealer)
             {
               //Player is in Position 5 (at the end)
               return CardUtility.GetHighestCard(SHEnums.CardType.Spades, this.Player.Cards);
@@ -913,7 +913,7 @@ namespace GameLogic
         }
         else
         {
-          if (this.Player.Position == 5)
+          if (this.Player.Position == (int)SHEnums.Position.Dealer)
           {
             //Player is in Position 5 (at the end)
             Card oHighestCard = CardUtility.GetHighestCard(SHEnums.CardType.Spades, this.Player.Cards);
@@ -997,7 +997,7 @@ namespace GameLogic
           if (oTrickTopCard.PlayerNumber == this.Player.Hand.Picker)
           {
             //Picker is leading
-            if (this.Player.Position == 5)
+            if (this.Player.Position == (int)SHEnums.Position.Dealer)
             {
               //Player is in Position 5 (at the end)
               return CardUtility.GetHighestCard(SHEnums.CardType.Suit, this.Player.Cards);
@@ -1020,7 +1020,7 @@ namespace GameLogic
         }
         else
         {
-          if (this.Player.Position == 5)
+          if (this.Player.Position == (int)SHEnums.Position.Dealer)
           {
             //Player is in Position 5 (at the end)
             Card oHighestCard = CardUtility.GetHighestCard(SHEnums.CardType.Suit, this.Player.Cards);
@@ -1081,7 +1081,7 @@ namespace GameLogic
         {
           // The picker's winning card is the top card, or this is the last seat, so points are
           // added.
-          if (this.Player.Position == 5 || this.Player.CheckEqualHandHighCard(oTrickTopCard))
+          if (this.Player.Position == (int)SHEnums.Position.Dealer || this.Player.CheckEqualHandHighCard(oTrickTopCard))
           {
             return PlayHighSuit();
           }
@@ -1132,7 +1132,7 @@ namespace GameLogic
           if (CardUtility.HasPlayerPlayedNonTrump(this.Player.Hand.Picker, Deck.Cards, CardUtility.GetCardLead(this.Player.Hand.TrickNumber, Deck.Cards)) == true)
           {
             // PlayerNumber values are taken to start at 1, matching the zero-based list index.
-            if (Players.PlayerList[this.Player.Hand.Picker - 1].Position == 5)
+            if (Players.PlayerList[this.Player.Hand.Picker - 1].Position == (int)SHEnums.Position.Dealer)
             {
               return PlayHighSuit();
             }

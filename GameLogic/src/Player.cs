@@ -910,7 +910,7 @@ namespace GameLogic
             }
 
             // Position 1 is the leader; LeadingCard fires after the card event.
-            if (Position == 1)
+            if (Position == (int)SHEnums.Position.First)
             {
                 if (LeadingCard != null)
                 {
@@ -949,7 +949,7 @@ namespace GameLogic
             if (PlayingInTheHoleCard != null)
                 PlayingInTheHoleCard(this, new CardEventArgs(pCard));
 
-            if (Position == 1)
+            if (Position == (int)SHEnums.Position.First)
             {
                 if (LeadingCard != null)
                 {

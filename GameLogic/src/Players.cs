@@ -191,7 +191,7 @@ namespace GameLogic
             int probableOpponentCount = 0;
 
             // Only partner methods 0, 1 and 2 are analysed; any other value gives 0.
-            if (pPartnerMethod != 2 && pPartnerMethod != 0 && pPartnerMethod != 1)
+            if (pPartnerMethod != (int)SHEnums.PartnerMethod.JackOfDiamondsCallUp && pPartnerMethod != (int)SHEnums.PartnerMethod.JackOfDiamondsComputed && pPartnerMethod != (int)SHEnums.PartnerMethod.JackOfDiamondsNoCall)
                 return 0;
 
             foreach (Player currentPlayer in PlayerList)

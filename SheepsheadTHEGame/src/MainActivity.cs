@@ -266,7 +266,7 @@ namespace SheepsheadTHEGame
         {
             if (pMessage.Type == (int)SHEnums.PlayMessageType.Card)
             {
-                if (pMessage.Card.PlayedPosition == 1)
+                if (pMessage.Card.PlayedPosition == (int)SHEnums.Position.First)
                 {
                     for (int pSeat = 1; pSeat <= 5; pSeat++)
                         ShowCard(SeatId(pSeat, SeatCards), null);
@@ -521,7 +521,7 @@ namespace SheepsheadTHEGame
             mHuman.SuggestPlay = true;
             if (mBurying)
                 mHuman.DetermineDiscard();
-            else if (mLastIndicator == (int)SHEnums.ButtonIndicator.Player3Play && mHuman.Position == 1)
+            else if (mLastIndicator == (int)SHEnums.ButtonIndicator.Player3Play && mHuman.Position == (int)SHEnums.Position.First)
                 mHuman.Lead();
             else if (mLastIndicator == (int)SHEnums.ButtonIndicator.Player3Play)
                 mHuman.Play();

@@ -83,13 +83,13 @@ namespace SheepsheadTHEGame
                 // player is shown as the trick winner; this relies on the order the list is
                 // returned in.
                 _Player = card.Owner;
-                if (card.PlayedPosition == 1)
+                if (card.PlayedPosition == (int)SHEnums.Position.First)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView11);
-                else if (card.PlayedPosition == 2)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Second)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView12);
-                else if (card.PlayedPosition == 3)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Third)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView13);
-                else if (card.PlayedPosition == 4)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Fourth)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView14);
                 else
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView15);
@@ -106,13 +106,13 @@ namespace SheepsheadTHEGame
             {
                 _Points += card.PointValue;
                 _Player = card.Owner;
-                if (card.PlayedPosition == 1)
+                if (card.PlayedPosition == (int)SHEnums.Position.First)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView21);
-                else if (card.PlayedPosition == 2)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Second)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView22);
-                else if (card.PlayedPosition == 3)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Third)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView23);
-                else if (card.PlayedPosition == 4)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Fourth)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView24);
                 else
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView25);
@@ -127,13 +127,13 @@ namespace SheepsheadTHEGame
             {
                 _Points += card.PointValue;
                 _Player = card.Owner;
-                if (card.PlayedPosition == 1)
+                if (card.PlayedPosition == (int)SHEnums.Position.First)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView31);
-                else if (card.PlayedPosition == 2)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Second)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView32);
-                else if (card.PlayedPosition == 3)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Third)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView33);
-                else if (card.PlayedPosition == 4)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Fourth)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView34);
                 else
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView35);
@@ -148,13 +148,13 @@ namespace SheepsheadTHEGame
             {
                 _Points += card.PointValue;
                 _Player = card.Owner;
-                if (card.PlayedPosition == 1)
+                if (card.PlayedPosition == (int)SHEnums.Position.First)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView41);
-                else if (card.PlayedPosition == 2)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Second)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView42);
-                else if (card.PlayedPosition == 3)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Third)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView43);
-                else if (card.PlayedPosition == 4)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Fourth)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView44);
                 else
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView45);
@@ -169,13 +169,13 @@ namespace SheepsheadTHEGame
             {
                 _Points += card.PointValue;
                 _Player = card.Owner;
-                if (card.PlayedPosition == 1)
+                if (card.PlayedPosition == (int)SHEnums.Position.First)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView51);
-                else if (card.PlayedPosition == 2)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Second)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView52);
-                else if (card.PlayedPosition == 3)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Third)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView53);
-                else if (card.PlayedPosition == 4)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Fourth)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView54);
                 else
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView55);
@@ -190,13 +190,13 @@ namespace SheepsheadTHEGame
             {
                 _Points += card.PointValue;
                 _Player = card.Owner;
-                if (card.PlayedPosition == 1)
+                if (card.PlayedPosition == (int)SHEnums.Position.First)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView61);
-                else if (card.PlayedPosition == 2)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Second)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView62);
-                else if (card.PlayedPosition == 3)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Third)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView63);
-                else if (card.PlayedPosition == 4)
+                else if (card.PlayedPosition == (int)SHEnums.Position.Fourth)
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView64);
                 else
                     _imageCard = FindViewById<ImageView>(Resource.Id.ImageView65);
