@@ -159,7 +159,7 @@ namespace GameLogic
 
         /// <summary>
         /// Asks each seat from pPosition to 5 in turn whether it picks, and returns the position of
-        /// the first that does, after it chooses its discard. A seat in CompletedAction state stops
+        /// the first that does, after it chooses its discard. A human seat stops
         /// the scan and its position is returned so the caller can wait for it. Returns 0 when
         /// nobody picks.
         /// </summary>
@@ -185,7 +185,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// Returns the position of the first cracker, or of a CompletedAction seat that must
+        /// Returns the position of the first cracker, or of a human seat that must
         /// answer. Returns 6, one past the last seat, when no one cracks or cracking is disabled.
         /// </summary>
         public int DetermineCrack(int pPosition)
@@ -264,7 +264,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// Returns a count, not a position: the number of CompletedAction partners or opponents
+        /// Returns a count, not a position: the number of human partners or opponents
         /// from pPosition onward whose blitz or crack call succeeded.
         /// </summary>
         public int DetermineBlitzCrackHumanMP(int pPosition)
@@ -291,7 +291,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// Counts CompletedAction players on the picking side, including an opponent flagged as
+        /// Counts human players on the picking side, including an opponent flagged as
         /// internal partner, whose crack-back succeeded. All five are checked regardless of seat.
         /// </summary>
         public int DetermineCrackBackHumanMP()
@@ -347,7 +347,7 @@ namespace GameLogic
 
             Playing = true;
 
-            // A CompletedAction leader is not played for, except for the forced single card on
+            // A human leader is not played for, except for the forced single card on
             // trick 6. The caller waits for that player's lead.
             if (APlayer.State == (int)SHEnums.PlayerState.Human)
             {
@@ -420,7 +420,7 @@ namespace GameLogic
                         }
 
                         // With called selection, when the internal partner is not the picker and
-                        // that partner is in CompletedAction state, a lead of the called type that
+                        // that partner is human, a lead of the called type that
                         // is not trump forces the called card. This applies to whichever player
                         // holds it.
                         if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce
@@ -447,7 +447,7 @@ namespace GameLogic
                         continue;
                     }
 
-                    // This player is in CompletedAction state and no automatic play applied, so
+                    // This player is human and no automatic play applied, so
                     // the loop stops here. It returns the position plus 5 (position 3 returns 8),
                     // and the trick is neither scored nor reordered until play resumes from that
                     // seat.
@@ -1948,7 +1948,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// A card from a CompletedAction player with PlayedPosition 0 is not forwarded.
+        /// A card from a human player with PlayedPosition 0 is not forwarded.
         /// </summary>
         void CardPlayed(object sender, CardEventArgs e)
         {

@@ -763,7 +763,7 @@ namespace GameLogic
             if (SendingMessage != null)
                 SendingMessage(this, new SendMessageEventArgs(Name + " blitzes " + pBlitz, (int)SHEnums.ColorIndicator.Blitz, (int)SHEnums.MessageSoundType.PickerPartner));
 
-            // Under any partner method other than CallAce, blitzing the red jacks reveals an
+            // Under any partner method other than called ace, blitzing the red jacks reveals an
             // opponent or partner as the partner when the external partner card is the jack of
             // diamonds.
             if (!(GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce) && Hand.ExternalPartnerCardKey == (int)SHEnums.Card.JD)
@@ -778,7 +778,7 @@ namespace GameLogic
             }
 
             // Blitzing the black jacks reveals the partner only when the external partner card is
-            // the black jack of spades, still outside CallAce.
+            // the black jack of spades, still outside called ace.
             if (!(GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce) && Hand.ExternalPartnerCardKey == (int)SHEnums.Card.JS)
             {
                 if (Type == (int)SHEnums.PlayerType.Opponent || Type == (int)SHEnums.PlayerType.Partner)
@@ -968,14 +968,14 @@ namespace GameLogic
                 return;
             }
             // A card still held by player Six (the blind) goes to the picker, who then plays as
-            // unknown partner.
+            // its own partner.
             if (pCard.PlayerNumber == (int)SHEnums.HandOwner.Player6)
             {
                 pCard.PlayerNumber = PlayerNumber;
                 Type = (int)SHEnums.PlayerType.PickerAndPartner;
             }
 
-            // Under NoCall, if the picker holds the partner card, the picker also plays as unknown
+            // Under NoCall, if the picker holds the partner card, the picker also plays as its own
             // partner.
             if (pCard.PlayerNumber == Hand.Picker && GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.JackOfDiamondsNoCall)
             {
@@ -984,7 +984,7 @@ namespace GameLogic
             }
 
 
-            // Declaring the SS card means no partner: the picker is marked both unknown partner
+            // Declaring the SS card means no partner: the picker is marked both its own partner
             // and internal partner. Call-off listeners fire and the message reports going alone.
             if (pCard.CardKey == (int)SHEnums.Card.SS)
             {
@@ -1239,7 +1239,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// An unrevealed partner leading in CallAce, while the picker is not the partner, may lead
+        /// An unrevealed partner leading in called ace, while the picker is not the partner, may lead
         /// the called ace or any card outside its suit; other cards of that suit stay blocked. When
         /// the called suit is trump, only the ace itself is marked.
         /// </summary>
@@ -1485,7 +1485,7 @@ namespace GameLogic
 
         /// <summary>
         /// Builds the menu of options only; nothing is declared here. Crack is for a non-partner
-        /// opponent. Crackback is for the picker, unknown partner or hidden partner when
+        /// opponent. Crackback is for the picker, alone or not, or hidden partner when
         /// pCanCrackBack is set. Each blitz needs the pair in hand, no earlier blitz of it, and the
         /// rule flag.
         /// </summary>
@@ -1703,7 +1703,7 @@ namespace GameLogic
             }
         }
         /// <summary>
-        /// Picks a low card to throw. All trump plays the lowest trump. Under CallAce a pointless
+        /// Picks a low card to throw. All trump plays the lowest trump. Under called ace a pointless
         /// called-suit card goes first. Then a lone suit card worth under 4 points, then suit cards
         /// from the fixed low-to-high list, then a low trump if it is safe, then tens and aces
         /// last.
@@ -2155,7 +2155,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// Lead version. With no playable suit under CallAce, a called ace worth ten leads the
+        /// Lead version. With no playable suit under called ace, a called ace worth ten leads the
         /// highest of that suit; otherwise it leads the lowest, as the inline comments explain.
         /// </summary>
         public Card LeadLowSuitCA(SHEnums.PlayType pPlayType)
@@ -3393,7 +3393,7 @@ namespace GameLogic
             Card pBuryCard1 = GetBuryCardByPosition((int)SHEnums.BuriedPosition.First);
             Card pBuryCard2 = GetBuryCardByPosition((int)SHEnums.BuriedPosition.Second);
 
-            // An unknown partner may bury anything.
+            // A picker who is its own partner may bury anything.
             if(Type == (int)SHEnums.PlayerType.PickerAndPartner){
 
                 return string.Empty;
