@@ -120,8 +120,8 @@ namespace GameLogic
                 return BQ;
             }
             // The highest trump is only dereferenced here when TrumpCount is 2, so both lookups
-            // are expected to find a card. If the pair is exactly ADJ over ADT, the higher one
-            // goes first.
+            // are expected to find a card. If the pair is exactly JD over TT, the higher one goes
+            // first.
             if (Player.TrumpCount == 2)
             {
                 Card HighTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);

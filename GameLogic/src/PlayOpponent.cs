@@ -874,9 +874,9 @@ namespace GameLogic
                         {
                             int trumpRemaining = CardUtility.GetTypeCount(SHEnums.CardType.Trump, Deck.ActiveCards);
 
-                            // This mode filter recurs throughout: TraditionalPartner always
-                            // qualifies, while Regular and InternalPartner qualify only when
-                            // Picker is not player 3.
+                            // This mode filter recurs throughout: Beginner always qualifies,
+                            // while Professional and Amateur qualify only when Picker is not
+                            // player 3.
                             if (GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
                                 ((GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional ||
                                 GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur) && Player.Hand.Picker != (int)SHEnums.HandOwner.Player3))

@@ -359,8 +359,8 @@ namespace GameLogic
 
           if (oTrickTopCard.Type == (int)SHEnums.CardType.Trump)
           {
-            // In Normal or Expert mode this cooperative line runs only when the picker is North;
-            // Standard mode always uses it.
+            // In Amateur or Professional mode this cooperative line runs only when the picker is
+            // player 3; Beginner mode always uses it.
             if (this.GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Beginner ||
 
               ((this.GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Amateur || this.GameProperties.ModeOfPlay == (int)SHEnums.ModeOfPlay.Professional) && this.Player.Hand.Picker == (int)SHEnums.HandOwner.Player3))

@@ -1267,8 +1267,7 @@ namespace GameLogic
 				lLowSuitCard = Player.PlayLowSuit ();
 			}
 
-			// TenH and BlackQueenS are never discarded as a low suit card; a low trump replaces
-			// them.
+			// TH and QS are never discarded as a low suit card; a low trump replaces them.
 			if (lLowSuitCard.CardKey == SHEnums.Card.TH.GetHashCode () || lLowSuitCard.CardKey == SHEnums.Card.QS.GetHashCode ()) {
 				lLowSuitCard = PlayLowTrumpCard ();
 			}
@@ -1358,7 +1357,7 @@ namespace GameLogic
 
 			Card lCardLow = CardUtility.GetLowestCard(SHEnums.CardType.Trump, Player.Cards);
 
-			// The lowest trump is returned as is unless it is TenH or BlackQueenS. For those two,
+			// The lowest trump is returned as is unless it is TH or QS. For those two,
 			// the next trump up is weighed as an alternative, because every other path in this
 			// class also refuses to shed them cheaply.
 			if (lCardLow.CardKey != SHEnums.Card.TH.GetHashCode () && lCardLow.CardKey != SHEnums.Card.QS.GetHashCode ()) {
@@ -1370,7 +1369,7 @@ namespace GameLogic
 					return lCardLow;
 				}
 
-				// TenH can be the next trump above BlackQueenS, so one more step up is taken. If
+				// TH can be the next trump above QS, so one more step up is taken. If
 				// nothing lies above it, the original low card is kept.
 				if (lCardHigh.CardKey == SHEnums.Card.TH.GetHashCode ()) {
 					lCardHigh = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, lCardHigh.CardKey);

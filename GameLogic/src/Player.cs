@@ -802,7 +802,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// Like SetPlayerProbability, except that on Medium and Hard the stored value is only
+        /// Like SetPlayerProbability, except that on Amateur and Professional the stored value is only
         /// changed when the picker is not player Three; the event still fires. Does nothing once
         /// the partner is known or highest probability is set.
         /// </summary>
