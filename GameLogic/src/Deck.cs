@@ -590,7 +590,7 @@ namespace GameLogic
 
                     }
                 }
-            // Sorting by key makes list position key-1 hold card key, which GetCardKey and Deal
+            // Sorting by key makes list position key-1 hold card key, which GetDealtFlag and Deal
             // depend on.
             Cards.Sort(delegate(Card card1, Card card2)
                 {

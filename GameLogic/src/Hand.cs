@@ -1173,7 +1173,7 @@ namespace GameLogic
 
                     // Trump lead by a player who did not crack. A non-picker leading trump for the
                     // first time, while no one else has yet, is taken as the likely partner and
-                    // all others are set to AllOther. The exception is a normal hand with the
+                    // all others are set Low. The exception is a normal hand with the
                     // picker alone, where the player is set Low and only raised back if
                     // CheckPlayerProbability returns a player.
                     if (Players.PlayerList[pRow.PlayerNumber - 1].Cracker == false)

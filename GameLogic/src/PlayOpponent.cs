@@ -788,7 +788,7 @@ namespace GameLogic
                         return Player.PlayHighSuit();
                     }
 
-                    // Fifth trick under JackOfDiamonds: the player has no called-suit card, the
+                    // Fifth trick under called ace: the player has no called-suit card, the
                     // partner is unknown, and the player holds the best card out. That card is
                     // played.
                     if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
@@ -990,7 +990,7 @@ namespace GameLogic
 
             Card trickOwner = Player.Hand.GetTrickOwner(Player.Hand.TrickNumber, pCardLeadRow.Type);
 
-            // First lead of the called-ace suit under JackOfDiamonds: points go high unless this
+            // First lead of the called-ace suit: points go high unless this
             // player is dealer and nobody ruffed.
             if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     pCardLeadRow.Type == Player.Hand.CalledAceType && Player.Hand.Picker != Player.Hand.InternalPartner &&
@@ -1091,7 +1091,7 @@ namespace GameLogic
             Card trickOwner = Player.Hand.GetTrickOwner(Player.Hand.TrickNumber, pCardLeadRow.Type);
             int pickerPosition = Player.Hand.GetRelativePositionPicker(Player.PlayerNumber);
 
-            // First lead of the called-ace suit under JackOfDiamonds. Seats are considered from
+            // First lead of the called-ace suit. Seats are considered from
             // the dealer backwards, and each seat decides whether the called ace will stand.
             if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce &&
                     pCardLeadRow.Type == Player.Hand.CalledAceType && Player.Hand.Picker != Player.Hand.InternalPartner &&
@@ -1665,7 +1665,7 @@ namespace GameLogic
 
             int pickerPosition = Player.Hand.GetRelativePositionPicker(Player.PlayerNumber);
 
-            // Fifth trick under JackOfDiamonds: the partner is unknown and the player is void in
+            // Fifth trick under called ace: the partner is unknown and the player is void in
             // the called suit.
             if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Player.Hand.TrickNumber == 5 &&
                     Player.Hand.Picker != Player.Hand.InternalPartner && pCardLeadRow.Type != Player.Hand.CalledAceType && 
