@@ -518,8 +518,8 @@ namespace GameLogic
                             return Player.PlayAceTen();
                         }
 
-                        Card tempCard2 = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
-                        if (HandHighCard2 != null && tempCard2 != HandHighCard2)
+                        Card nextTrump = CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);
+                        if (HandHighCard2 != null && nextTrump != HandHighCard2)
                         {
                             return Player.PlayCard(nextHighest, SHEnums.PointValue.High, SHEnums.RankCardType.Played);
                         }
@@ -892,18 +892,18 @@ namespace GameLogic
                                     }
 
                                     playCard = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
-                                    Card temp2 = CardUtility.GetCardNotEqualThisCard(playCard.CardKey, Player.Cards);
+                                    Card otherCard = CardUtility.GetCardNotEqualThisCard(playCard.CardKey, Player.Cards);
                                     // When the top trump held is not the best card out, the player
                                     // plays whichever of the two cards is worth less.
                                     if (Player.Hand.GetRankOfCard(playCard, Deck.ActiveCards, SHEnums.RankCardType.NotYetPlayed) != 1)
                                     {
-                                        if (playCard.PointValue < temp2.PointValue)
+                                        if (playCard.PointValue < otherCard.PointValue)
                                         {
                                             return playCard;
                                         }
                                         else
                                         {
-                                            return temp2;
+                                            return otherCard;
                                         }
                                     }
                                 }
@@ -1429,12 +1429,12 @@ namespace GameLogic
                     if (tHighTrumpGuarded > 0 && Player.TrumpCount > 2)
                     {
                         Card highestTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
-                        Card temp = CardUtility.GetSecondHighestCard(SHEnums.CardType.Trump, Player.Cards, highestTrump);
+                        Card secondHighestTrump = CardUtility.GetSecondHighestCard(SHEnums.CardType.Trump, Player.Cards, highestTrump);
 
                         // give up high 
-                        if (temp.Order > 6)
+                        if (secondHighestTrump.Order > 6)
                         {
-                            return temp;
+                            return secondHighestTrump;
                         }
                     }
 
@@ -1600,11 +1600,11 @@ namespace GameLogic
                     }
                     else
                     {
-                        Card temp = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
+                        Card highestHeld = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
 
-                        if (temp.CardKey < trickOwner.CardKey)
+                        if (highestHeld.CardKey < trickOwner.CardKey)
                         {
-                            return temp;
+                            return highestHeld;
                         }
                         else
                         {
@@ -3103,16 +3103,16 @@ namespace GameLogic
                                     return HighCard1;
                                 }
 
-                                Card temp = CardUtility.GetCardNotEqualThisCard(highestTrump.CardKey, Player.Cards);
+                                Card otherCard = CardUtility.GetCardNotEqualThisCard(highestTrump.CardKey, Player.Cards);
                                 // The other card is the highest left in its suit and trump owns
                                 // the trick: HighCard1 is played.
-                                if (CardUtility.GetHighestCard(temp.Type, Deck.ActiveCards) == temp && 
+                                if (CardUtility.GetHighestCard(otherCard.Type, Deck.ActiveCards) == otherCard && 
                                         trickOwner.Type == (int)SHEnums.CardType.Trump)
                                 {
                                     return HighCard1;
                                 }
 
-                                return temp;
+                                return otherCard;
                             }
                             else
                             {
