@@ -224,31 +224,31 @@ namespace GameLogic
         /// </summary>
         private Card PlayLowSuit()
         {
-            var card1 = CardUtility.GetLowestCard(SHEnums.CardType.Hearts, Player.Cards);
-            var card2 = CardUtility.GetLowestCard(SHEnums.CardType.Spades, Player.Cards);
-            var card3 = CardUtility.GetLowestCard(SHEnums.CardType.Suit, Player.Cards);
+            var lowestHeart = CardUtility.GetLowestCard(SHEnums.CardType.Hearts, Player.Cards);
+            var lowestSpade = CardUtility.GetLowestCard(SHEnums.CardType.Spades, Player.Cards);
+            var lowestSuit = CardUtility.GetLowestCard(SHEnums.CardType.Suit, Player.Cards);
 
             Card pCard = null;
 
-            if (card1 != null)
+            if (lowestHeart != null)
             {
                 // Hearts are the baseline, so spades or the other suit replace them only with a
                 // strictly lower Order.
-                pCard = card1;
+                pCard = lowestHeart;
             
-                if (card2 != null && card2.Order < pCard.Order) pCard = card2;
+                if (lowestSpade != null && lowestSpade.Order < pCard.Order) pCard = lowestSpade;
 
-                if (card3 != null && card3.Order < pCard.Order) pCard = card3;
+                if (lowestSuit != null && lowestSuit.Order < pCard.Order) pCard = lowestSuit;
             }
-            else if (card2 != null)
+            else if (lowestSpade != null)
             {
-                pCard = card2;
+                pCard = lowestSpade;
 
-                if (card3 != null && card3.Order < pCard.Order) pCard = card3;
+                if (lowestSuit != null && lowestSuit.Order < pCard.Order) pCard = lowestSuit;
             }
             else
             {
-                pCard = card3;
+                pCard = lowestSuit;
             }
 
             return pCard;

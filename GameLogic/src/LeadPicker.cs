@@ -328,17 +328,17 @@ namespace GameLogic
                 {
                     return LeadShortSuit();
                 }
-                Card card1 = CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
-                if (card1.CardKey == (int)SHEnums.Card.TT || card1.CardKey == (int)SHEnums.Card.TH)
+                Card lowTrump = CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
+                if (lowTrump.CardKey == (int)SHEnums.Card.TT || lowTrump.CardKey == (int)SHEnums.Card.TH)
                 {
-                    card1 = this.Player.PlayLowBias(SHEnums.PlayType.Lead);
-                    if (card1.CardKey == (int)SHEnums.Card.TT || card1.CardKey == (int)SHEnums.Card.TH)
+                    lowTrump = this.Player.PlayLowBias(SHEnums.PlayType.Lead);
+                    if (lowTrump.CardKey == (int)SHEnums.Card.TT || lowTrump.CardKey == (int)SHEnums.Card.TH)
                     {
                         return this.Player.PlayHighBias(SHEnums.PlayType.Lead);
                     }
-                    return card1;
+                    return lowTrump;
                 }
-                return card1;
+                return lowTrump;
             }
             
             if (HighCard1 != null && HighCard2 != null)
@@ -402,10 +402,10 @@ namespace GameLogic
                 }
                 else if (this.Player.Cards.Count != this.Player.TrumpCount)
                 {
-                    Card card1 = LeadShortSuit();
-                    if (card1 == null)
+                    Card shortSuitCard = LeadShortSuit();
+                    if (shortSuitCard == null)
                         throw new Exception("OriginalTrump2");
-                    else return card1;
+                    else return shortSuitCard;
                 }
             }
 
@@ -486,31 +486,31 @@ namespace GameLogic
                 // is the highest of that suit still active among the picker's cards.
                 if (this.Player.HeartCount == 2)
                 {
-                    Card card = CardUtility.GetHighestCard(SHEnums.CardType.Hearts, this.Player.Cards);
-                    Card card1 = CardUtility.GetHighestCard(SHEnums.CardType.Hearts, Deck.PickerActiveCards);
-                    if (card == card1)
+                    Card highestHeld = CardUtility.GetHighestCard(SHEnums.CardType.Hearts, this.Player.Cards);
+                    Card highestActive = CardUtility.GetHighestCard(SHEnums.CardType.Hearts, Deck.PickerActiveCards);
+                    if (highestHeld == highestActive)
                     {
-                        return card;
+                        return highestHeld;
                     }
                 }
 
                 if (this.Player.SpadeCount == 2)
                 {
-                    Card card = CardUtility.GetHighestCard(SHEnums.CardType.Spades, this.Player.Cards);
-                    Card card1 = CardUtility.GetHighestCard(SHEnums.CardType.Spades, Deck.PickerActiveCards);
-                    if (card == card1)
+                    Card highestHeld = CardUtility.GetHighestCard(SHEnums.CardType.Spades, this.Player.Cards);
+                    Card highestActive = CardUtility.GetHighestCard(SHEnums.CardType.Spades, Deck.PickerActiveCards);
+                    if (highestHeld == highestActive)
                     {
-                        return card;
+                        return highestHeld;
                     }
                 }
 
                 if (this.Player.SuitCount == 2)
                 {
-                    Card card = CardUtility.GetHighestCard(SHEnums.CardType.Suit, this.Player.Cards);
-                    Card card1 = CardUtility.GetHighestCard(SHEnums.CardType.Suit, Deck.PickerActiveCards);
-                    if (card == card1)
+                    Card highestHeld = CardUtility.GetHighestCard(SHEnums.CardType.Suit, this.Player.Cards);
+                    Card highestActive = CardUtility.GetHighestCard(SHEnums.CardType.Suit, Deck.PickerActiveCards);
+                    if (highestHeld == highestActive)
                     {
-                        return card;
+                        return highestHeld;
                     }
                 }
             }
@@ -631,15 +631,15 @@ namespace GameLogic
                     }
                 }
 
-                Card card1 = CardUtility.GetHighestCard(SHEnums.CardType.Trump, this.Player.Cards);
-                Card nextCard1 = CardUtility.GetCardNotEqualThisCard(card1.CardKey, this.Player.Cards);
-                if (card1 == HighCard1)
+                Card highestTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, this.Player.Cards);
+                Card otherTrump = CardUtility.GetCardNotEqualThisCard(highestTrump.CardKey, this.Player.Cards);
+                if (highestTrump == HighCard1)
                 {
-                    return card1;
+                    return highestTrump;
                 }
                 else
                 {
-                    return nextCard1;
+                    return otherTrump;
                 }
             }
 
@@ -648,22 +648,22 @@ namespace GameLogic
                 if (HighCard1 != null)
                     return HighCard1;
 
-                Card card = CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
+                Card lowestTrump = CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);
                 // Between a ten and another trump: with the ten of diamonds highest, lead the low
                 // card; otherwise lead the high card to protect the ten.
-                if (card.CardKey == (int)SHEnums.Card.TT || card.CardKey == (int)SHEnums.Card.TH)
+                if (lowestTrump.CardKey == (int)SHEnums.Card.TT || lowestTrump.CardKey == (int)SHEnums.Card.TH)
                 {
-                    Card card1 = CardUtility.GetHighestCard(SHEnums.CardType.Trump, this.Player.Cards);
-                    if (card1.CardKey == (int)SHEnums.Card.TT)
+                    Card highestTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, this.Player.Cards);
+                    if (highestTrump.CardKey == (int)SHEnums.Card.TT)
                     {
-                        return card;
+                        return lowestTrump;
                     }
                     else
                     {
-                        return card1;
+                        return highestTrump;
                     }
                 }
-                return card;
+                return lowestTrump;
             }
 
             return CardUtility.GetLowestCard(SHEnums.CardType.Trump, this.Player.Cards);            
