@@ -833,8 +833,8 @@ namespace GameLogic
                 {
                     SendMessage(this, new SendMessageEventArgs(
                                      Players.PlayerList[GameProperties.Dealer - 1].Name + " declares a leaster ",
-                                     3,
-                                     1));
+                                     (int)SHEnums.ColorIndicator.Player,
+                                     (int)SHEnums.MessageSoundType.PickerPartner));
                 }
 
                 if (DeclaringLeaster != null)

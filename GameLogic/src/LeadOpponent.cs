@@ -208,14 +208,14 @@ namespace GameLogic
             {
                 // fNextDeckTrump is the next trump below the highest active trump, and fNextHandTrump
                 // is the same for the hand. When they match, the hand holds the top two trump.
-                fNextDeckTrump = CardUtility.GetNextLowestCard(0, Deck.ActiveCards, fHighestDeckTrump.CardKey);
+                fNextDeckTrump = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Trump, Deck.ActiveCards, fHighestDeckTrump.CardKey);
             }
 
             var fHighTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Player.Cards);
 
             if (fHighTrump != null)
             {
-                fNextHandTrump = CardUtility.GetNextLowestCard(0, Player.Cards, fHighTrump.CardKey);
+                fNextHandTrump = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Trump, Player.Cards, fHighTrump.CardKey);
             }
 
             if (!Player.Hand.OpponentsHaveTrump(Player))

@@ -218,7 +218,7 @@ namespace GameLogic
                 {
                     // Counts how often suit type 0 has been led; fewer than two leads let a player
                     // with several trumps still lead trump through the called-ace variant.
-                    if (CardUtility.TimesSuitLead(0, Deck.Cards) < 2)
+                    if (CardUtility.TimesSuitLead((int)SHEnums.CardType.Trump, Deck.Cards) < 2)
                     {
                         if (this.Player.TrumpCount == 1)
                             return LeadShortSuitCA(SHEnums.TypeOfCardToPlay.Suit);
@@ -235,7 +235,7 @@ namespace GameLogic
 
             // Outside called-ace mode, a non-partner with few trumps and no kept ace switches to a
             // short suit once suit 0 has been led twice and the external partner card is inactive.
-            if (this.Player.TrumpCount < 4 && this.Player.KeptAceUp == false && CardUtility.TimesSuitLead(0, Deck.Cards) == 2 &&
+            if (this.Player.TrumpCount < 4 && this.Player.KeptAceUp == false && CardUtility.TimesSuitLead((int)SHEnums.CardType.Trump, Deck.Cards) == 2 &&
                 this.Player.Hand.InternalPartner != this.Player.PlayerNumber && 
                 CardUtility.GetCard(this.Player.Hand.ExternalPartnerCardKey, Deck.Cards).Status == (int)SHEnums.CardStatus.OutOfPlay &&
                 this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
@@ -410,7 +410,7 @@ namespace GameLogic
             }
 
             if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce && this.Player.TrumpCount < 3 && this.Player.KeptAceUp == false && 
-                CardUtility.TimesSuitLead(0, Deck.Cards) == 2 && this.Player.Hand.InternalPartner != this.Player.PlayerNumber && 
+                CardUtility.TimesSuitLead((int)SHEnums.CardType.Trump, Deck.Cards) == 2 && this.Player.Hand.InternalPartner != this.Player.PlayerNumber && 
                 CardUtility.GetCard(this.Player.Hand.ExternalPartnerCardKey, Deck.Cards).Status == (int)SHEnums.CardStatus.OutOfPlay)
             {
                 return LeadShortSuit();

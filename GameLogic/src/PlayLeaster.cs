@@ -143,7 +143,7 @@ namespace GameLogic
             }
 
             /* first try next lowest card over trick card */
-            Card rowLowestMine = CardUtility.GetNextLowestCard(1, Player.Cards, rowHighCard.CardKey);
+            Card rowLowestMine = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Hearts, Player.Cards, rowHighCard.CardKey);
             if (rowLowestMine != null)
                 return rowLowestMine;
 
@@ -178,7 +178,7 @@ namespace GameLogic
             }
 
             /* first try next lowest card over trick card */
-            Card rowLowestMine = CardUtility.GetNextLowestCard(2, Player.Cards, rowHighCard.CardKey);
+            Card rowLowestMine = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Suit, Player.Cards, rowHighCard.CardKey);
             if (rowLowestMine != null)
                 return rowLowestMine;
 
@@ -208,8 +208,8 @@ namespace GameLogic
                 }
             }
 
-            /* first try next lowest spade over trickard */
-            Card rowLowestMine = CardUtility.GetNextLowestCard(3, Player.Cards, rowHighCard.CardKey);
+            /* first try next lowest spade over trick card */
+            Card rowLowestMine = CardUtility.GetNextLowestCard((int)SHEnums.CardType.Spades, Player.Cards, rowHighCard.CardKey);
             if (rowLowestMine != null)
                 return rowLowestMine;
 
