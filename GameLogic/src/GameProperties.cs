@@ -118,7 +118,7 @@ namespace GameLogic
         public int CardPlayedSpeed { get; set; }
 
         /// <summary>
-        /// How fast to have banner message scroll.
+        /// Speed of the spoken messages (SHEnums.VoiceSpeed).
         /// </summary>
         /// <value></value>
         /// <returns></returns>
@@ -246,7 +246,7 @@ namespace GameLogic
         public bool AllowPickerAloneFlag { get; set; }
 
         /// <summary>
-        /// Partner Method setting: 0 a/b/c/d, 1 b/c/d play only, 2 call up partner, 3 a/b/c/d with partners play
+        /// Partner method (SHEnums.PartnerMethod): 0 jack of diamonds computed, 1 no call, 2 call up, 3 called ace
         /// </summary>
         /// <value></value>
         /// <returns></returns>
@@ -342,7 +342,7 @@ namespace GameLogic
         public string BlitzColorName { get; set; }
 
         /// <summary>
-        /// Crac k color
+        /// Crack color
         /// </summary>
         /// <value></value>
         /// <returns></returns>
@@ -374,7 +374,7 @@ namespace GameLogic
         public string CrackWavFileName { get; set; }
 
         /// <summary>
-        /// Flag to indicate in the hole play
+        /// Mode of play (SHEnums.ModeOfPlay): 0 Amateur, 1 Professional, 2 Beginner
         /// </summary>
         /// <value></value>
         /// <returns></returns>
@@ -390,7 +390,7 @@ namespace GameLogic
         public bool PowerTrump { get; set; }
 
         /// <summary>
-        /// Flag to indicate a view of the whole card deck
+        /// Who sees the in-the-hole card (SHEnums.ViewInTheHoleCard): 0 never, 1 the trick taker, 2 always
         /// </summary>
         /// <value></value>
         /// <returns></returns>
@@ -406,7 +406,7 @@ namespace GameLogic
         public bool PlayCalledAceSuit { get; set; }
         
         /// <summary>
-        /// Flag to indicate to show everyone's cards (VAP)
+        /// When to show the partner (SHEnums.ShowPartner): 0 never, 1 ask, 2 always
         /// </summary>
         /// <value></value>
         /// <returns></returns>
@@ -438,7 +438,7 @@ namespace GameLogic
         public bool WasHandScored { get; set; }
 
         /// <summary>
-        /// Flag to indicate what to do on a no picker. 1 Cards - 2 Leaster - 3 None
+        /// What to do when nobody picks (SHEnums.NoPicker): 0 redeal, 1 doubler, 2 leaster
         /// </summary>
         /// <value></value>
         /// <returns></returns>
@@ -462,7 +462,7 @@ namespace GameLogic
         public bool PeekAtDiscard { get; set; }
 
         /// <summary>
-        /// Call up partner method: 0 Called Ace, 1 Called 10, 2 Off Ace, 3 All Ten
+        /// Cards that may be called up as partner: 0 jacks only, 1 jacks and queens
         /// </summary>
         /// <value></value>
         /// <returns></returns>
