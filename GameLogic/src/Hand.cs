@@ -337,7 +337,7 @@ namespace GameLogic
                     if (Players.PlayerList[i].Type != (int)SHEnums.PlayerType.Picker
                         && Players.PlayerList[i].Type != (int)SHEnums.PlayerType.PickerAndPartner)
                     {
-                        Players.PlayerList[i].PartnerProbability = 0;
+                        Players.PlayerList[i].PartnerProbability = (int)SHEnums.PartnerProbability.Low;
                     }
                 }
             }
@@ -1062,7 +1062,7 @@ namespace GameLogic
                 if (Players.PlayerList[i].Type == (int)SHEnums.PlayerType.Picker
                     || Players.PlayerList[i].Type == (int)SHEnums.PlayerType.PickerAndPartner
                     || Players.PlayerList[i].Type == (int)SHEnums.PlayerType.Partner
-                    || Players.PlayerList[i].PartnerProbability == 2)
+                    || Players.PlayerList[i].PartnerProbability == (int)SHEnums.PartnerProbability.High)
                 {
                     PickTeamPointsWon += Players.PlayerList[i].TrickPoints;
                 }
@@ -1298,11 +1298,11 @@ namespace GameLogic
             // false.
             if (pRow.CardKey == ExternalPartnerCardKey)
             {
-                Players.PlayerList[0].PartnerProbability = 0;
-                Players.PlayerList[1].PartnerProbability = 0;
-                Players.PlayerList[2].PartnerProbability = 0;
-                Players.PlayerList[3].PartnerProbability = 0;
-                Players.PlayerList[4].PartnerProbability = 0;
+                Players.PlayerList[0].PartnerProbability = (int)SHEnums.PartnerProbability.Low;
+                Players.PlayerList[1].PartnerProbability = (int)SHEnums.PartnerProbability.Low;
+                Players.PlayerList[2].PartnerProbability = (int)SHEnums.PartnerProbability.Low;
+                Players.PlayerList[3].PartnerProbability = (int)SHEnums.PartnerProbability.Low;
+                Players.PlayerList[4].PartnerProbability = (int)SHEnums.PartnerProbability.Low;
                 HighestPartnerProbability = false;
 
                 return;

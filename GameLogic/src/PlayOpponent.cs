@@ -2585,7 +2585,7 @@ namespace GameLogic
                             {
                                 if (CardUtility.GetTrickPoints(Deck.GetTrickCards(Player.Hand.TrickNumber)) + highestTrump.PointValue > 18)
                                 {
-                                    if (Players.PlayerList[trickOwner.PlayerNumber - 1].PartnerProbability != 0
+                                    if (Players.PlayerList[trickOwner.PlayerNumber - 1].PartnerProbability != (int)SHEnums.PartnerProbability.Low
                                             && Player.Position == (int)SHEnums.Position.Dealer)
                                     {
                                         return CardUtility.GetNextHighestCard(SHEnums.CardType.Trump, Player.Cards, trickOwner.CardKey);

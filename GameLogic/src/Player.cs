@@ -359,10 +359,10 @@ namespace GameLogic
             InternalPartner = false;
             PlayedTrumpCounter = false;
             TrickWon = 0;
-            // Probability restarts at 1 each hand rather than 0. SetPlayerProbability compares
+            // Probability restarts at Medium each hand rather than Low. SetPlayerProbability compares
             // against the Medium value, so the starting value decides whether a checked update
             // applies.
-            PartnerProbability = 1;
+            PartnerProbability = (int)SHEnums.PartnerProbability.Medium;
             HasTrump = true;
             Cracker = false;
             TrumpLeadCount = 0;

@@ -199,7 +199,7 @@ namespace GameLogic
                 // Only computer players are counted, so the human player is never returned.
                 if (currentPlayer.State == (int)SHEnums.PlayerState.Computer)
                 {
-                    if (currentPlayer.PartnerProbability == 0)
+                    if (currentPlayer.PartnerProbability == (int)SHEnums.PartnerProbability.Low)
                     {
                         probableOpponentCount++;
                     }
@@ -225,7 +225,7 @@ namespace GameLogic
             if (PlayerList[0].Hand.OpponentPointsWon == 0 && PlayerList[0].Hand.TrickNumber > 3)
                 return 0;
 
-            if (PlayerList[probablePartnerPlayerNum - 1].PartnerProbability == 0)
+            if (PlayerList[probablePartnerPlayerNum - 1].PartnerProbability == (int)SHEnums.PartnerProbability.Low)
                 return 0;
 
             return probablePartnerPlayerNum;

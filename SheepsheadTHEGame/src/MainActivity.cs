@@ -84,8 +84,8 @@ namespace SheepsheadTHEGame
                 int pPosition = i;
                 Click(SeatId(i, HandButtons), () => HandCardTapped(pPosition));
             }
-            Click(Resource.Id.btnDiscard1, () => DiscardTapped(1));
-            Click(Resource.Id.btnDiscard2, () => DiscardTapped(2));
+            Click(Resource.Id.btnDiscard1, () => DiscardTapped((int)SHEnums.BuriedPosition.First));
+            Click(Resource.Id.btnDiscard2, () => DiscardTapped((int)SHEnums.BuriedPosition.Second));
 
             ShowTable();
             mSpeech = new TextToSpeech(this, this);
@@ -202,7 +202,7 @@ namespace SheepsheadTHEGame
             for (int i = 1; i <= 8; i++)
             {
                 Card pCard = mGame.CardsDealt ? mHuman.GetCardByPosition(i) : null;
-                ShowCard(SeatId(i, HandButtons), pCard != null && pCard.TrickNumber == 0 && pCard.BuriedPosition == 0 ? pCard : null);
+                ShowCard(SeatId(i, HandButtons), pCard != null && pCard.TrickNumber == 0 && pCard.BuriedPosition == (int)SHEnums.BuriedPosition.None ? pCard : null);
             }
             for (int i = 1; i <= 2; i++)
             {
