@@ -151,35 +151,35 @@ namespace GameLogic
         {
             switch (pCardKey)
             {
-                case 15:
-                case 27:
-                case 9:
+                case (int)SHEnums.Card.AH:
+                case (int)SHEnums.Card.AS:
+                case (int)SHEnums.Card.AT:
                     return 6;
-                case 1:
+                case (int)SHEnums.Card.QC:
                     return 14;           
-                case 2:
+                case (int)SHEnums.Card.QS:
                     return 13;
-                case 3:
+                case (int)SHEnums.Card.QH:
                     return 12;
-                case 4:
+                case (int)SHEnums.Card.QD:
                     return 11;
-                case 5:
+                case (int)SHEnums.Card.JC:
                     return 10;
-                case 6:
+                case (int)SHEnums.Card.JS:
                     return 9;
-                case 7:
+                case (int)SHEnums.Card.JH:
                     return 8;
-                case 8:
+                case (int)SHEnums.Card.JD:
                     return 7;
-                case 10:
+                case (int)SHEnums.Card.TT:
                     return 5;
-                case 11:
+                case (int)SHEnums.Card.KT:
                     return 4;
-                case 12:
+                case (int)SHEnums.Card.NT:
                     return 3;
-                case 13:
+                case (int)SHEnums.Card.ET:
                     return 2;
-                case 14:
+                case (int)SHEnums.Card.ST:
                     return 1;
                 default:
                     return pOrder;

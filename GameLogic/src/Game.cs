@@ -937,35 +937,35 @@ namespace GameLogic
             // seat 3 gets 4.
             int playerIndex = pStartingPlayer;
             Players.PlayerList[playerIndex - 1].Position = (int)SHEnums.Position.Dealer;
-            Players.PlayerList[playerIndex - 1].OriginalPosition = 5;
+            Players.PlayerList[playerIndex - 1].OriginalPosition = (int)SHEnums.Position.Dealer;
             playerIndex = playerIndex + 1;
             if (playerIndex > 5)
             {
                 playerIndex = 1;
             }
             Players.PlayerList[playerIndex - 1].Position = (int)SHEnums.Position.First;
-            Players.PlayerList[playerIndex - 1].OriginalPosition = 1;
+            Players.PlayerList[playerIndex - 1].OriginalPosition = (int)SHEnums.Position.First;
             playerIndex = playerIndex + 1;
             if (playerIndex > 5)
             {
                 playerIndex = 1;
             }
             Players.PlayerList[playerIndex - 1].Position = (int)SHEnums.Position.Second;
-            Players.PlayerList[playerIndex - 1].OriginalPosition = 2;
+            Players.PlayerList[playerIndex - 1].OriginalPosition = (int)SHEnums.Position.Second;
             playerIndex = playerIndex + 1;
             if (playerIndex > 5)
             {
                 playerIndex = 1;
             }
             Players.PlayerList[playerIndex - 1].Position = (int)SHEnums.Position.Third;
-            Players.PlayerList[playerIndex - 1].OriginalPosition = 3;
+            Players.PlayerList[playerIndex - 1].OriginalPosition = (int)SHEnums.Position.Third;
             playerIndex = playerIndex + 1;
             if (playerIndex > 5)
             {
                 playerIndex = 1;
             }
             Players.PlayerList[playerIndex - 1].Position = (int)SHEnums.Position.Fourth;
-            Players.PlayerList[playerIndex - 1].OriginalPosition = 4;
+            Players.PlayerList[playerIndex - 1].OriginalPosition = (int)SHEnums.Position.Fourth;
         }
 
         /// <summary>

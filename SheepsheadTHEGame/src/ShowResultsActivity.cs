@@ -207,7 +207,7 @@ namespace SheepsheadTHEGame
 
             // Hand type 0 shows the cards from GetTrickCards(7) in the two blind slots with their
             // point total; the first card goes to Blind1 and any later card to Blind2.
-            if (PriorHand.HandType == 0)
+            if (PriorHand.HandType == (int)SHEnums.HandType.Standard)
             {
                 _TrickCards = PriorHand.GetTrickCards(7);
                 _Points = 0;
@@ -233,7 +233,7 @@ namespace SheepsheadTHEGame
             // Hand type 1 shows the blind cards at indices 15 and 16. It reuses the trick list,
             // clearing it first, and labels the total with the _Player left over from the last
             // loop that set it.
-            if (PriorHand.HandType == 1)
+            if (PriorHand.HandType == (int)SHEnums.HandType.Leaster)
             {
                 _TrickCards.Clear();
                 _TrickCards.Add(_BlindCards[15]);
@@ -261,7 +261,7 @@ namespace SheepsheadTHEGame
             // Type 0 shows the picker, partner card and partner, while any other type shows the
             // leaster winner and hides the partner label. Picker, Partner, WonLeaster and Dealer
             // are all 1-based player numbers.
-            if (PriorHand.HandType == 0)
+            if (PriorHand.HandType == (int)SHEnums.HandType.Standard)
             {
                 FindViewById<TextView>(Resource.Id.TextViewPickerName).Text = GameLogic.Players.PlayerList[PriorHand.Picker - 1].Name + " - " + PriorHand.PartnerCard;
                 FindViewById<TextView>(Resource.Id.TextViewPickerPartnerName).Text = GameLogic.Players.PlayerList[PriorHand.Partner - 1].Name;
