@@ -331,7 +331,7 @@ namespace GameLogic
         /// </summary>
         private void DetermineBury1SuitCA()
         {
-            Card lowTrump = null;
+            Card holeCard = null;
             Card pCard = null;
             this.DetermineGoingAlone();
             if (this.GoingAlone)
@@ -350,26 +350,26 @@ namespace GameLogic
                 {
                     Card nonTrumpCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
                     this.BuryThisCard(nonTrumpCard);
-                    lowTrump = this.GetLowTrump();
+                    holeCard = this.GetLowTrump();
                     // Type 2 maps to hearts, 1 to spades and 3 to Suit here. This mapping differs
                     // from the one implied elsewhere, so it must not be copied between branches
                     // without checking.
                     if (nonTrumpCard.Type == (int)SHEnums.CardType.Suit)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
-                        this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Hearts);
+                        this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Hearts);
                         this.DeclarePartner(pCard);
                     }
                     else if (nonTrumpCard.Type == (int)SHEnums.CardType.Hearts)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
-                        this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Spades);
+                        this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Spades);
                         this.DeclarePartner(pCard);
                     }
                     else if (nonTrumpCard.Type == (int)SHEnums.CardType.Spades)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
-                        this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Suit);
+                        this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Suit);
                         this.DeclarePartner(pCard);
                     }
                 }
@@ -417,7 +417,7 @@ namespace GameLogic
         /// </summary>
         private void DetermineBury2SuitCA()
         {
-            Card lowTrump = null;
+            Card holeCard = null;
             Card pCard = null;
             Card aceOfHearts = CardUtility.GetCard(SHEnums.Card.AH, this.Player.Cards);
             Card aceOfSuit = CardUtility.GetCard(SHEnums.Card.AX, this.Player.Cards);
@@ -432,23 +432,23 @@ namespace GameLogic
             {
                 this.BuryHighestSuit();
                 this.BuryHighestSuit();
-                lowTrump = this.GetLowTrump();
+                holeCard = this.GetLowTrump();
                 if (aceOfHearts == null)
                 {
                     pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
-                    this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Hearts);
+                    this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Hearts);
                     this.DeclarePartner(pCard);
                 }
                 else if (aceOfSpades == null)
                 {
                     pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
-                    this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Spades);
+                    this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Spades);
                     this.DeclarePartner(pCard);
                 }
                 else if (aceOfSuit == null)
                 {
                     pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
-                    this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Suit);
+                    this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Suit);
                     this.DeclarePartner(pCard);
                 }
             }
@@ -460,35 +460,35 @@ namespace GameLogic
                 {
                     this.BuryHighestSuit();
                     this.BuryHighestSuit();
-                    lowTrump = this.GetLowTrump();
+                    holeCard = this.GetLowTrump();
                     pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
-                    this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Spades);
+                    this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Spades);
                     this.DeclarePartner(pCard);
                 }
                 else if (this.Player.SpadeCount == 2)
                 {
                     this.BuryHighestSuit();
                     this.BuryHighestSuit();
-                    lowTrump = this.GetLowTrump();
+                    holeCard = this.GetLowTrump();
                     pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
-                    this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Suit);
+                    this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Suit);
                     this.DeclarePartner(pCard);
                 }
                 else if (this.Player.SuitCount == 2)
                 {
                     this.BuryHighestSuit();
                     this.BuryHighestSuit();
-                    lowTrump = this.GetLowTrump();
+                    holeCard = this.GetLowTrump();
                     pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
-                    this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Hearts);
+                    this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Hearts);
                     this.DeclarePartner(pCard);
                 }
                 else if (aceOfSuit != null)
                 {
                     this.BuryThisCard(aceOfSuit);
                     this.BuryLowTrump();
-                    lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                    if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
+                    holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                    if (holeCard.Type == (int)SHEnums.CardType.Hearts)
                     {
                         // The card numbers 15, 21 and 27 select the called card by CardKey. They
                         // are chosen from the suit type of the card kept.
@@ -504,8 +504,8 @@ namespace GameLogic
                 {
                     this.BuryThisCard(aceOfHearts);
                     this.BuryLowTrump();
-                    lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                    if (lowTrump.Type == (int)SHEnums.CardType.Suit)
+                    holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                    if (holeCard.Type == (int)SHEnums.CardType.Suit)
                     {
                         pCard = CardUtility.GetCard(21, Deck.Cards);
                     }
@@ -519,8 +519,8 @@ namespace GameLogic
                 {
                     this.BuryThisCard(aceOfSpades);
                     this.BuryLowTrump();
-                    lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                    if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
+                    holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                    if (holeCard.Type == (int)SHEnums.CardType.Hearts)
                     {
                         pCard = CardUtility.GetCard(15, Deck.Cards);
                     }
@@ -535,7 +535,7 @@ namespace GameLogic
             {
                 this.BuryHighestSuit();
                 this.BuryLowTrump();
-                lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
                 pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                 this.DeclarePartner(pCard);
             }
@@ -543,7 +543,7 @@ namespace GameLogic
             {
                 this.BuryHighestSuit();
                 this.BuryLowTrump();
-                lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
                 pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
                 this.DeclarePartner(pCard);
             }
@@ -551,7 +551,7 @@ namespace GameLogic
             {
                 this.BuryHighestSuit();
                 this.BuryLowTrump();
-                lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
                 pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                 this.DeclarePartner(pCard);
             }
@@ -559,18 +559,18 @@ namespace GameLogic
             {
                 this.BuryHighestSuit();
                 this.BuryLowTrump();
-                lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
                 // These are separate ifs, not an else chain. If the kept card's Type is none of 1,
                 // 2 or 3, pCard stays null and null is declared.
-                if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
+                if (holeCard.Type == (int)SHEnums.CardType.Hearts)
                 {
                     pCard = CardUtility.GetCard(15, Deck.Cards);
                 }
-                if (lowTrump.Type == (int)SHEnums.CardType.Spades)
+                if (holeCard.Type == (int)SHEnums.CardType.Spades)
                 {
                     pCard = CardUtility.GetCard(27, Deck.Cards);
                 }
-                if (lowTrump.Type == (int)SHEnums.CardType.Suit)
+                if (holeCard.Type == (int)SHEnums.CardType.Suit)
                 {
                     pCard = CardUtility.GetCard(21, Deck.Cards);
                 }
@@ -865,7 +865,7 @@ namespace GameLogic
         /// </summary>
         private void DetermineBury3SuitCA()
         {
-            Card lowTrump = null;
+            Card holeCard = null;
             Card pCard = null;
             SHEnums.Card pAce = 0;
             this.DetermineGoingAlone();
@@ -913,10 +913,10 @@ namespace GameLogic
                         this.BuryThisCard(aceOfSpades);
                         this.BuryThisCard(aceOfHearts);
                         pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
-                        lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                        if (lowTrump.Type != (int)SHEnums.CardType.Suit)
+                        holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                        if (holeCard.Type != (int)SHEnums.CardType.Suit)
                         {
-                            this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Suit);
+                            this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Suit);
                         }
                         this.DeclarePartner(pCard);
                     }
@@ -925,10 +925,10 @@ namespace GameLogic
                         this.BuryThisCard(aceOfHearts);
                         this.BuryThisCard(aceOfSuit);
                         pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
-                        lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                        if (lowTrump.Type != (int)SHEnums.CardType.Spades)
+                        holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                        if (holeCard.Type != (int)SHEnums.CardType.Spades)
                         {
-                            this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Spades);
+                            this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Spades);
                         }
                         this.DeclarePartner(pCard);
                     }
@@ -937,10 +937,10 @@ namespace GameLogic
                         this.BuryThisCard(aceOfSpades);
                         this.BuryThisCard(aceOfSuit);
                         pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
-                        lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                        if (lowTrump.Type != (int)SHEnums.CardType.Hearts)
+                        holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                        if (holeCard.Type != (int)SHEnums.CardType.Hearts)
                         {
-                            this.SetSuitCard(pCard, lowTrump, SHEnums.CardType.Hearts);
+                            this.SetSuitCard(pCard, holeCard, SHEnums.CardType.Hearts);
                         }
                         this.DeclarePartner(pCard);
                     }
@@ -956,13 +956,13 @@ namespace GameLogic
                         {
                             this.BuryLowestCard(SHEnums.CardType.Hearts);
                             this.BuryLowestCard(SHEnums.CardType.Hearts);
-                            lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                            holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
                             // Separate type checks. A kept card of type 1 leaves pAce at 0.
-                            if (lowTrump.Type == (int)SHEnums.CardType.Spades)
+                            if (holeCard.Type == (int)SHEnums.CardType.Spades)
                             {
                                 pAce = SHEnums.Card.AS;
                             }
-                            if (lowTrump.Type == (int)SHEnums.CardType.Suit)
+                            if (holeCard.Type == (int)SHEnums.CardType.Suit)
                             {
                                 pAce = SHEnums.Card.AX;
                             }
@@ -973,7 +973,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(aceOfSuit);
                             this.BuryHighestCard(SHEnums.CardType.Hearts);
-                            lowTrump = CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards);
+                            holeCard = CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards);
                             pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                             this.DeclarePartner(pCard);
                         }
@@ -981,7 +981,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(aceOfSpades);
                             this.BuryHighestCard(SHEnums.CardType.Hearts);
-                            lowTrump = CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards);
+                            holeCard = CardUtility.GetLowestCard(SHEnums.CardType.Hearts, this.Player.Cards);
                             pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                             this.DeclarePartner(pCard);
                         }
@@ -992,12 +992,12 @@ namespace GameLogic
                         {
                             this.BuryLowestCard(SHEnums.CardType.Suit);
                             this.BuryLowestCard(SHEnums.CardType.Suit);
-                            lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                            if (lowTrump.Type == (int)SHEnums.CardType.Spades)
+                            holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                            if (holeCard.Type == (int)SHEnums.CardType.Spades)
                             {
                                 pAce = SHEnums.Card.AS;
                             }
-                            if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
+                            if (holeCard.Type == (int)SHEnums.CardType.Hearts)
                             {
                                 pAce = SHEnums.Card.AH;
                             }
@@ -1008,7 +1008,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(aceOfHearts);
                             this.BuryHighestCard(SHEnums.CardType.Suit);
-                            lowTrump = CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards);
+                            holeCard = CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards);
                             pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                             this.DeclarePartner(pCard);
                         }
@@ -1016,7 +1016,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(aceOfSpades);
                             this.BuryHighestCard(SHEnums.CardType.Suit);
-                            lowTrump = CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards);
+                            holeCard = CardUtility.GetLowestCard(SHEnums.CardType.Suit, this.Player.Cards);
                             pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                             this.DeclarePartner(pCard);
                         }
@@ -1027,12 +1027,12 @@ namespace GameLogic
                         {
                             this.BuryLowestCard(SHEnums.CardType.Spades);
                             this.BuryLowestCard(SHEnums.CardType.Spades);
-                            lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                            if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
+                            holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                            if (holeCard.Type == (int)SHEnums.CardType.Hearts)
                             {
                                 pAce = SHEnums.Card.AH;
                             }
-                            if (lowTrump.Type == (int)SHEnums.CardType.Suit)
+                            if (holeCard.Type == (int)SHEnums.CardType.Suit)
                             {
                                 pAce = SHEnums.Card.AX;
                             }
@@ -1043,7 +1043,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(aceOfSuit);
                             this.BuryHighestCard(SHEnums.CardType.Spades);
-                            lowTrump = CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards);
+                            holeCard = CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards);
                             pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
                             this.DeclarePartner(pCard);
                         }
@@ -1051,7 +1051,7 @@ namespace GameLogic
                         {
                             this.BuryThisCard(aceOfHearts);
                             this.BuryHighestCard(SHEnums.CardType.Spades);
-                            lowTrump = CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards);
+                            holeCard = CardUtility.GetLowestCard(SHEnums.CardType.Spades, this.Player.Cards);
                             pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
                             this.DeclarePartner(pCard);
                         }
@@ -1060,16 +1060,16 @@ namespace GameLogic
                     {
                         this.BuryHighestSuit();
                         this.BuryHighestSuit();
-                        lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                        if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
+                        holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                        if (holeCard.Type == (int)SHEnums.CardType.Hearts)
                         {
                             pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                         }
-                        if (lowTrump.Type == (int)SHEnums.CardType.Spades)
+                        if (holeCard.Type == (int)SHEnums.CardType.Spades)
                         {
                             pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
                         }
-                        if (lowTrump.Type == (int)SHEnums.CardType.Suit)
+                        if (holeCard.Type == (int)SHEnums.CardType.Suit)
                         {
                             pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                         }
@@ -1098,16 +1098,16 @@ namespace GameLogic
                         this.BuryHighestCard(SHEnums.CardType.Suit);
                         this.BuryHighestCard(SHEnums.CardType.Hearts);
                     }
-                    lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                    if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
+                    holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                    if (holeCard.Type == (int)SHEnums.CardType.Hearts)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                     }
-                    if (lowTrump.Type == (int)SHEnums.CardType.Spades)
+                    if (holeCard.Type == (int)SHEnums.CardType.Spades)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
                     }
-                    if (lowTrump.Type == (int)SHEnums.CardType.Suit)
+                    if (holeCard.Type == (int)SHEnums.CardType.Suit)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                     }
@@ -1117,16 +1117,16 @@ namespace GameLogic
                 {
                     this.BuryHighestSuit();
                     this.BuryHighestSuit();
-                    lowTrump = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                    if (lowTrump.Type == (int)SHEnums.CardType.Hearts)
+                    holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
+                    if (holeCard.Type == (int)SHEnums.CardType.Hearts)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
                     }
-                    if (lowTrump.Type == (int)SHEnums.CardType.Spades)
+                    if (holeCard.Type == (int)SHEnums.CardType.Spades)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AS, Deck.Cards);
                     }
-                    if (lowTrump.Type == (int)SHEnums.CardType.Suit)
+                    if (holeCard.Type == (int)SHEnums.CardType.Suit)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AX, Deck.Cards);
                     }
