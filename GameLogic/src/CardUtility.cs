@@ -446,8 +446,8 @@ namespace GameLogic {
 
 
         /// <summary>
-        /// Type 0 is excluded, so only cards of another non-0 type that don't follow the led type
-        /// count as played off-suit.
+        /// Trump is excluded, so only non-trump cards that don't follow the led type count as
+        /// played off-suit.
         /// </summary>
         public static bool HasPlayerPlayedNonTrump(int pPlayerNumber, List<Card> Cards, Card pCardLed) {
             foreach(Card vTempCard in Cards) {

@@ -51,7 +51,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// Buries every non-trump card (Type 0 is skipped) whose type differs from pCardType, in
+        /// Buries every non-trump card (trump is skipped) whose type differs from pCardType, in
         /// hand order. It enumerates Player.Cards while raising events, so a handler that removes
         /// the card from that collection during the loop would change the enumeration.
         /// </summary>
@@ -82,7 +82,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// Buries the off-suit card (Type 1, 2 or 3) with the most points, and returns it so
+        /// Buries the off-suit card (Hearts, Suit or Spades) with the most points, and returns it so
         /// callers can branch on its suit.
         /// </summary>
         private Card BuryHighestSuit()
@@ -351,9 +351,9 @@ namespace GameLogic
                     Card nonTrumpCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
                     this.BuryThisCard(nonTrumpCard);
                     holeCard = this.GetLowTrump();
-                    // Type 2 maps to hearts, 1 to spades and 3 to Suit here. This mapping differs
-                    // from the one implied elsewhere, so it must not be copied between branches
-                    // without checking.
+                    // A Suit card calls hearts, a hearts card spades and a spades card Suit here.
+                    // This mapping differs from the one implied elsewhere, so it must not be
+                    // copied between branches without checking.
                     if (nonTrumpCard.Type == (int)SHEnums.CardType.Suit)
                     {
                         pCard = CardUtility.GetCard(SHEnums.Card.AH, Deck.Cards);
@@ -957,7 +957,7 @@ namespace GameLogic
                             this.BuryLowestCard(SHEnums.CardType.Hearts);
                             this.BuryLowestCard(SHEnums.CardType.Hearts);
                             holeCard = CardUtility.GetNonTrumpCard(this.Player.Cards);
-                            // Separate type checks. A kept card of type 1 leaves pAce at 0.
+                            // Separate type checks. A kept hearts card leaves pAce at 0.
                             if (holeCard.Type == (int)SHEnums.CardType.Spades)
                             {
                                 pAce = SHEnums.Card.AS;

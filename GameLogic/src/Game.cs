@@ -427,7 +427,7 @@ namespace GameLogic
                 CurrentPlayerPosition = CurrentPlayerPosition + 1;
             }
 
-            // Runs only for a normal hand (HandType 0; a leaster sets 1). CanBlitzCrack is cleared
+            // Runs only for a standard hand, not a leaster. CanBlitzCrack is cleared
             // at the end, so the round runs once per hand.
             if (CanBlitzCrack && AllowBlitzCrack && Hand.HandType == (int)SHEnums.HandType.Standard)
             {
@@ -1149,7 +1149,7 @@ namespace GameLogic
                 }
 
                 {
-                    // Partners (Type 2) decide first. The first one that cracks back ends the
+                    // Partners decide first. The first one that cracks back ends the
                     // round and skips the picker check. Returning without the human flag lets
                     // ControlGame loop on.
                     foreach (Player player in Players.PlayerList)
@@ -1333,7 +1333,7 @@ namespace GameLogic
         /// <remarks></remarks>
         private void SetPlayerProbability(object sender, PlayerProbabilityTypeArgs e)
         {
-            // No picker or opponent marks are queued in a leaster (HandType 1) or when the picker
+            // No picker or opponent marks are queued in a leaster or when the picker
             // is its own partner.
             if (Hand.HandType == (int)SHEnums.HandType.Leaster)
             {

@@ -216,7 +216,7 @@ namespace GameLogic
                 if (this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && 
                     this.Player.Hand.Picker != this.Player.Hand.InternalPartner)
                 {
-                    // Counts how often suit type 0 has been led; fewer than two leads let a player
+                    // Counts how often trump has been led; fewer than two leads let a player
                     // with several trumps still lead trump through the called-ace variant.
                     if (CardUtility.TimesSuitLead((int)SHEnums.CardType.Trump, Deck.Cards) < 2)
                     {
