@@ -106,8 +106,8 @@ namespace GameLogic {
 
         /// <summary>
         /// Finds the top remaining card of pCard's type among active cards, skipping any with
-        /// Status 2. An in-the-hole card always replaces the current candidate; otherwise the first
-        /// match is kept.
+        /// Blind status. An in-the-hole card always replaces the current candidate; otherwise the
+        /// first match is kept.
         /// </summary>
         public static bool IsHighestCard(Card pCard) {
             Card vHighestCard = null;
@@ -378,7 +378,7 @@ namespace GameLogic {
             Card vHoldCard = GetCard(pCard, Cards);
             if(vHoldCard == null) { return false; }
 
-            // A card counts as played if its Status is 1 or it has been assigned to any trick.
+            // A card counts as played if its Status is OutOfPlay or it has been assigned to any trick.
             if(vHoldCard.Status == (int)SHEnums.CardStatus.OutOfPlay || vHoldCard.TrickNumber != 0) {
                 return true;
             }
@@ -579,7 +579,7 @@ namespace GameLogic {
             List<Card> vDiscardCards = new List<Card>();
 
             foreach(Card vTempCard in Deck.Cards) {
-                // Status 2 marks discards, the same status IsHighestCard skips.
+                // Blind status marks discards, the same status IsHighestCard skips.
                 if(vTempCard.Status == (int)SHEnums.CardStatus.Blind) {
                     vDiscardCards.Add(vTempCard);
                 }

@@ -364,7 +364,7 @@ namespace GameLogic
             return MyList;
             }
         /// <summary>
-        /// Only Status 0 cards count here, a narrower set than ActiveCards.
+        /// Only InPlay cards count here, a narrower set than ActiveCards.
         /// </summary>
         private static List<Card> GetPickerActiveCards()
             {
@@ -385,7 +385,7 @@ namespace GameLogic
             return MyList;
             }
         /// <summary>
-        /// Only cards still held (Status 0) are returned, sorted by key; GetAllPlayerCards includes
+        /// Only cards still held (InPlay) are returned, sorted by key; GetAllPlayerCards includes
         /// played ones.
         /// </summary>
         public static List<Card> GetPlayerCards(int pPlayerNumber)

@@ -13,8 +13,8 @@ namespace GameLogic
         public event OnDeclaringBuryCard DeclaringBuryCard;
 
         /// <summary>
-        /// Raised instead of a partner call when the picker goes alone and the partner method is 1
-        /// or 2.
+        /// Raised instead of a partner call when the picker goes alone and the partner method is no
+        /// call or call up.
         /// </summary>
         public event OnDeclaringCallOffPartner DeclaringCallOffPartner;
 
@@ -158,7 +158,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// Suppressed while Player.State is 1, the same state in which DetermineDiscard leaves the
+        /// Suppressed while the player is human, the same state in which DetermineDiscard leaves the
         /// blind's PlayerNumber untouched.
         /// </summary>
         private void DeclarePartner(Card pCard)
@@ -188,9 +188,9 @@ namespace GameLogic
                     }
                 }
             }
-            // The called-ace path runs only when the partner method is 3 and the picker is not
-            // also the internal partner. Every other case, including method 3 with the picker as
-            // internal partner, uses the jack-of-diamonds logic.
+            // The called-ace path runs only when the partner method is called ace and the picker
+            // is not also the internal partner. Every other case, including called ace with the
+            // picker as internal partner, uses the jack-of-diamonds logic.
             if ((this.GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce) && (this.Player.Hand.Picker != this.Player.Hand.InternalPartner))
             {
                 this.DetermineCalledAceDiscard();
@@ -243,7 +243,7 @@ namespace GameLogic
                 this.BuryLowestCard(SHEnums.CardType.Trump);
                 buriedCount++;
             }
-            // Under method 3 the called-ace wrapper has already asked about going alone, so asking
+            // Under called ace the called-ace wrapper has already asked about going alone, so asking
             // again here would raise a second partner event.
             if (this.GameProperties.PartnerMethod != (int)SHEnums.PartnerMethod.CalledAce)
             {
@@ -3035,7 +3035,7 @@ namespace GameLogic
             {
                 SHEnums.Card pAce;
                 Card buryCard = this.GetBuryCard();
-                // GetBuryCard may return null when no card has Status 2. The null case takes the
+                // GetBuryCard may return null when no card has Blind status. The null case takes the
                 // pNewAce path.
                 if ((buryCard != null) && (buryCard.PointValue == 11))
                 {
@@ -3067,7 +3067,7 @@ namespace GameLogic
 
         /// <summary>
         /// Jack-of-diamonds path. After burying, a partner is computed only when the picker is not
-        /// going alone and the partner method is 0.
+        /// going alone and the partner method is jack of diamonds computed.
         /// </summary>
         private void DetermineJackOfDiamondDiscard()
         {
@@ -3118,7 +3118,7 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// Returns the first deck card with Status 2, or null if there is none.
+        /// Returns the first deck card with Blind status, or null if there is none.
         /// </summary>
         private Card GetBuryCard()
         {
@@ -3199,7 +3199,7 @@ namespace GameLogic
 
         /// <summary>
         /// pAceCard is not used. Only the held-back card and its suit are announced, and nothing is
-        /// raised while Player.State is 1.
+        /// raised while the player is human.
         /// </summary>
         private void SetSuitCard(Card pAceCard, Card pSuitCard, SHEnums.CardType pCardType)
         {

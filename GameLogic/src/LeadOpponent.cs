@@ -38,7 +38,7 @@ namespace GameLogic
             this.HighCard4 = this.Player.Hand.GetCardByRank(4, this.Player);
             this.HighCard5 = this.Player.Hand.GetCardByRank(5, this.Player);
 
-            // Under partner method 3 with a called ace type set, the called suit is led first
+            // Under called ace with a called ace type set, the called suit is led first
             // while fewer than 14 trump have been played. This takes priority over every per-trick
             // rule.
             if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && Player.Hand.Picker != Player.Hand.InternalPartner && Player.Hand.Picker != Player.Hand.InternalPartner && (SHEnums.CardType)Player.Hand.CalledAceType != SHEnums.CardType.Trump &&
@@ -280,7 +280,7 @@ namespace GameLogic
 
             var fHighestDeckTrump = CardUtility.GetHighestCard(SHEnums.CardType.Trump, Deck.ActiveCards);
 
-            // Partner method 3: an opponent holding the highest active trump, with none of the
+            // Called ace: an opponent holding the highest active trump, with none of the
             // called suit and no known partner, leads that trump.
             if (GameProperties.PartnerMethod == (int)SHEnums.PartnerMethod.CalledAce && this.HighCard1 == fHighestDeckTrump && Player.Hand.Picker != Player.Hand.InternalPartner && CardUtility.GetTypeCount((SHEnums.CardType)Player.Hand.CalledAceType, Player.Cards) == 0 && Player.Hand.Partner == 0 && this.HighCard1 != null) return this.HighCard1;
             
